@@ -1,0 +1,10 @@
+using DYView;
+using UnityEngine;
+
+/// <summary>
+/// Holds card assets with the base tag lookup only.
+/// </summary>
+public class CardContainer : AssetContainer
+{
+
+}

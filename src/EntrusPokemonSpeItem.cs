@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds only a remove button.
+/// </summary>
+public class EntrusPokemonSpeItem : BaseUI {
+
+	public Button RemoveEntrusBtn;
+
+}

@@ -1,0 +1,23 @@
+using DYLogger;
+using DYResource.Respres;
+using ScriptData;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TestMethodExpand : MonoBehaviour {
+    
+    Toggle toggle;
+
+    void Start()
+    {
+    }
+
+    /// <summary>
+    /// Unity still calls this empty Update every frame while the component is enabled.
+    /// </summary>
+    void Update()
+    {
+
+    }
+    
+}
