@@ -3,6 +3,7 @@ namespace SprotoType {
 		public partial class system_fetch_player_overview_info {
 			public partial class response : Sproto.SprotoTypeBase {
 				public partial class player_overview_info : Sproto.SprotoTypeBase {
+					private long _vip;
 					public long vip {
 						get {
 							return this._vip;
@@ -21,6 +22,7 @@ namespace SprotoType {
 							return base.has_field.has_field(7);
 						}
 					}
+					private long _task_achievement_score;
 					public long task_achievement_score {
 						get {
 							return this._task_achievement_score;
@@ -35,6 +37,7 @@ namespace SprotoType {
 							return base.has_field.has_field(8);
 						}
 					}
+					private long _matchmaking_total_score;
 					public long matchmaking_total_score {
 						get {
 							return this._matchmaking_total_score;
@@ -49,6 +52,7 @@ namespace SprotoType {
 							return base.has_field.has_field(9);
 						}
 					}
+					private c2s.system_fetch_player_overview_info.response.overview_pokemon_info _best_pokmeon_info;
 					public c2s.system_fetch_player_overview_info.response.overview_pokemon_info best_pokmeon_info {
 						get {
 							return this._best_pokmeon_info;

@@ -1410,7 +1410,6 @@ namespace SprotoType
 		        {
 			        this.decode ();
 		        }
-		        private static int max_field_count;
 		        private long _start_time;
 		        private long _timeout;
 		        /// <summary>

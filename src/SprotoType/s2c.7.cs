@@ -1660,6 +1660,27 @@ namespace SprotoType
 							}
 						}
 					}
+					public override int encode(Sproto.SprotoStream stream)
+					{
+						this.serialize.open (stream);
+						if (this.has_field.has_field(0)) {
+							this.serialize.write_integer (this.player_id, 0);
+						}
+						if (this.has_field.has_field(1)) {
+							this.serialize.write_string (this.status, 1);
+						}
+						if (this.has_field.has_field(2)) {
+							this.serialize.write_integer (this.status_start_time, 2);
+						}
+						if (this.has_field.has_field(3)) {
+							this.serialize.write_integer (this.game_exp, 4);
+						}
+						if (this.has_field.has_field(4)) {
+							this.serialize.write_integer (this.vip, 5);
+						}
+						return this.serialize.close();
+					}
+					private static int max_field_count = 5;
 				}
 			}
 		}

@@ -12,6 +12,49 @@ namespace SprotoType {
       /// </summary>
       private static int max_field_count = 3;
 
+      private long _item_tag;
+      private long _num;
+      private long _outdate;
+
+      public system_item_info() : base(max_field_count) {
+      }
+
+      public system_item_info(byte[] buffer) : base(max_field_count, buffer) {
+        this.decode();
+      }
+
+      public long item_tag {
+        get {
+          return _item_tag;
+        }
+        set {
+          has_field.set_field(0, true);
+          _item_tag = value;
+        }
+      }
+
+      public bool HasItem_tag {
+        get {
+          return has_field.has_field(0);
+        }
+      }
+
+      public long num {
+        get {
+          return _num;
+        }
+        set {
+          has_field.set_field(1, true);
+          _num = value;
+        }
+      }
+
+      public bool HasNum {
+        get {
+          return has_field.has_field(1);
+        }
+      }
+
       public long outdate {
         get {
           return _outdate;
