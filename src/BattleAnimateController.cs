@@ -6,7 +6,7 @@ using HedgehogTeam.EasyTouch;
 using System;
 using System.Linq;
 using DG.Tweening.Plugins.Core.PathCore;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 using DG.Tweening.Plugins.Options;
 
 public class BattleAnimateController : ImplMonoBehaviour {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using LitJson;
-using Protocol.s2c;
+using static Protocol.s2c;
 using Sproto;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 
 #region 技能卡可使用的目标
 public class TargetForCard {

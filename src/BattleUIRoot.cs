@@ -2,10 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Protocol.s2c;
+using static Protocol.s2c;
 using UnityEngine;
 using UnityEngine.UI;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 
 /// <summary>
 /// 3D模式战斗UI表现层

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Linq;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 
 /// <summary>
 /// One row in the recording list: both players' names and teams, watch count, winner mark and how

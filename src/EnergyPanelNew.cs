@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Protocol.s2c;
+using static Protocol.s2c;
 using Sproto;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 using System.Collections.Generic;
 using System;
 

@@ -4,7 +4,7 @@ using System;
 using UnityEngine.AI;
 using DG.Tweening;
 using SprotoType;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 using TMPro;
 
 /// <summary>

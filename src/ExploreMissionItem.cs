@@ -1,6 +1,6 @@
 using HedgehogTeam.EasyTouch;
 using SprotoType;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 using SprotoType;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,6 @@
 using DG.Tweening;
 using SprotoType;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 using UnityEngine;
 
 /// <summary>

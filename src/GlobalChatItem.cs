@@ -1,4 +1,4 @@
-using Protocol.s2c;
+using static Protocol.s2c;
 using LitJson;
 using Sproto;
 using UnityEngine;

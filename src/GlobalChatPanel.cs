@@ -1,5 +1,5 @@
 using System;
-using Protocol.s2c;
+using static Protocol.s2c;
 using LitJson;
 using Sproto;
 using UnityEngine;

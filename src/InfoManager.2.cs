@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Protocol;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 using PokemonRT.SpicalBattle;
 using System;
 using System.Linq;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Protocol;
-using Protocol.c2s;
-using Protocol.s2c;
+using static Protocol.c2s;
+using static Protocol.s2c;
 using SprotoType;
 
 

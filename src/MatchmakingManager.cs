@@ -1,7 +1,7 @@
 using ConfigData;
 using Protocol;
-using Protocol.s2c;
-using Protocol.c2s;
+using static Protocol.s2c;
+using static Protocol.c2s;
 
 /// <summary>
 /// Unlike MailManager, the constructor is public, so many instances can exist.

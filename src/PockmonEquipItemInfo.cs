@@ -1,6 +1,6 @@
 using Protocol;
-using Protocol.c2s;
-using Protocol.s2c;
+using static Protocol.c2s;
+using static Protocol.s2c;
 using System;
 
 public class PockmonEquipItemInfo

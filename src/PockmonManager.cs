@@ -1,6 +1,6 @@
 using System.Text.RegularExpressions;
-using Protocol.c2s;
-using Protocol.s2c;
+using static Protocol.c2s;
+using static Protocol.s2c;
 using SprotoType;
 using UnityEngine;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Protocol;
-using Protocol.c2s;
-using Protocol.s2c;
+using static Protocol.c2s;
+using static Protocol.s2c;
 
 /// <summary>
 /// Built from a server awake_quest_info message. Narrowing casts to int keep only the low 32 bits.

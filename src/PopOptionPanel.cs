@@ -4,7 +4,7 @@ using Random = UnityEngine.Random;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 using Sproto;
 using Debug = DYLogger.Debug;
 

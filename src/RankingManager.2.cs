@@ -1,5 +1,5 @@
 using SprotoType;
-using Protocol.c2s;
+using static Protocol.c2s;
 
 /// <summary>
 /// Has no fields, so an instance carries no data.

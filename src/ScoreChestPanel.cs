@@ -1,4 +1,4 @@
-using Protocol.s2c;
+using static Protocol.s2c;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,5 @@
-using Protocol.c2s;
-using Protocol.s2c;
+using static Protocol.c2s;
+using static Protocol.s2c;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.UI;
