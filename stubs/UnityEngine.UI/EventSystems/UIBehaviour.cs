@@ -1,0 +1,20 @@
+// Stand-in for UnityEngine.EventSystems.UIBehaviour: the base of the UI components, with their overridable engine messages.
+namespace UnityEngine.EventSystems
+{
+	public abstract class UIBehaviour : MonoBehaviour
+	{
+		protected virtual void Awake() { }
+		protected virtual void OnEnable() { }
+		protected virtual void Start() { }
+		protected virtual void OnDisable() { }
+		protected virtual void OnDestroy() { }
+
+		public virtual bool IsActive() { return isActiveAndEnabled; }
+
+		protected virtual void OnRectTransformDimensionsChange() { }
+		protected virtual void OnBeforeTransformParentChanged() { }
+		protected virtual void OnTransformParentChanged() { }
+		protected virtual void OnCanvasGroupChanged() { }
+		protected virtual void OnCanvasHierarchyChanged() { }
+	}
+}

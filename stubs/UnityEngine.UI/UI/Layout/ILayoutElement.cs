@@ -1,0 +1,24 @@
+// Stand-in for the UnityEngine.UI layout interfaces: what an element asks for, and what sets sizes.
+namespace UnityEngine.UI
+{
+	public interface ILayoutElement
+	{
+		void CalculateLayoutInputHorizontal();
+		void CalculateLayoutInputVertical();
+		float minWidth { get; }
+		float preferredWidth { get; }
+		float flexibleWidth { get; }
+		float minHeight { get; }
+		float preferredHeight { get; }
+		float flexibleHeight { get; }
+		int layoutPriority { get; }
+	}
+
+	public interface ILayoutController
+	{
+		void SetLayoutHorizontal();
+		void SetLayoutVertical();
+	}
+
+	public interface ILayoutGroup : ILayoutController { }
+}

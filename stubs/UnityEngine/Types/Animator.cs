@@ -1,0 +1,136 @@
+// Stand-in for UnityEngine.Animator, its state types and StateMachineBehaviour: parameters and the played state kept as values.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class RuntimeAnimatorController : Object
+	{
+		protected RuntimeAnimatorController() { }
+
+		public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+	}
+
+	public struct AnimatorStateInfo
+	{
+		internal int m_FullPath;
+		internal int m_Name;
+		internal float m_Length;
+
+		public int fullPathHash => m_FullPath;
+		public int shortNameHash => m_Name;
+		// The state's duration in seconds: its clip's length at the animator's speed.
+		public float length => m_Length;
+
+		public bool IsName(string name)
+		{
+			int hash = Animator.StringToHash(name);
+			return hash != 0 && (hash == m_FullPath || hash == m_Name);
+		}
+	}
+
+	public class Animator : Behaviour
+	{
+		RuntimeAnimatorController m_Controller;
+		Dictionary<int, float> m_Floats = new Dictionary<int, float>();
+		Dictionary<int, bool> m_Bools = new Dictionary<int, bool>();
+		HashSet<int> m_Triggers = new HashSet<int>();
+		string m_State = "";
+
+		public RuntimeAnimatorController runtimeAnimatorController
+		{
+			get => m_Controller;
+			set
+			{
+				m_Controller = value;
+				Rebind();
+			}
+		}
+
+		public float speed { get; set; } = 1f;
+
+		public void SetFloat(string name, float value) => m_Floats[StringToHash(name)] = value;
+		public void SetFloat(int id, float value) => m_Floats[id] = value;
+		public float GetFloat(string name) => GetFloat(StringToHash(name));
+		public float GetFloat(int id) => m_Floats.TryGetValue(id, out float v) ? v : 0f;
+
+		public void SetBool(string name, bool value) => m_Bools[StringToHash(name)] = value;
+		public void SetBool(int id, bool value) => m_Bools[id] = value;
+		public bool GetBool(string name) => GetBool(StringToHash(name));
+		public bool GetBool(int id) => m_Bools.TryGetValue(id, out bool v) && v;
+
+		public void SetTrigger(string name) => m_Triggers.Add(StringToHash(name));
+		public void SetTrigger(int id) => m_Triggers.Add(id);
+		public void ResetTrigger(string name) => m_Triggers.Remove(StringToHash(name));
+		public void ResetTrigger(int id) => m_Triggers.Remove(id);
+
+		public void Play(string stateName) => Play(stateName, -1, 0f);
+		public void Play(string stateName, int layer) => Play(stateName, layer, 0f);
+		public void Play(string stateName, int layer, float normalizedTime)
+		{
+			m_State = stateName ?? "";
+		}
+
+		// Back to the controller's entry: every parameter cleared and no state entered.
+		public void Rebind()
+		{
+			m_Floats.Clear();
+			m_Bools.Clear();
+			m_Triggers.Clear();
+			m_State = "";
+		}
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			// The state's name may carry its layer ("Base Layer.Idle"); IsName matches the full path or the short name.
+			string shortName = m_State;
+			int dot = shortName.LastIndexOf('.');
+			if (dot >= 0) shortName = shortName.Substring(dot + 1);
+			string fullPath = dot >= 0 ? m_State : "Base Layer." + m_State;
+			return new AnimatorStateInfo
+			{
+				m_FullPath = m_State.Length == 0 ? 0 : StringToHash(fullPath),
+				m_Name = m_State.Length == 0 ? 0 : StringToHash(shortName),
+				m_Length = StateLength(shortName),
+			};
+		}
+
+		// A state plays the controller's clip of its name; with no such clip the state has no length.
+		float StateLength(string shortName)
+		{
+			if (m_Controller == null || shortName.Length == 0) return 0f;
+			foreach (AnimationClip clip in m_Controller.animationClips)
+				if (clip != null && clip.name == shortName)
+					return speed != 0f ? clip.length / Mathf.Abs(speed) : float.PositiveInfinity;
+			return 0f;
+		}
+
+		// Unity hashes names with CRC-32.
+		public static int StringToHash(string name)
+		{
+			if (string.IsNullOrEmpty(name)) return 0;
+			uint crc = 0xFFFFFFFF;
+			foreach (byte b in System.Text.Encoding.UTF8.GetBytes(name))
+			{
+				crc ^= b;
+				for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320u : crc >> 1;
+			}
+			return (int)~crc;
+		}
+	}
+
+	public abstract class StateMachineBehaviour : ScriptableObject
+	{
+		public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+		public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+		public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+		public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, Experimental.Director.AnimatorControllerPlayable controller) { }
+	}
+}
+
+namespace UnityEngine.Experimental.Director
+{
+	// Stand-in for the Unity 5 playable handed to the StateMachineBehaviour callbacks.
+	public struct AnimatorControllerPlayable
+	{
+	}
+}

@@ -1,0 +1,20 @@
+// Stand-in for UnityEngine.RectOffset: left/right/top/bottom padding.
+namespace UnityEngine
+{
+	[System.Serializable]
+	public class RectOffset
+	{
+		public int left;
+		public int right;
+		public int top;
+		public int bottom;
+
+		public RectOffset() { }
+		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
+
+		public int horizontal => left + right;
+		public int vertical => top + bottom;
+
+		public override string ToString() => string.Format("RectOffset (l:{0} r:{1} t:{2} b:{3})", left, right, top, bottom);
+	}
+}
