@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using static ResourceLoadManager;
+using static ResourceManager;
 using UnityEngine.Events;
 using DG.Tweening;
 using System.Linq;

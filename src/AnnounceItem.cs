@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameConst;
+using static GameConst;
 using System.Collections.Generic;
 
 /// <summary>

@@ -5,6 +5,7 @@ using UnityEngine;
 /// </summary>
 public class BattleEffectContainer : AssetContainer
 {
+    public const string AssetContainerName = AssetBundleConst.kGamePrefabsAssetcontainerBattleeffectcontainer;
     public BattleEffectElement CreateEffect(BattleEffectName name ,Transform parent)
     {
         // An unknown tag makes CreateAssetGO return null, so this line throws.

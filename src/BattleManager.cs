@@ -7,7 +7,6 @@ using Protocol;
 using SprotoType;
 using Spine;
 using Spine.Unity;
-using Util = CUtil;
 using System.Linq;
 
 public class BattleManager : Manager 

@@ -5,5 +5,6 @@ using UnityEngine;
 /// </summary>
 public class BattleModleContainer : AssetContainer
 {
+    public const string AssetContainerName = AssetBundleConst.kGamePrefabsAssetcontainerBattlemodlecontainer;
 
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Utils;
+using static Util;
 
 /// <summary>
 /// 战斗记录回放相关的管理

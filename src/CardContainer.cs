@@ -6,5 +6,6 @@ using UnityEngine;
 /// </summary>
 public class CardContainer : AssetContainer
 {
+    public const string AssetContainerName = AssetBundleConst.kGamePrefabsAssetcontainerCardcontainer;
 
 }

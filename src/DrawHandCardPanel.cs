@@ -105,7 +105,7 @@ public class DrawHandCardPanel : BaseUI
     public BattleCard3D CreateBattleHandCard(BattleCardInfo cardInfo)
     {
         var cardPosAnchor = BattleManager.Instance.Controller.BattleUIRoot.CreateCardPosAnchor(CardLayout);
-        var cardObj = Util.Instantiate(BattleManager.Instance.Controller.BattleUIRoot.CardPrefab, cardPosAnchor.OffsetContainer);
+        var cardObj = Util.Instantiate<BattleCard3D>(BattleManager.Instance.Controller.BattleUIRoot.CardPrefab, cardPosAnchor.OffsetContainer);
         cardObj.GetComponent<DOTweenScale>().enabled = true;
         cardObj.UpdateData(cardInfo);
         cardPosAnchor.UpdateCard(cardObj, true, true);//设置Layout

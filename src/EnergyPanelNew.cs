@@ -136,14 +136,14 @@ public class EnergyPanelNew : BaseUI
         base.InitEvent();
         EventDispatcher.Instance.RegistEvent<Protocol.s2c.gameplay_log_startround>(OnStartRound);
         EventDispatcher.Instance.RegistEvent<Protocol.s2c.gameplay_enter_idle>(OnEnterIdle);
-        EventDispatcher.Instance.RegistEvent((int)gameplay_log.TYPE.QUIT_ROUND, OnQuitRound);
+        EventDispatcher.Instance.RegistEvent(EventDefine.BattlePassEvent, OnQuitRound);
     }
     protected override void RemoveEvent()
     {
         base.RemoveEvent();
         EventDispatcher.Instance.RemoveEvent<Protocol.s2c.gameplay_log_startround>(OnStartRound);
         EventDispatcher.Instance.RemoveEvent<Protocol.s2c.gameplay_enter_idle>(OnEnterIdle);
-        EventDispatcher.Instance.RemoveEvent((int)gameplay_log.TYPE.QUIT_ROUND, OnQuitRound);
+        EventDispatcher.Instance.RemoveEvent(EventDefine.BattlePassEvent, OnQuitRound);
     }
     void InitAllConstItems()
     {

@@ -6,6 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class ExploreEffectContainer :AssetContainer
 {
+    public const string AssetContainerName = AssetBundleConst.kGamePrefabsAssetcontainerExploreeffectcontainer;
     /// <summary>
     /// 在指定的父节点下创建一个指定的表现
     /// </summary>

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 public class ExploreMapContainer : AssetContainer
 {
+    public const string AssetContainerName = AssetBundleConst.kGamePrefabsAssetcontainerExploremapcontainer;
     /// <summary>
     /// The local position and scale are reset so the image fits its parent.
     /// </summary>

@@ -1,4 +1,4 @@
-using GameConst;
+using static GameConst;
 using Sproto;
 using SprotoType;
 using UnityEngine.Events;

@@ -5,4 +5,5 @@ using UnityEngine;
 /// </summary>
 public class GenerRSContainer : AssetContainer
 {
+    public const string AssetContainerName = AssetBundleConst.kGamePrefabsAssetcontainerGenerrscontainer;
 }

@@ -1,4 +1,4 @@
-using DYLog;
+using static DYLogger;
 using UnityEngine;
 
 /// <summary>

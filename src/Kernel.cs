@@ -170,6 +170,7 @@ public class Kernel
             SingModeManager.Ins.Init(),
             TimeChestManager.Ins.Init(),
             RankingManager.Instance.Init(),
+            MallManager.Instance.Init(),
             ActivityManager.Instance.Init(),
             TaskManager.Instance.Init(),
             AchiManager.Ins.Init(),

@@ -38,7 +38,7 @@ public class MallBankPanel : BaseUI
         List<PaymentInfo> bankInfos = new List<PaymentInfo>();
         playerPaymentInfos.ForEach((info) =>
         {
-            if (info.payment_type == (int)GameConst.PaymentType.Normal)
+            if (info.payment_type == GameConst.PaymentType.Normal)
             {
                 bankInfos.Add(info);
             }

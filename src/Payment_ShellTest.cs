@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using DYHotUpdateLib;
 using System;
 
 /// <summary>

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using static SprotoType.c2s;
 using Sproto;
-using Debug = DYLogger.Debug;
+using Debug = DYLogger;
 
 public class PopOptionPanel : BasePopupPanel
 {

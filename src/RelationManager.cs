@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Protocol;
-using GameConst;
+using static GameConst;
 using SprotoType;
 
 /// <summary>

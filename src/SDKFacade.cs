@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using DYLogger;
+using static DYLogger;
 using Facebook.Unity;
 
 /// <summary>

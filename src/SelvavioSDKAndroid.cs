@@ -1,4 +1,4 @@
-using DYLogger;
+using static DYLogger;
 using LitJson;
 using UnityEngine;
 
@@ -21,7 +21,7 @@ public class SelvavioSDKAndroid : ISelvavioSDK, IWXShareSDK
         _sdkAndroidClass = new AndroidJavaClass("com.util.sdks.selvavioSDK");//如果要调用Android     .   程序调用JAR包,需要现有创建一个类对象
         if (_sdkAndroidClass == null)
         {
-            DYLogger.DYLogger.LogError("create lorvotix sdk class fail");
+            DYLogger.LogError("create lorvotix sdk class fail");
         }
     }
 

@@ -1,4 +1,4 @@
-using DYLogger;
+using static DYLogger;
 using LitJson;
 using System;
 using UnityEngine;
@@ -145,8 +145,8 @@ public class SelvavioSDKHelper : ImplMonoBehaviour  {
             }
             catch (Exception ex)
             {
-                DYLogger.DYLogger.Log("onLogin result = " + status.ToString());
-                DYLogger.DYLogger.Log(ex.Message);
+                DYLogger.Log("onLogin result = " + status.ToString());
+                DYLogger.Log(ex.Message);
             }
             _logoutCallback(status);
             _logoutCallback = null;
@@ -166,7 +166,7 @@ public class SelvavioSDKHelper : ImplMonoBehaviour  {
             }
             catch (Exception ex)
             {
-                DYLogger.DYLogger.Log("onLogin result = " + status.ToString() + ex.Message);
+                DYLogger.Log("onLogin result = " + status.ToString() + ex.Message);
             }
             // The callback runs before the slot is cleared, so if it starts another payment, the
             // next line wipes that new callback.

@@ -1,7 +1,7 @@
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine;
-using GameConst;
+using static GameConst;
 
 /// <summary>
 /// Lists one entry per seven-day task. Each entry opens the shared PreviewPanel.

@@ -1,7 +1,7 @@
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine;
-using GameConst;
+using static GameConst;
 
 /// <summary>
 /// Shows the rewards and description for one seven-day task. The task is passed as the first Show

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public class SpringAudioContainer : AssetContainer
 {
+    public const string AssetContainerName = AssetBundleConst.kGamePrefabsAssetcontainerSpingaudiocontainer;
     private Dictionary<int, DYAudioItem> _cacheSpringAudioDic = new Dictionary<int, DYAudioItem>();
 
     /// <summary>

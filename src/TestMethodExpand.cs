@@ -1,4 +1,4 @@
-using DYLogger;
+using static DYLogger;
 using DYResource.Respres;
 using ScriptData;
 using UnityEngine;

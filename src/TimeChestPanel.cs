@@ -387,7 +387,7 @@ public class TimeChestPanel : BasePopupPanel
     }
     private void UpdateMayDrop()
     {
-        PokeballRandomWeightConfigData randomWCfg = PokeballRandomWeightConfig.Ins.GetRandomWConfigData(
+        MallBallRandomWeightConfigData randomWCfg = MallBallRandomWeightConfig.Ins.GetRandomWConfigData(
                                                         CacheInfo.PokeBallTag, CacheInfo.PokeBallRank);
         if (randomWCfg != null)
         {
@@ -424,7 +424,7 @@ public class TimeChestPanel : BasePopupPanel
     private void UpdateProPoke()
     {
         List<PokemonInfo> infos = new List<PokemonInfo>();
-        PokeballRandomWeightConfigData randomWCfg = PokeballRandomWeightConfig.Ins.GetRandomWConfigData(
+        MallBallRandomWeightConfigData randomWCfg = MallBallRandomWeightConfig.Ins.GetRandomWConfigData(
                                                     CacheInfo.PokeBallTag, CacheInfo.PokeBallRank);
         if (randomWCfg != null)
         {

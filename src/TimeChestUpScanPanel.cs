@@ -53,14 +53,14 @@ public class TimeChestUpScanPanel : BaseUI
             _cacheTimeChestPanel.CacheInfo.PokeBallRank);
 
         TextTimeLft.text = Util.GetFormatTime(timeAra);
-        PokeballRandomWeightConfigData randomCfg = PokeballRandomWeightConfig.Ins.GetRandomWConfigData(_cacheTimeChestPanel.CacheInfo.PokeBallTag,
+        MallBallRandomWeightConfigData randomCfg = MallBallRandomWeightConfig.Ins.GetRandomWConfigData(_cacheTimeChestPanel.CacheInfo.PokeBallTag,
                                                        _cacheTimeChestPanel.CacheInfo.PokeBallRank);
         // Rank + 1 must exist in config. GetResearchTimeByRank's behaviour at the top rank decides
         // what is shown.
         int timeAraRig = _cacheTimeChestPanel.ConfigData.GetResearchTimeByRank(
                              _cacheTimeChestPanel.CacheInfo.PokeBallRank + 1);
         TextTimeRig.text = Util.GetFormatTime(timeAraRig);
-        PokeballRandomWeightConfigData randomCfgRig = PokeballRandomWeightConfig.Ins.GetRandomWConfigData(_cacheTimeChestPanel.CacheInfo.PokeBallTag,
+        MallBallRandomWeightConfigData randomCfgRig = MallBallRandomWeightConfig.Ins.GetRandomWConfigData(_cacheTimeChestPanel.CacheInfo.PokeBallTag,
                                                           _cacheTimeChestPanel.CacheInfo.PokeBallRank + 1);
     }
 }

@@ -1,4 +1,4 @@
-using DYLoom;
+using static Loom;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using NewResourceSolution;
 using UnityEngine.Purchasing;
 
 public class UnityIAP_ShellTest : IStoreListener

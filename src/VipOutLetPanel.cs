@@ -1,4 +1,4 @@
-using GameConst;
+using static GameConst;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-using DYLogger;
+using static DYLogger;
 using LitJson;
 using UnityEngine;
 using ICSharpCode.SharpZipLib.Zip;

@@ -1,0 +1,20 @@
+/// <summary>
+/// Event keys of the adventure screens, in EventDispatcher's number key space. Each carries the
+/// key of the side it joins.
+/// </summary>
+public class ExploreEvent
+{
+    /// <summary>
+    /// The PVP banner's airship was tapped.
+    /// </summary>
+    public const int ExplorePlayAirShipEvent = 30003;
+    /// <summary>
+    /// The adventure team was confirmed (ExploreConfirmPanel sends ExploreEvtType.kExploreReady); the
+    /// level detail panel redraws the team's icons.
+    /// </summary>
+    public const int UpdateExploreTeamEvent = ExploreEvtType.kExploreReady;
+    /// <summary>
+    /// A star reward card finished turning; the star reward panel counts the opened cards.
+    /// </summary>
+    public const int OnConfirmGetStarRewardEvent = SceneEventDef.Explore_ReverseAllStarCard;
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// 支付渠道. The names are the channel strings of the payment messages: Payment sends
+/// ToString() as payment_channel, and PaymentInfo.GetProduceIDByChannel parses each
+/// produce_id channel with Enum.Parse, so a channel the server names must be listed here.
+/// </summary>
+public enum PaymentChannelType
+{
+    none,
+    googleiap,
+}
