@@ -1,5 +1,6 @@
 /// <summary>
-/// How a TimerTask fires: Repeating runs again after each interval, Interval runs once after it.
+/// How Timer checks a TimerTask: Repeating fires once when its duration has passed since its start;
+/// Interval fires at its start time and then `interval` more times, `duration` apart.
 /// </summary>
 public enum TimerTaskType
 {
