@@ -1,6 +1,5 @@
 #pragma warning disable 0219
 using UnityEngine;
-using DG.DOTweenUtils;
 
 /// <summary>
 /// Blocking queue step that shows one damage entry and marks itself done after the display time

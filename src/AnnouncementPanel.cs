@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DYGame;
 using SprotoType;
 using DG.Tweening;
 using DG.Tweening.Plugins.Options;

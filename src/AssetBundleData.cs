@@ -1,5 +1,4 @@
 using UnityEngine;
-using BELRANO;
 
 /// <summary>
 /// Tracks one asset bundle's load state, counts and dispose mark; the bundle itself is set only

@@ -400,7 +400,7 @@ public class AudioManager : Manager, IReleasable
 		return audioSource;
 	}
 
-    public AudioSource PlayAudio(AudioClip clip, bool isLoop, float volume)
+    public AudioSource PlayAudio(AudioClip clip, bool isLoop, float volume = 1f)
     {
         if (null == clip)
         {

@@ -1,4 +1,3 @@
-using Hotfire;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,3 @@
-using Hotfire;
-using JetBrains.Annotations;
-using Spring;
-using Spring.Datamodel;
 using UnityEngine;
 
 public class BattleAudioController : ImplMonoBehaviour

@@ -161,7 +161,7 @@ public class BattleBaseCard3D : BaseUI
     /// 将卡牌父节点恢复到指定位置，保证位置正确
     /// </summary>
     /// <param name="resetScale"></param>
-    public void ResetParent2Pos(bool resetScale)
+    public void ResetParent2Pos(bool resetScale = false)
     {
         if(null != this.CardPosAnchor)
         {

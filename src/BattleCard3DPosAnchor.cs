@@ -105,7 +105,7 @@ public class BattleCard3DPosAnchor : BaseUI
         this._layoutElement.DOPreferredSize(new Vector2(0, 0), AnimcationDuring).SetEase(EaseCurve).OnComplete(onDismiss);
     }
 
-    public void AppearCard(TweenCallback onAppear)
+    public void AppearCard(TweenCallback onAppear = null)
     {
         this._layoutElement.DOPreferredSize(_originalPrefectSize, AnimcationDuring).SetEase(EaseCurve).OnComplete(onAppear);
     }

@@ -86,7 +86,7 @@ public class BattleEffectController : ImplMonoBehaviour
     {
         // Must run before any ShowEffect call, since every spawn goes through _effectContainer.
         _effectContainer = Util.Instantiate<BattleEffectContainer>(BattleEffectContainerPrefab, transform);
-        AssetManager.Instance.InitContainer(_effectContainer);
+        AssetManager.Instance.InitContainer<BattleEffectContainer>(_effectContainer);
     }
 
     #region 摄像机震动参数

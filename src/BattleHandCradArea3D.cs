@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameUI;
 using System;
 using System.Collections.Generic;
 using DG.Tweening;

@@ -22,7 +22,7 @@ public class BattleModelController : ImplMonoBehaviour
     public void InitModleCtr()
     {
         _modelContainer = Util.Instantiate<BattleModleContainer>(BattleModelContainerPrefab, transform);
-        AssetManager.Instance.InitContainer(_modelContainer);
+        AssetManager.Instance.InitContainer<BattleModleContainer>(_modelContainer);
     }
 
     protected override void OnDestroy()
@@ -45,7 +45,7 @@ public class BattleModelController : ImplMonoBehaviour
     {
     }
 
-    public void ShowModel(int modelID, Transform tarPos, System.Action done)
+    public void ShowModel(int modelID, Transform tarPos, System.Action done = null)
     {
         // Calls done at once for model 0, but still goes on to the async load, so done can run
         // twice if that load also succeeds.

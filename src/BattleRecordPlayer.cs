@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using SprotoType;
-using DYGuide;
 using DG.Tweening;
 
 /// <summary>

@@ -786,7 +786,7 @@ public class BattleUIRoot : BaseUI
 
     #region 弹卡 Anime
 
-    public void CreateUseCardGO(BattleUsedCardInfo info, float desDly, bool isSelf)
+    public void CreateUseCardGO(BattleUsedCardInfo info, float desDly, bool isSelf = false)
     {
         SpringDetail temSpringDetail;
         BattlePokeInfo tempPokeInfo;

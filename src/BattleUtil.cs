@@ -1,5 +1,3 @@
-using Hotfire;
-using Spring;
 using System.Collections.Generic;
 using UnityEngine;
 

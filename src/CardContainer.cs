@@ -1,4 +1,3 @@
-using DYView;
 using UnityEngine;
 
 /// <summary>

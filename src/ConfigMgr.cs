@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Networks;
 
 public class MallVipConfig : JsonConfig
 {    

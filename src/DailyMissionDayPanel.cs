@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Sproto;
+using UnityEngine;
 
 public class DailyMissionDayPanel : BaseUI
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameCore;
 
 /// <summary>
 /// Base for text dialogs, with an optional countdown whose length grows with the length of the

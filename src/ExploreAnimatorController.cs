@@ -239,7 +239,7 @@ public class ExploreAnimatorController : USingleton<ExploreAnimatorController>
         }
     }
 
-    public void SetExpress(bool value)
+    public void SetExpress(bool value = true)
     {
         if (value)
         {

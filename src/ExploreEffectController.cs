@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DragonU3DSDK;
 using UnityEngine;
 using UnityEngine.Events;
 

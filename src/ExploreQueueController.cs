@@ -54,7 +54,7 @@ public class ExploreChangeStatusQueue : IQueueble
         isBlocking = value;
     }
 
-    public void SetDone(bool value)
+    public void SetDone(bool value = true)
     {
         isDone = value;
     }

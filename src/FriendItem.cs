@@ -1,4 +1,3 @@
-using Protocol;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SprotoType;
-using DYProto;
 
 /// <summary>
 /// Display data for a chest given as an explicit item list. It keeps a reference to the passed list

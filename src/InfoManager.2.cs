@@ -1,11 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Protocol;
 using static SprotoType.s2c;
-using PokemonRT.SpicalBattle;
 using System;
 using System.Linq;
-using SproData;
 using Facebook.Unity;
 
 public class InfoManager : Manager

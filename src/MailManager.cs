@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Protocol;
 using static Protocol.c2s;
 using static Protocol.s2c;
 using SprotoType;

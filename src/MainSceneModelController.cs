@@ -364,7 +364,7 @@ public class MainSceneModelController : USingleton<MainSceneModelController> {
             }
         });
     }
-    public void UnloadLibryUnuseModel(int modelID, bool releaseDep){
+    public void UnloadLibryUnuseModel(int modelID, bool releaseDep = false){
         // Destroys every model in libryPokeCache, not just the one for modelID; destroyed entries
         // stay in the list and read as null afterwards.
         ClearAllCacheGO();

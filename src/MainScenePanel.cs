@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using LitJson;
-using Protocol;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.UI;

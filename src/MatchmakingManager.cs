@@ -1,5 +1,3 @@
-using ConfigData;
-using Protocol;
 using static Protocol.s2c;
 using static Protocol.c2s;
 

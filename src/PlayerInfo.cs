@@ -459,7 +459,7 @@ public class PlayerInfo : PlayerBaseInfo
     /// <summary>
     /// 更改玩家的铜钱数值
     /// </summary>
-    public void SetCopper(int value, bool isAdd, bool disPatch)
+    public void SetCopper(int value, bool isAdd, bool disPatch = true)
     {
         // value is always subtracted when isAdd is false, so callers pass a positive amount either
         // way. A negative value reverses the direction.
@@ -487,7 +487,7 @@ public class PlayerInfo : PlayerBaseInfo
     /// <summary>
     /// 更改玩家当前的金币数值
     /// </summary>
-    public void SetGold(int value, bool isAdd, bool disPatch)
+    public void SetGold(int value, bool isAdd, bool disPatch = true)
     {
         if (isAdd)
         {
@@ -545,7 +545,7 @@ public class PlayerInfo : PlayerBaseInfo
             EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfo);
         }
     }
-    public void SetExp(int value, bool disPatch)
+    public void SetExp(int value, bool disPatch = true)
     {
         // There is no bound check here, and PlayerClientExp is left unchanged until SetClientExp
         // is called.
@@ -566,7 +566,7 @@ public class PlayerInfo : PlayerBaseInfo
     /// <summary>
     /// 玩家改变系统物品（全部增加值）
     /// </summary>
-    public void SetSysItem(List<SystemItemInfo> infos, bool disPatch)
+    public void SetSysItem(List<SystemItemInfo> infos, bool disPatch = true)
     {
         // This adds to the matching item or appends a new entry. Amounts are only ever added, with
         // no zero floor, so a negative Num can leave a count below zero. _playerItemInfo must be
@@ -597,7 +597,7 @@ public class PlayerInfo : PlayerBaseInfo
     /// <summary>
     /// 玩家改变系统物品，（在原物品基础上增加个数）
     /// </summary>
-    public void SetSysItem(List<ItemInfo> infos, bool disPatch)
+    public void SetSysItem(List<ItemInfo> infos, bool disPatch = true)
     {
         for (int i = 0; i < infos.Count; i++)
         {
@@ -633,7 +633,7 @@ public class PlayerInfo : PlayerBaseInfo
     /// <summary>
     /// ItemChangeNum is applied as given, and isAdd decides whether it is added or subtracted.
     /// </summary>
-    public void SetPlayerItem(int itemTag, int ItemChangeNum, bool isAdd, bool disPatch = true)
+    public void SetPlayerItem(int itemTag, int ItemChangeNum, bool isAdd = true, bool disPatch = true)
     {//改变玩家的物品数量 ItemChangeNum变化的数量
         PlayerItemInfo info = null;
         for (int i = 0; i < _playerItemInfo.Count; i++)

@@ -1,4 +1,3 @@
-using Protocol;
 using static Protocol.c2s;
 using static Protocol.s2c;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using DYEngine;
 
 /// <summary>
 /// Upgrade screen for the selected creature: shows bonuses at the current and next upgrade level,

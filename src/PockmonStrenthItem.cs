@@ -2,10 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using LitJson;
-using RPC_Packets;
 using Sproto;
 using SprotoType;
-using PokeProto;
 
 /// <summary>
 /// 宠物强化项

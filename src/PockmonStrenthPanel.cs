@@ -118,7 +118,7 @@ public class PockmonStrenthPanel : BaseUI
                             // button was pressed; a refresh in between replaces costInfo with the
                             // next level's cost.
                             InfoManager.Instance.CurPlayerInfo.SetGold(costInfo.GetIconCost().ItemCount, false);
-                            InfoManager.Instance.CurPlayerInfo.SetPlayerItem(costInfo.GetAnotherCost().ItemTag, costInfo.GetAnotherCost().ItemCount);//扣除材料
+                            InfoManager.Instance.CurPlayerInfo.SetPlayerItem(costInfo.GetAnotherCost().ItemTag, costInfo.GetAnotherCost().ItemCount, false);//扣除材料
                             InfoManager.Instance.CurPlayerInfo.AddPokeStrenth(PockmonManager.Ins.CurSltPokeInfo().PokemonTag);
                         });
                     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Protocol;
 using static Protocol.c2s;
 using static Protocol.s2c;
 

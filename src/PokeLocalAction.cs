@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using System.Collections.Generic;
-using DG.DOTweenUtils;
 #pragma warning disable 0219//warning CS0219: The variable 'xxx' is assigned but its value is never used
 #pragma warning disable 0168
 

@@ -282,7 +282,7 @@ public class PokemonPanel : BaseUI
     {     
         this._ctr.ShowPokemonUpgreatePanel(obj.CurInfo);
         // Hidden without animation so the upgrade panel replaces it at once.
-        this.ShowWithNoAnim(false);
+        this.Show(false);
         InfoManager.Instance.SetMSPrimaryGO(false);
     }
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using RPC_Packets;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using PokeProto;
 
 /// <summary>
 /// 装备升级弹窗

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Protocol;
 using DG.Tweening;
 using SprotoType;
 using UnityEngine;

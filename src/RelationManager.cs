@@ -2,7 +2,6 @@ using Sproto;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Protocol;
 using static GameConst;
 using SprotoType;
 
@@ -439,7 +438,7 @@ public class RelationManager : Manager
     /// </summary>
     /// <param name="playerId">Player id.</param>
     /// <param name="onResponse">On response.</param>
-    public void RPCRelationAddFriendConfirm(int playerId, RpcRspHandler onResponse)
+    public void RPCRelationAddFriendConfirm(int playerId, RpcRspHandler onResponse = null)
     {
         var request = new SprotoType.c2s.relation_add_friend_confirm.request();
         request.req_id = playerId;
@@ -451,7 +450,7 @@ public class RelationManager : Manager
     /// </summary>
     /// <param name="playerId">Player id.</param>
     /// <param name="onResponse">On response.</param>
-    public void RPCRelationAddFriendRefuse(int playerId, RpcRspHandler onResponse)
+    public void RPCRelationAddFriendRefuse(int playerId, RpcRspHandler onResponse = null)
     {
         var request = new SprotoType.c2s.relation_add_friend_refuse.request();
         request.req_id = playerId;
@@ -530,7 +529,7 @@ public class RelationManager : Manager
     /// Rs the pc relation invate join req cancel.
     /// </summary>
     /// <param name="onResponse">On response.</param>
-    public void RPCRelationInvateJoinReqCancel(RpcRspHandler onResponse)
+    public void RPCRelationInvateJoinReqCancel(RpcRspHandler onResponse = null)
     {
         // This request has no body, so null is sent.
         NetworkManager.Instance.SendRpcMsg<Protocol.c2s.relation_invite_join_req_cancel>(null, onResponse);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Protocol;
 using Sproto;
 using SprotoType;
 using System.Text.RegularExpressions;

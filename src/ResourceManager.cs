@@ -73,7 +73,7 @@ public class ResourceManager : Manager {
 		return base.Init ();
 	}
 
-	public IEnumerator LoadInitialResource(Action onInit, bool onlyManifest)
+	public IEnumerator LoadInitialResource(Action onInit, bool onlyManifest = false)
 	{
 		DYLogger.Log ("----------LoadInitialResource begin " + Time.realtimeSinceStartup);
 

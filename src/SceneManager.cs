@@ -54,7 +54,7 @@ public class SceneManager : Manager
         LoadSceneAsync(sceneName ,null, null);
     }
 
-	public void LoadSceneAsync(string sceneName, Action<float> progressHandle, Action finishHandle)
+	public void LoadSceneAsync(string sceneName, Action<float> progressHandle, Action finishHandle = null)
 	{
         LoadScene(sceneName, progressHandle, finishHandle, false, true, false);
     }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SprotoType;
-using Protocol;
 
 /// <summary>
 /// Singleton holding the single-player campaign selection and star counts, derived from the
@@ -154,7 +153,7 @@ public class SingModeManager : Manager
     /// isTotal == true 获取总数
     /// isTotal ==false 获取已得数
     /// </summary>
-    public int GetBadgeStarNum(int legTag, int badgeTag, bool isTotal)
+    public int GetBadgeStarNum(int legTag, int badgeTag, bool isTotal = false)
     {
         int num = 0;
 

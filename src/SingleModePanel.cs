@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Sproto;
 
 /// <summary>
 /// Mission screen: league tabs, badges of the chosen league, and a right side that shows either the

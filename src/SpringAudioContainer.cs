@@ -1,5 +1,4 @@
 using UnityEngine;
-using BELRANO;
 using System.Collections.Generic;
 
 /// <summary>

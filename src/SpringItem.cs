@@ -308,13 +308,13 @@ public class SpringItem : ImplMonoBehaviour {
         }
     }
 
-    public void EnterSkillState(string trigger,bool val) {
+    public void EnterSkillState(string trigger,bool val = true) {
         if (_animator != null) {
             _animator.SetBool(trigger, val);
         }
     }
 
-    public void DelightState(bool val) {
+    public void DelightState(bool val = true) {
         if (_animator != null) {
             _animator.SetBool(Delightfulness, val);
         }

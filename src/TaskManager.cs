@@ -1,6 +1,5 @@
 using System;
 
-using Protocol;
 using Sproto;
 using SprotoType;
 

@@ -1,6 +1,4 @@
 using static DYLogger;
-using DYResource.Respres;
-using ScriptData;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -7,7 +7,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using SprotoType;
 using Sproto;
-using Pokeboll;
 
 /// <summary>
 /// Popup for one research slot's chest: shows possible drops, the research countdown, and whichever

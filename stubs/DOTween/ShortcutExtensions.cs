@@ -90,6 +90,51 @@ namespace DG.Tweening
 		}
 
 		/// <summary>
+		/// Punches the local position as DOTween does: first to start + punch, then vibrato-per-second
+		/// swings alternating back (scaled by elasticity, 0..1) and forth, each shorter by an even
+		/// share of the punch's length, and finally back to the start. Later swings take longer
+		/// (swing i lasts in proportion to i + 1).
+		/// </summary>
+		public static Tweener DOPunchPosition(this Transform target, Vector3 punch, float duration, int vibrato = 10, float elasticity = 1f, bool snapping = false)
+		{
+			float strength = punch.magnitude;
+			int steps = Math.Max(2, (int)(vibrato * duration));
+			float decay = strength / steps;
+			elasticity = Mathf.Clamp01(elasticity);
+			var offsets = new Vector3[steps + 1]; // offsets[0] is the start itself
+			var ends = new float[steps + 1];      // ends[i]: fraction of the duration at which offsets[i] is reached
+			float total = 0f;
+			for (int i = 0; i < steps; i++)
+			{
+				if (i == steps - 1) offsets[i + 1] = Vector3.zero;
+				else if (i == 0) offsets[i + 1] = punch;
+				else if (i % 2 != 0) offsets[i + 1] = -ClampLength(punch, strength * elasticity);
+				else offsets[i + 1] = ClampLength(punch, strength);
+				if (i < steps - 1) strength -= decay;
+				total += i + 1;
+				ends[i + 1] = total;
+			}
+			for (int i = 1; i <= steps; i++) ends[i] /= total;
+			var t = DOTween.Make(() => target.localPosition, x => target.localPosition = snapping ? Snap(x) : x, target.localPosition, duration,
+				(start, end, f) =>
+				{
+					f = Mathf.Clamp01(f);
+					int i = 1;
+					while (i < steps && ends[i] < f) i++;
+					float span = ends[i] - ends[i - 1];
+					return start + Vector3.Lerp(offsets[i - 1], offsets[i], span > 0f ? (f - ends[i - 1]) / span : 1f);
+				}, null, target);
+			t.easeType = Ease.Linear;
+			return t;
+		}
+
+		static Vector3 ClampLength(Vector3 v, float max)
+		{
+			float m = v.magnitude;
+			return m > max && m > 0f ? v * (max / m) : v;
+		}
+
+		/// <summary>
 		/// Moves the world position from where the target is at startup through the waypoints at even
 		/// speed, sampling each curved segment resolution times. pathMode and gizmoColor only matter for
 		/// orientation and the editor, so they are not used.

@@ -16,5 +16,10 @@ namespace UnityEngine.EventSystems
 			if (current == this) current = null;
 			base.OnDisable();
 		}
+
+		/// <summary>No pointer exists here (nothing is raycast), so no pointer is ever over an object.</summary>
+		public bool IsPointerOverGameObject() { return false; }
+
+		public bool IsPointerOverGameObject(int pointerId) { return false; }
 	}
 }
