@@ -1,0 +1,223 @@
+// The player that stands in for Unity's start-up: the typed commands that stand in for touches, one a line:
+//   list [FILTER]            active objects: path, texts, [Button] [Toggle on|off] [InputField "text"]
+//   click PATH_OR_NAME       a tap on the object (ExecuteEvents.Click: reaches Buttons, Toggles, the game's triggers)
+//   type PATH_OR_NAME TEXT   types TEXT into the input field and ends the edit (InputField.EnterText)
+//   toggle PATH_OR_NAME      a tap on the toggle (Toggle.Press)
+//   frames N                 lets N frames run
+//   wait SECONDS             lets SECONDS of game time run
+//   waitfor PATH_OR_NAME [SECONDS]  lets frames run until such an active object exists (default at most 30 s)
+//   quit
+// PATH_OR_NAME: a full path from a scene root, the end of a path after a '/', an object's name (with or without
+// "(Clone)") or a text shown by the object, matched ignoring case; the first match in hierarchy order is taken.
+using System;
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace StandInPlayer
+{
+	class Commands
+	{
+		int framesLeft;
+		float secondsLeft;
+		string waitingFor;
+
+		public bool QuitAsked { get; private set; }
+
+		/// <summary>A frames/wait/waitfor command is still running.</summary>
+		public bool Busy { get { return framesLeft > 0 || secondsLeft > 0 || waitingFor != null; } }
+
+		public void Run(string line)
+		{
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) return;
+			Console.WriteLine("> " + line);
+			string[] words = line.Split(new[] { ' ' }, 2);
+			string rest = words.Length > 1 ? words[1].Trim() : "";
+			try
+			{
+				switch (words[0].ToLowerInvariant())
+				{
+					case "list": List(rest); break;
+					case "click": Click(rest); break;
+					case "type": Type(rest); break;
+					case "toggle": Toggle(rest); break;
+					case "frames": framesLeft = int.Parse(rest); break;
+					case "wait": secondsLeft = float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture); break;
+					case "waitfor": WaitFor(rest); break;
+					case "quit": QuitAsked = true; break;
+					default: Say("unknown command; commands: list, click, type, toggle, frames, wait, waitfor, quit"); break;
+				}
+			}
+			catch (FormatException)
+			{
+				Say("bad number in: " + line);
+			}
+		}
+
+		/// <summary>Counts a frame that ran against the running frames/wait/waitfor command.</summary>
+		public void AfterFrame(float deltaTime)
+		{
+			if (framesLeft > 0) framesLeft--;
+			if (secondsLeft > 0) secondsLeft -= deltaTime;
+			if (waitingFor != null)
+			{
+				if (Find(waitingFor, null) != null)
+				{
+					Say("found " + waitingFor);
+					waitingFor = null;
+					secondsLeft = 0;
+				}
+				else if (secondsLeft <= 0)
+				{
+					Say("not found in time: " + waitingFor);
+					waitingFor = null;
+				}
+			}
+		}
+
+		static void Say(string text)
+		{
+			Console.WriteLine("[player] " + text);
+		}
+
+		void List(string filter)
+		{
+			foreach (GameObject go in ActiveObjects())
+			{
+				string line = Path(go) + Describe(go);
+				if (filter.Length == 0 || line.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0) Console.WriteLine("  " + line);
+			}
+		}
+
+		void Click(string target)
+		{
+			GameObject go = Find(target, null);
+			if (go == null) return;
+			Say(ExecuteEvents.Click(go) ? "clicked " + Path(go) : "nothing took the click on " + Path(go));
+		}
+
+		void Type(string rest)
+		{
+			// The target is the longest leading part of the line that names an input field; the rest is the text.
+			string[] words = rest.Split(' ');
+			for (int n = words.Length - 1; n >= 1; n--)
+			{
+				string target = string.Join(" ", words, 0, n);
+				GameObject go = Find(target, typeof(InputField), true);
+				if (go == null) continue;
+				string text = string.Join(" ", words, n, words.Length - n);
+				Say(go.GetComponent<InputField>().EnterText(text) ? "typed into " + Path(go) : "the field takes no input: " + Path(go));
+				return;
+			}
+			Say("no active input field matches: " + rest);
+		}
+
+		void Toggle(string target)
+		{
+			GameObject go = Find(target, typeof(UnityEngine.UI.Toggle));
+			if (go == null) return;
+			UnityEngine.UI.Toggle toggle = go.GetComponent<UnityEngine.UI.Toggle>();
+			Say(toggle.Press() ? "toggled " + Path(go) + " (now " + (toggle.isOn ? "on" : "off") + ")" : "the toggle takes no touch: " + Path(go));
+		}
+
+		void WaitFor(string rest)
+		{
+			string target = rest;
+			float seconds = 30;
+			int space = rest.LastIndexOf(' ');
+			float parsed;
+			if (space > 0 && float.TryParse(rest.Substring(space + 1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out parsed))
+			{
+				target = rest.Substring(0, space).Trim();
+				seconds = parsed;
+			}
+			if (Find(target, null, true) != null)
+			{
+				Say("found " + target);
+				return;
+			}
+			waitingFor = target;
+			secondsLeft = seconds;
+		}
+
+		/// <summary>The first active object the words name (carrying the component when one is asked for).</summary>
+		static GameObject Find(string target, System.Type component, bool quiet = false)
+		{
+			if (target.Length == 0)
+			{
+				if (!quiet) Say("name an object");
+				return null;
+			}
+			List<GameObject> objects = ActiveObjects();
+			string suffix = "/" + target;
+			// Best match first: full path, end of path, name, shown text.
+			for (int rule = 0; rule < 4; rule++)
+			{
+				foreach (GameObject go in objects)
+				{
+					if (component != null && go.GetComponent(component) == null) continue;
+					string path = Path(go);
+					bool match;
+					switch (rule)
+					{
+						case 0: match = string.Equals(path, target, StringComparison.OrdinalIgnoreCase); break;
+						case 1: match = path.EndsWith(suffix, StringComparison.OrdinalIgnoreCase); break;
+						case 2: match = string.Equals(go.name, target, StringComparison.OrdinalIgnoreCase)
+							|| string.Equals(go.name, target + "(Clone)", StringComparison.OrdinalIgnoreCase); break;
+						default: match = Texts(go).Exists(t => string.Equals(t, target, StringComparison.OrdinalIgnoreCase)); break;
+					}
+					if (match) return go;
+				}
+			}
+			if (!quiet) Say("no active object matches: " + target + (component != null ? " (with " + component.Name + ")" : ""));
+			return null;
+		}
+
+		/// <summary>Every active object of every loaded scene, in hierarchy order.</summary>
+		static List<GameObject> ActiveObjects()
+		{
+			List<GameObject> list = new List<GameObject>();
+			foreach (GameObject root in StandInEngine.RootObjects()) Collect(root.transform, list);
+			return list;
+		}
+
+		static void Collect(Transform t, List<GameObject> list)
+		{
+			if (!t.gameObject.activeInHierarchy) return;
+			list.Add(t.gameObject);
+			for (int i = 0; i < t.childCount; i++) Collect(t.GetChild(i), list);
+		}
+
+		static string Path(GameObject go)
+		{
+			string path = go.name;
+			for (Transform t = go.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+			return path;
+		}
+
+		/// <summary>The texts the object itself shows (Text, TextMeshPro, an input field's text).</summary>
+		static List<string> Texts(GameObject go)
+		{
+			List<string> texts = new List<string>();
+			foreach (Text text in go.GetComponents<Text>()) if (!string.IsNullOrEmpty(text.text)) texts.Add(text.text);
+			foreach (TMPro.TMP_Text text in go.GetComponents<TMPro.TMP_Text>()) if (!string.IsNullOrEmpty(text.text)) texts.Add(text.text);
+			return texts;
+		}
+
+		static string Describe(GameObject go)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (string text in Texts(go)) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+			Button button = go.GetComponent<Button>();
+			if (button != null) sb.Append(button.interactable ? " [Button]" : " [Button, not interactable]");
+			UnityEngine.UI.Toggle toggle = go.GetComponent<UnityEngine.UI.Toggle>();
+			if (toggle != null) sb.Append(toggle.isOn ? " [Toggle on]" : " [Toggle off]");
+			InputField field = go.GetComponent<InputField>();
+			if (field != null) sb.Append(" [InputField \"").Append(field.text).Append("\"]");
+			return sb.ToString();
+		}
+	}
+}

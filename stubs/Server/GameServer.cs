@@ -1,0 +1,210 @@
+// The game server's stand-in: the TCP game server. Same framing as the client's NetCore: each package is its
+// size (2 bytes, big-endian), the sproto header SprotoType.package {type, session}, then the body. Requests are
+// decoded with the game's own Protocol table and answered with their registered response type.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json;
+using System.Threading;
+using System.Threading.Tasks;
+using Sproto;
+
+namespace StandInServer
+{
+	class GameServer
+	{
+		readonly TcpListener listener;
+		readonly Script script;
+		readonly JsonElement player;
+		readonly double heartbeatSeconds;
+
+		public GameServer(IPAddress host, int port, Script script, JsonElement player, double heartbeatSeconds)
+		{
+			listener = new TcpListener(host, port);
+			this.script = script;
+			this.player = player;
+			this.heartbeatSeconds = heartbeatSeconds;
+			Messages.Request(Messages.S2CTag("system_notify_player_base_info"), player);
+		}
+
+		public void Start()
+		{
+			listener.Start();
+			new Thread(Accept) { IsBackground = true, Name = "accept" }.Start();
+		}
+
+		void Accept()
+		{
+			while (true)
+			{
+				TcpClient client = listener.AcceptTcpClient();
+				client.NoDelay = true;
+				Connection connection = new Connection(this, client);
+				new Thread(connection.Run) { IsBackground = true, Name = "client" }.Start();
+			}
+		}
+
+		class Connection
+		{
+			readonly GameServer server;
+			readonly TcpClient client;
+			readonly Stream stream;
+			readonly string peer;
+			System.Threading.Timer heartbeat;
+
+			public Connection(GameServer server, TcpClient client)
+			{
+				this.server = server;
+				this.client = client;
+				stream = client.GetStream();
+				peer = client.Client.RemoteEndPoint.ToString();
+			}
+
+			public void Run()
+			{
+				Program.Log("tcp " + peer + " connected");
+				try
+				{
+					byte[] size = new byte[2];
+					while (ReadAll(size))
+					{
+						byte[] data = new byte[(size[0] << 8) | size[1]];
+						if (!ReadAll(data)) break;
+						Handle(data);
+					}
+				}
+				catch (Exception e) when (e is IOException || e is SocketException || e is ObjectDisposedException)
+				{
+				}
+				Close();
+				Program.Log("tcp " + peer + " closed");
+			}
+
+			bool ReadAll(byte[] buffer)
+			{
+				int read = 0;
+				while (read < buffer.Length)
+				{
+					int n = stream.Read(buffer, read, buffer.Length - read);
+					if (n <= 0) return false;
+					read += n;
+				}
+				return true;
+			}
+
+			void Handle(byte[] data)
+			{
+				SprotoType.package header = new SprotoType.package();
+				int offset = header.init(data, 0, data.Length);
+				if (!header.HasType)
+				{
+					Program.Log("<- reply to session " + header.session + " (the stand-in asks nothing)");
+					return;
+				}
+				int tag = (int)header.type;
+				string name = Messages.Name(tag);
+				SprotoTypeBase request = Protocol.Instance.Protocol.GenRequest(tag, offset < data.Length ? data : null, offset);
+				Program.Log("<- " + name + " " + Messages.ToJson(request));
+
+				SprotoTypeBase response = Answer(tag, name, request);
+				if (header.HasSession && Protocol.Instance.Protocol.GetResponseType(tag) != null)
+				{
+					SprotoType.package reply = new SprotoType.package();
+					reply.session = header.session;
+					Send(reply, response, name + " reply");
+				}
+
+				bool loggedIn = name == "system_login" && ((SprotoType.c2s.system_login.response)response).result == 100;
+				if (loggedIn)
+				{
+					StartHeartbeat();
+					Push(Messages.S2CTag("system_notify_player_base_info"), server.player);
+				}
+				foreach (Script.Push push in server.script.Pushes)
+				{
+					if (push.After != name || (name == "system_login" && !loggedIn)) continue;
+					if (push.Delay <= 0) Push(push.Tag, push.Fields);
+					else
+					{
+						Script.Push later = push;
+						Task.Delay(TimeSpan.FromSeconds(push.Delay)).ContinueWith(_ => Push(later.Tag, later.Fields));
+					}
+				}
+			}
+
+			/// <summary>The script's reply when it names the message; else login accepted, the clock for
+			/// sync_time, and an empty response for the rest.</summary>
+			SprotoTypeBase Answer(int tag, string name, SprotoTypeBase request)
+			{
+				JsonElement fields;
+				if (server.script.Replies.TryGetValue(tag, out fields)) return Messages.Response(tag, fields);
+				SprotoTypeBase response = Messages.Response(tag, null);
+				if (name == "system_login")
+				{
+					SprotoType.c2s.system_login.response login = (SprotoType.c2s.system_login.response)response;
+					login.result = 100;
+					login.in_battle = false;
+				}
+				else if (name == "sync_time")
+				{
+					SprotoType.c2s.sync_time.response time = (SprotoType.c2s.sync_time.response)response;
+					time.local_time = ((SprotoType.c2s.sync_time.request)request).local_time;
+					time.logic_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 10;
+				}
+				return response;
+			}
+
+			void StartHeartbeat()
+			{
+				if (heartbeat != null) return;
+				TimeSpan every = TimeSpan.FromSeconds(server.heartbeatSeconds);
+				heartbeat = new System.Threading.Timer(_ =>
+				{
+					SprotoType.package header = new SprotoType.package();
+					header.type = Messages.S2CTag("heartbeat");
+					Send(header, null, null);
+				}, null, TimeSpan.Zero, every);
+			}
+
+			void Push(int tag, JsonElement fields)
+			{
+				SprotoType.package header = new SprotoType.package();
+				header.type = tag;
+				Send(header, Messages.Request(tag, fields), Messages.Name(tag) + " push");
+			}
+
+			void Send(SprotoType.package header, SprotoTypeBase body, string what)
+			{
+				byte[] head = header.encode();
+				byte[] rest = body != null ? body.encode() : new byte[0];
+				int size = head.Length + rest.Length;
+				if (size > 0xffff)
+				{
+					Program.Log("!! " + what + " too large (" + size + " bytes), not sent");
+					return;
+				}
+				byte[] package = new byte[2 + size];
+				package[0] = (byte)(size >> 8);
+				package[1] = (byte)size;
+				Buffer.BlockCopy(head, 0, package, 2, head.Length);
+				Buffer.BlockCopy(rest, 0, package, 2 + head.Length, rest.Length);
+				try
+				{
+					lock (stream) stream.Write(package, 0, package.Length);
+					if (what != null) Program.Log("-> " + what + " " + Messages.ToJson(body));
+				}
+				catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+				{
+					Close();
+				}
+			}
+
+			void Close()
+			{
+				if (heartbeat != null) heartbeat.Dispose();
+				client.Close();
+			}
+		}
+	}
+}
