@@ -18,6 +18,8 @@ public class LoginSceneController : BaseSceneController {
     public SerListPanel ServerListPanel;
 
     protected override void InitController() {
+        Util.GetComponent<DebugLoginPanel>(DebugPanel, true);
+        Util.GetComponent<ReleaseLoginPanel>(ReleasePanel, true);
         ServerListPanel.UpdatPanel();
         ShowAnnounce();
     }

@@ -64,7 +64,7 @@ namespace StandInPlayer
 			if (secondsLeft > 0) secondsLeft -= deltaTime;
 			if (waitingFor != null)
 			{
-				if (Find(waitingFor, null) != null)
+				if (Find(waitingFor, null, true) != null)
 				{
 					Say("found " + waitingFor);
 					waitingFor = null;
@@ -109,7 +109,7 @@ namespace StandInPlayer
 				GameObject go = Find(target, typeof(InputField), true);
 				if (go == null) continue;
 				string text = string.Join(" ", words, n, words.Length - n);
-				Say(go.GetComponent<InputField>().EnterText(text) ? "typed into " + Path(go) : "the field takes no input: " + Path(go));
+				Say(Own<InputField>(go).EnterText(text) ? "typed into " + Path(go) : "the field takes no input: " + Path(go));
 				return;
 			}
 			Say("no active input field matches: " + rest);
@@ -119,7 +119,7 @@ namespace StandInPlayer
 		{
 			GameObject go = Find(target, typeof(UnityEngine.UI.Toggle));
 			if (go == null) return;
-			UnityEngine.UI.Toggle toggle = go.GetComponent<UnityEngine.UI.Toggle>();
+			UnityEngine.UI.Toggle toggle = Own<UnityEngine.UI.Toggle>(go);
 			Say(toggle.Press() ? "toggled " + Path(go) + " (now " + (toggle.isOn ? "on" : "off") + ")" : "the toggle takes no touch: " + Path(go));
 		}
 
@@ -158,7 +158,7 @@ namespace StandInPlayer
 			{
 				foreach (GameObject go in objects)
 				{
-					if (component != null && go.GetComponent(component) == null) continue;
+					if (component != null && go.GetComponents(component).Length == 0) continue;
 					string path = Path(go);
 					bool match;
 					switch (rule)
@@ -207,15 +207,23 @@ namespace StandInPlayer
 			return texts;
 		}
 
+		/// <summary>The object's own T or null: looked up with GetComponents, which never adds a component to a
+		/// blank placeholder (GetComponent would, see notes/ENGINE.md).</summary>
+		static T Own<T>(GameObject go) where T : Component
+		{
+			T[] all = go.GetComponents<T>();
+			return all.Length > 0 ? all[0] : null;
+		}
+
 		static string Describe(GameObject go)
 		{
 			StringBuilder sb = new StringBuilder();
 			foreach (string text in Texts(go)) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
-			Button button = go.GetComponent<Button>();
+			Button button = Own<Button>(go);
 			if (button != null) sb.Append(button.interactable ? " [Button]" : " [Button, not interactable]");
-			UnityEngine.UI.Toggle toggle = go.GetComponent<UnityEngine.UI.Toggle>();
+			UnityEngine.UI.Toggle toggle = Own<UnityEngine.UI.Toggle>(go);
 			if (toggle != null) sb.Append(toggle.isOn ? " [Toggle on]" : " [Toggle off]");
-			InputField field = go.GetComponent<InputField>();
+			InputField field = Own<InputField>(go);
 			if (field != null) sb.Append(" [InputField \"").Append(field.text).Append("\"]");
 			return sb.ToString();
 		}

@@ -10,6 +10,7 @@ namespace UnityEngine
 		internal bool _activeSelf = true;
 		internal bool isAsset;          // a prefab template: no lifecycle, not in a scene
 		internal bool dontDestroyOnLoad;
+		internal bool blank;            // made by the stand-in for content the project doesn't hold: lacking components get added
 		internal int sceneHandle;
 		Transform _transform;
 
@@ -62,13 +63,18 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type)
 		{
-			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return null;
+			return FindComponent(type) ?? StandInEngine.AddToBlank(this, type);
 		}
 		public T GetComponent<T>()
 		{
 			foreach (Component c in components) if (!c.destroyed && c is T t) return t;
-			return default(T);
+			return (T)(object)StandInEngine.AddToBlank(this, typeof(T));
+		}
+		// Unity's own answer, never adding (the stand-in's internal look-ups).
+		internal Component FindComponent(Type type)
+		{
+			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+			return null;
 		}
 		public Component GetComponent(string type)
 		{
@@ -88,13 +94,13 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>(bool includeInactive)
 		{
 			T[] all = GetComponentsInChildren<T>(includeInactive);
-			return all.Length > 0 ? all[0] : default(T);
+			return all.Length > 0 ? all[0] : (T)(object)StandInEngine.AddToBlank(this, typeof(T), true);
 		}
 		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 		public Component GetComponentInChildren(Type type, bool includeInactive)
 		{
 			List<Component> l = Collect(type, true, includeInactive);
-			return l.Count > 0 ? l[0] : null;
+			return l.Count > 0 ? l[0] : StandInEngine.AddToBlank(this, type, true);
 		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { List<T> l = new List<T>(); GetComponentsInChildren(includeInactive, l); return l.ToArray(); }

@@ -153,7 +153,7 @@ namespace UnityEngine
 				foreach (SceneData s in LoadedScenes()) if (s != data) UnloadScene(s);
 				levelLoadTime = time;
 			}
-			GameObject root = new GameObject(name, false, true);
+			GameObject root = new GameObject(name, false, true) { blank = true };
 			root.sceneHandle = data.handle;
 			data.roots.Add(root);
 			Type controller = FindBehaviourType(name + "Controller");

@@ -77,6 +77,7 @@ namespace UnityEngine
 		static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
 		{
 			GameObject g = new GameObject(src.name, false, src.transform is RectTransform);
+			g.blank = src.blank;
 			g._activeSelf = src._activeSelf;
 			g.tag = src.tag;
 			g.layer = src.layer;
@@ -248,7 +249,7 @@ namespace UnityEngine
 			if (go == null && (typeof(Component).IsAssignableFrom(t) || t == typeof(GameObject)))
 			{
 				// an asset's reference to a prefab: a blank template
-				go = new GameObject(fieldName, true, true);
+				go = new GameObject(fieldName, true, true) { blank = true };
 				fillBudgetLeft--;
 				if (t == typeof(GameObject)) return go;
 				if (typeof(Transform).IsAssignableFrom(t)) return go.transform;
@@ -260,7 +261,7 @@ namespace UnityEngine
 				if (typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != stubsAssembly)
 					for (Transform a = go.transform; a != null; a = a.parent)
 					{
-						Component found = a.gameObject.GetComponent(t);
+						Component found = a.gameObject.FindComponent(t);
 						if (found != null) return found;
 					}
 				Type concrete = Concrete(t);
@@ -281,7 +282,7 @@ namespace UnityEngine
 
 		static GameObject NewChild(GameObject parent, string name)
 		{
-			GameObject child = new GameObject(name, parent.isAsset, true);
+			GameObject child = new GameObject(name, parent.isAsset, true) { blank = true };
 			child.transform._parent = parent.transform;
 			parent.transform.children.Add(child.transform);
 			child.sceneHandle = parent.sceneHandle;
@@ -376,11 +377,33 @@ namespace UnityEngine
 		/// game is named like it, the template carries that component, its references filled.</summary>
 		internal static GameObject PlaceholderPrefab(string name, Type withComponent = null)
 		{
-			GameObject go = new GameObject(name, true, true);
+			GameObject go = new GameObject(name, true, true) { blank = true };
 			Type named = FindBehaviourType(name);
 			if (named != null) AddComponent(go, named, 0);
-			if (withComponent != null && go.GetComponent(withComponent) == null) AddComponent(go, withComponent, 0);
+			if (withComponent != null && go.FindComponent(withComponent) == null) AddComponent(go, withComponent, 0);
 			return go;
+		}
+
+		/// <summary>GetComponent/GetComponentInChildren's answer when nothing is found: on a blank object that the
+		/// stand-in made (placeholder prefab or scene root, blank wired into a field, their clones), a concrete game
+		/// MonoBehaviour or stub UI component that the missing prefab would have carried is added (wired) and returned:
+		/// on the object itself, or for GetComponentInChildren on a new blank child named after the type (so that two
+		/// panels asked of one prefab don't share an object), unless an inactive one is there already; on any other
+		/// object, or for other types, null as in Unity.</summary>
+		internal static Component AddToBlank(GameObject go, Type type, bool inChild = false)
+		{
+			if (!go.blank || go.destroyed || !Inventable(type)) return null;
+			if (inChild && go.GetComponentsInChildren(type, true).Length > 0) return null;
+			return AddComponent(inChild ? NewChild(go, type.Name) : go, type, true);
+		}
+
+		static readonly string[] uiNamespaces = { "UnityEngine.UI", "UnityEngine.UI.Extensions", "UnityEngine.EventSystems", "TMPro" };
+
+		static bool Inventable(Type t)
+		{
+			if (!typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.ContainsGenericParameters || typeof(Transform).IsAssignableFrom(t)) return false;
+			if (t.Assembly != stubsAssembly) return typeof(MonoBehaviour).IsAssignableFrom(t);
+			return Array.IndexOf(uiNamespaces, t.Namespace) >= 0;
 		}
 
 		/// <summary>A blank asset of the requested type: a prefab template for GameObject or a component type, else a blank object.</summary>
@@ -392,7 +415,7 @@ namespace UnityEngine
 			{
 				Type c = Concrete(type);
 				GameObject go = PlaceholderPrefab(name, c == null || typeof(Transform).IsAssignableFrom(c) ? null : c);
-				return go.GetComponent(type);
+				return go.FindComponent(type);
 			}
 			return BlankAsset(type, name);
 		}

@@ -315,7 +315,7 @@ namespace UnityEngine
 			try
 			{
 				foreach (Type req in RequiredComponents(type))
-					if (req != type && go.GetComponent(req) == null && !req.IsAbstract) AddComponent(go, req, fillDepth);
+					if (req != type && go.FindComponent(req) == null && !req.IsAbstract) AddComponent(go, req, fillDepth);
 				c = (Component)Activator.CreateInstance(type, true);
 				c._gameObject = go;
 				go.components.Add(c);
