@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+public class ConfigTests : IDisposable
+{
+	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "config-tests-" + Guid.NewGuid().ToString("N"));
+
+	// As Kernel starts: the first bundles (allconfig among them) load, then the language table.
+	public ConfigTests()
+	{
+		StandInEngine.Reset();
+		StandInEngine.PersistentDataPath = dataDir;
+		bool ready = false;
+		ResourceManager.Instance.Init(() => ready = true);
+		RunFramesUntil(() => ready);
+		LanguageManager.Instance.Init();
+	}
+
+	public void Dispose()
+	{
+		StandInEngine.PersistentDataPath = null; // back to the default, so later tests don't remake this folder
+		Directory.Delete(dataDir, true);
+	}
+
+	private static void RunFramesUntil(Func<bool> done)
+	{
+		var clock = Stopwatch.StartNew();
+		while (!done())
+		{
+			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
+			StandInEngine.RunFrame();
+			Thread.Sleep(1);
+		}
+	}
+
+	private static T Loaded<T>(T config) where T : JsonConfig
+	{
+		RunFramesUntil(() => config.IsInited);
+		return config;
+	}
+
+	[Fact]
+	public void SceneConfigGivesEachSceneItsBundle()
+	{
+		SceneConfig config = Loaded(SceneConfig.Ins);
+
+		Assert.Equal("scene/mainscene", config.GetAssetBundleName("MainScene"));
+		Assert.Null(config.GetAssetBundleName("NoSuchScene"));
+	}
+
+	[Fact]
+	public void PlayerLevelComesFromExpAndStopsAtTheLastRow()
+	{
+		PlayerLevelConfig config = Loaded(PlayerLevelConfig.Instance);
+
+		Assert.Equal(1, config.GetCurrentPlayerLevel(0));
+		Assert.Equal(2, config.GetCurrentPlayerLevel(100));
+		Assert.Equal(20, config.GetCurrentPlayerLevel(1000000));
+	}
+
+	[Fact]
+	public void ItemConfigCarriesItsIconAndTranslatedName()
+	{
+		BaseDataConfig config = Loaded(BaseDataConfig.Instance);
+
+		SysItemConfigData coins = config.GetSysItemConfigDataByID(1);
+		Assert.Equal("item_1", coins.ItemIconName);
+		Assert.Equal("Coins", coins.ItemName);
+		Assert.Null(config.GetSysItemConfigDataByID(999999));
+	}
+
+	[Fact]
+	public void SignInDayGivesItsRewardsAndADayPastTheTableNone()
+	{
+		SignInConfig config = Loaded(SignInConfig.Instance);
+
+		SignInConfigData day1 = config.GetSignInDataByDay(1);
+		Assert.Equal(new[] { 1, 500 }, new[] { day1.BaseSignRewards[0].ItemTag, day1.BaseSignRewards[0].Num });
+		Assert.Equal(new[] { 2, 10 }, new[] { day1.VipSignRewards[0].ItemTag, day1.VipSignRewards[0].Num });
+		Assert.Null(config.GetSignInDataByDay(8));
+	}
+
+	[Fact]
+	public void CreatureConfigGivesHpByLevelAndSkillValues()
+	{
+		PokemonDataConfig config = Loaded(PokemonDataConfig.Instance);
+
+		PokemonConfigData creature = config.GetPokemonConfigDataByPokeTag(101);
+		Assert.Equal(new[] { 100, 110 }, new[] { creature.GetPokeHpByLv(1), creature.GetPokeHpByLv(2) });
+		Assert.Equal(14, creature.GetSkillValByTagLv(10101, 2).DmgListValues[0].dmg);
+		Assert.Null(config.GetPokemonConfigDataByPokeTag(999));
+	}
+
+	[Fact]
+	public void ResearchTimeComesByRankAndARankPastTheTopIsZero()
+	{
+		TimeChestConfigData ball = Loaded(TimeChestConfig.Ins).GetTimeChestConfigData(1);
+
+		Assert.Equal(1800, ball.GetResearchTimeByRank(1));
+		Assert.Equal(0, ball.GetResearchTimeByRank(6));
+	}
+
+	[Fact]
+	public void UpdateDownloadsOnlyFilesWhoseHashDiffersFromThePackagedIndex()
+	{
+		// The shipped SceneConfig.json unchanged on the server, player_level_data.json changed.
+		string channel = Const.kChannelName = "official";
+		string shipped = Util.SHA1HashString(File.ReadAllBytes(Application.streamingAssetsPath + "/Standalone/allconfig/SceneConfig.json"));
+		string entry = "{{\"path\":\"allconfig/{0}\",\"hash\":\"{1}\",\"length\":9,\"skippable\":false,\"bundle_version\":\"0.0.3\"}}";
+		string info = "{\"version\":\"0.0.3\",\"file_list\":[" + string.Format(entry, "SceneConfig.json", shipped) + "," + string.Format(entry, "player_level_data.json", "changed") + "]}";
+		var packed = new MemoryStream();
+		using (var z = new ZLibStream(packed, CompressionLevel.Optimal, true))
+			z.Write(Encoding.UTF8.GetBytes(info));
+		var files = new Dictionary<string, byte[]>
+		{
+			{ "/" + channel + "/standalone/version", Encoding.UTF8.GetBytes("0.0.3") },
+			{ "/" + channel + "/standalone/information", packed.ToArray() },
+		};
+		Dictionary<string, string> download = null;
+
+		using (HttpListener http = Serve(files))
+		{
+			UpdateManager.Instance.Init();
+			UpdateManager.Instance.InitDownloadInfo(map => download = map, null);
+			RunFramesUntil(() => download != null);
+		}
+
+		Assert.Equal(new[] { "allconfig/player_level_data.json" }, download.Keys);
+	}
+
+	// Serves files on a free port of this machine; Const's resource URLs point at it.
+	private static HttpListener Serve(Dictionary<string, byte[]> files)
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		Const.kRemoteResInfoFileUrl = Const.kRemoteResUrl = url;
+		var http = new HttpListener();
+		http.Prefixes.Add(url + "/");
+		http.Start();
+		Task.Run(() =>
+		{
+			while (http.IsListening)
+			{
+				try
+				{
+					HttpListenerContext c = http.GetContext();
+					byte[] body;
+					if (files.TryGetValue(c.Request.Url.AbsolutePath, out body))
+						c.Response.OutputStream.Write(body);
+					else
+						c.Response.StatusCode = 404;
+					c.Response.Close();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+			}
+		});
+		return http;
+	}
+}
