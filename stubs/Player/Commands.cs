@@ -3,12 +3,14 @@
 //   click PATH_OR_NAME       a tap on the object (ExecuteEvents.Click: reaches Buttons, Toggles, the game's triggers)
 //   type PATH_OR_NAME TEXT   types TEXT into the input field and ends the edit (InputField.EnterText)
 //   toggle PATH_OR_NAME      a tap on the toggle (Toggle.Press)
+//   slide PATH_OR_NAME VALUE sets the slider's value (raising onValueChanged), as a drag of its handle would
 //   frames N                 lets N frames run
 //   wait SECONDS             lets SECONDS of game time run
 //   waitfor PATH_OR_NAME [SECONDS]  lets frames run until such an active object exists (default at most 30 s)
 //   quit
 // PATH_OR_NAME: a full path from a scene root, the end of a path after a '/', an object's name (with or without
-// "(Clone)") or a text shown by the object, matched ignoring case; the first match in hierarchy order is taken.
+// "(Clone)") or a text shown by the object, matched ignoring case; the first match in hierarchy order is taken,
+// and with "#N" at the end (NAME#2) the N-th match.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -44,11 +46,12 @@ namespace StandInPlayer
 					case "click": Click(rest); break;
 					case "type": Type(rest); break;
 					case "toggle": Toggle(rest); break;
+					case "slide": Slide(rest); break;
 					case "frames": framesLeft = int.Parse(rest); break;
 					case "wait": secondsLeft = float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture); break;
 					case "waitfor": WaitFor(rest); break;
 					case "quit": QuitAsked = true; break;
-					default: Say("unknown command; commands: list, click, type, toggle, frames, wait, waitfor, quit"); break;
+					default: Say("unknown command; commands: list, click, type, toggle, slide, frames, wait, waitfor, quit"); break;
 				}
 			}
 			catch (FormatException)
@@ -123,6 +126,27 @@ namespace StandInPlayer
 			Say(toggle.Press() ? "toggled " + Path(go) + " (now " + (toggle.isOn ? "on" : "off") + ")" : "the toggle takes no touch: " + Path(go));
 		}
 
+		void Slide(string rest)
+		{
+			int space = rest.LastIndexOf(' ');
+			if (space <= 0)
+			{
+				Say("slide NAME VALUE");
+				return;
+			}
+			float value = float.Parse(rest.Substring(space + 1), System.Globalization.CultureInfo.InvariantCulture);
+			GameObject go = Find(rest.Substring(0, space).Trim(), typeof(Slider));
+			if (go == null) return;
+			Slider slider = Own<Slider>(go);
+			if (!slider.IsActive() || !slider.IsInteractable())
+			{
+				Say("the slider takes no touch: " + Path(go));
+				return;
+			}
+			slider.value = value;
+			Say("slid " + Path(go) + " to " + slider.value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		}
+
 		void WaitFor(string rest)
 		{
 			string target = rest;
@@ -143,9 +167,14 @@ namespace StandInPlayer
 			secondsLeft = seconds;
 		}
 
-		/// <summary>The first active object the words name (carrying the component when one is asked for).</summary>
+		/// <summary>The first (or with "#N", the N-th) active object the words name (carrying the component when one
+		/// is asked for), among the matches of the best rule that has any.</summary>
 		static GameObject Find(string target, System.Type component, bool quiet = false)
 		{
+			int nth;
+			int hash = target.LastIndexOf('#');
+			if (hash > 0 && int.TryParse(target.Substring(hash + 1), out nth) && nth > 0) target = target.Substring(0, hash);
+			else nth = 1;
 			if (target.Length == 0)
 			{
 				if (!quiet) Say("name an object");
@@ -156,6 +185,7 @@ namespace StandInPlayer
 			// Best match first: full path, end of path, name, shown text.
 			for (int rule = 0; rule < 4; rule++)
 			{
+				int matches = 0;
 				foreach (GameObject go in objects)
 				{
 					if (component != null && go.GetComponents(component).Length == 0) continue;
@@ -169,7 +199,12 @@ namespace StandInPlayer
 							|| string.Equals(go.name, target + "(Clone)", StringComparison.OrdinalIgnoreCase); break;
 						default: match = Texts(go).Exists(t => string.Equals(t, target, StringComparison.OrdinalIgnoreCase)); break;
 					}
-					if (match) return go;
+					if (match && ++matches == nth) return go;
+				}
+				if (matches > 0)
+				{
+					if (!quiet) Say("only " + matches + " active objects match: " + target);
+					return null;
 				}
 			}
 			if (!quiet) Say("no active object matches: " + target + (component != null ? " (with " + component.Name + ")" : ""));

@@ -16,16 +16,13 @@ namespace StandInServer
 	{
 		readonly TcpListener listener;
 		readonly Script script;
-		readonly JsonElement player;
 		readonly double heartbeatSeconds;
 
-		public GameServer(IPAddress host, int port, Script script, JsonElement player, double heartbeatSeconds)
+		public GameServer(IPAddress host, int port, Script script, double heartbeatSeconds)
 		{
 			listener = new TcpListener(host, port);
 			this.script = script;
-			this.player = player;
 			this.heartbeatSeconds = heartbeatSeconds;
-			Messages.Request(Messages.S2CTag("system_notify_player_base_info"), player);
 		}
 
 		public void Start()
@@ -116,11 +113,7 @@ namespace StandInServer
 				}
 
 				bool loggedIn = name == "system_login" && ((SprotoType.c2s.system_login.response)response).result == 100;
-				if (loggedIn)
-				{
-					StartHeartbeat();
-					Push(Messages.S2CTag("system_notify_player_base_info"), server.player);
-				}
+				if (loggedIn) StartHeartbeat();
 				foreach (Script.Push push in server.script.Pushes)
 				{
 					if (push.After != name || (name == "system_login" && !loggedIn)) continue;
@@ -171,7 +164,17 @@ namespace StandInServer
 			{
 				SprotoType.package header = new SprotoType.package();
 				header.type = tag;
-				Send(header, Messages.Request(tag, fields), Messages.Name(tag) + " push");
+				SprotoTypeBase body = Messages.Request(tag, fields);
+				SprotoType.s2c.adventure_update_season_info.request season = body as SprotoType.s2c.adventure_update_season_info.request;
+				if (season != null && season.HasSeason_info && !season.season_info.HasFinish_time)
+				{
+					// A season without its times is the current one: this month (UTC).
+					DateTime now = DateTime.UtcNow;
+					DateTimeOffset start = new DateTimeOffset(now.Year, now.Month, 1, 0, 0, 0, TimeSpan.Zero);
+					season.season_info.start_time = start.ToUnixTimeSeconds();
+					season.season_info.finish_time = start.AddMonths(1).ToUnixTimeSeconds();
+				}
+				Send(header, body, Messages.Name(tag) + " push");
 			}
 
 			void Send(SprotoType.package header, SprotoTypeBase body, string what)

@@ -1,9 +1,11 @@
 // The game server's stand-in: one console program on 127.0.0.1 that answers what the game client asks of its
 // servers (HttpFront: start-up's HTTP; GameServer: the TCP sproto game server).
-//   dotnet run --project stubs/Server -- [--http 18080] [--tcp 18888] [--script FILE.json]
+//   dotnet run --project stubs/Server -- [--http PORT] [--tcp PORT] [--script FILE.json]
 //       [--player FILE.json] [--assets STREAMING_ASSETS_DIR] [--heartbeat SECONDS]
-// Defaults: the ports of StreamingAssets/Standalone/gameconfig/gameconfig.json, player.json beside the program,
-// the StreamingAssets folder the stand-in engine finds (env GAME_STREAMING_ASSETS or walking up), heartbeat 5 s.
+// Defaults: the ports of Standalone/gameconfig/gameconfig.json in the StreamingAssets folder it serves (TCP from
+// kServerPort, HTTP from kHavenServerUrl), player.json beside the program, the StreamingAssets folder the stand-in
+// engine finds (env GAME_STREAMING_ASSETS or walking up), heartbeat 5 s. After each login it sends the player and
+// the pushes of payments.json and season.json beside the program (see Script.cs).
 using System;
 using System.IO;
 using System.Net;
@@ -18,7 +20,7 @@ namespace StandInServer
 
 		static int Main(string[] args)
 		{
-			int httpPort = 18080, tcpPort = 18888;
+			int httpPort = 0, tcpPort = 0;
 			double heartbeat = 5;
 			string scriptPath = null;
 			string playerPath = Path.Combine(AppContext.BaseDirectory, "player.json");
@@ -40,11 +42,19 @@ namespace StandInServer
 					}
 				}
 				if (assets == null) assets = UnityEngine.StandInEngine.StreamingAssetsPath;
+				if (httpPort == 0 || tcpPort == 0)
+				{
+					JsonElement config = Script.ReadJson(Path.Combine(assets, "Standalone", "gameconfig", "gameconfig.json"));
+					if (tcpPort == 0) tcpPort = config.GetProperty("kServerPort").GetInt32();
+					if (httpPort == 0) httpPort = new Uri(config.GetProperty("kHavenServerUrl").GetString()).Port;
+				}
 
-				Script script = Script.Load(scriptPath);
-				JsonElement player = Script.ReadJson(playerPath);
-				new GameServer(IPAddress.Parse(Host), tcpPort, script, player, heartbeat).Start();
-				new HttpFront(Host, httpPort, tcpPort, assets).Start();
+				Script script = Script.Load(scriptPath, new string[,] {
+					{ "system_notify_player_base_info", playerPath },
+					{ "system_notify_player_avilable_payment", Path.Combine(AppContext.BaseDirectory, "payments.json") },
+					{ "adventure_update_season_info", Path.Combine(AppContext.BaseDirectory, "season.json") } });
+				new GameServer(IPAddress.Parse(Host), tcpPort, script, heartbeat).Start();
+				new HttpFront(Host, httpPort, tcpPort, assets, script).Start();
 			}
 			catch (Exception e)
 			{

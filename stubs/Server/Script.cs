@@ -1,12 +1,31 @@
-// The game server's stand-in: the tester's script (replies and pushes by message name) and the player file.
+// The game server's stand-in: the tester's script (replies and pushes by message name, the HTTP answers) and the
+// files of the pushes sent at login.
 //
-// Script, a JSON object:
+// Script, a JSON object (every part optional):
 //   "replies": { "<c2s name>": { <fields of its response> }, ... }
 //   "pushes":  [ { "name": "<s2c name>", "fields": { <fields of its request> },
 //                  "after": "<c2s name>" (default "system_login"), "delay": <seconds, default 0> }, ... ]
+//   "login":   { "<s2c name>": { <fields of its request> }, ... }
+//   "http":    { "kernel_info": { "version": "1.0.1", "file": "<path>" },
+//                "resources": "<a StreamingAssets folder>",
+//                "server_list": <answer>, "server_address": <answer> }
 // A reply replaces the stand-in's own answer to that request; a push is sent after the answer to each
 // request named in "after" (for "system_login", only after a successful login).
-// Player file: the fields of the s2c.system_notify_player_base_info request, sent after each login.
+// After a successful login, before the script's pushes, the stand-in sends its login pushes: the player
+// (s2c.system_notify_player_base_info, the --player file, player.json beside the program), the available
+// payments (system_notify_player_avilable_payment, payments.json) and the season (adventure_update_season_info,
+// season.json; a season_info without finish_time is the current month's). "login" replaces a login push's fields.
+// "http" replaces the start-up's HTTP answers (HttpFront.cs):
+//   kernel_info     a new program: the version, and the file served for download at /kernel/<file name>; the url,
+//                   length and MD5 "hash" are those of the file unless given too (a wrong "hash" fails the check).
+//   resources       the resource version, index ("information") and files come from this folder's platform folder
+//                   (a changed copy of StreamingAssets with its index rewritten by tools/make_information.py).
+//   server_list     the server list (fields err, review_status, roads [{address, road_label, road_tag, status}]);
+//                   a road without "address" gets this HTTP side's.
+//   server_address  the address look-up: {"default": "host:port"}, or {"err": -2} (crowded), {"err": -1,
+//                   "client_upgrade_url": {"<platform>": "<url>"}}.
+//   For server_list and server_address, an object is answered as JSON, a string as that text ("" is empty), a
+//   number as that HTTP status with an empty body (500: a failed look-up).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,15 +46,36 @@ namespace StandInServer
 
 		public readonly Dictionary<int, JsonElement> Replies = new Dictionary<int, JsonElement>();
 		public readonly List<Push> Pushes = new List<Push>();
+		/// <summary>The script's "http" object (none: an empty one).</summary>
+		public JsonElement Http = JsonDocument.Parse("{}").RootElement;
 
 		/// <summary>Reads and checks a script: every name must be a message of the protocol and every field one
-		/// of its type (each message is built once here, so a mistake stops the start).</summary>
-		public static Script Load(string path)
+		/// of its type (each message is built once here, so a mistake stops the start). The login pushes, pairs
+		/// of an s2c name and the file of its fields, come first among the pushes.</summary>
+		public static Script Load(string path, string[,] loginPushes)
 		{
 			Script script = new Script();
-			if (path == null) return script;
-			JsonElement root = ReadJson(path);
-			JsonElement replies, pushes;
+			JsonElement root = path != null ? ReadJson(path) : JsonDocument.Parse("{}").RootElement;
+			JsonElement replies, pushes, login, http;
+			root.TryGetProperty("login", out login);
+			for (int i = 0; i < loginPushes.GetLength(0); i++)
+			{
+				Push push = new Push();
+				push.Name = loginPushes[i, 0];
+				push.Tag = Messages.S2CTag(push.Name);
+				push.After = "system_login";
+				if (login.ValueKind != JsonValueKind.Object || !login.TryGetProperty(push.Name, out push.Fields)) push.Fields = ReadJson(loginPushes[i, 1]);
+				Messages.Request(push.Tag, push.Fields);
+				script.Pushes.Add(push);
+			}
+			if (login.ValueKind == JsonValueKind.Object)
+			{
+				foreach (JsonProperty item in login.EnumerateObject())
+				{
+					if (!script.Pushes.Exists(p => p.Name == item.Name)) throw new ArgumentException(item.Name + " is not a login push");
+				}
+			}
+			if (root.TryGetProperty("http", out http)) script.Http = http;
 			if (root.TryGetProperty("replies", out replies))
 			{
 				foreach (JsonProperty reply in replies.EnumerateObject())
