@@ -100,19 +100,19 @@ public class BaseQueueLooper
     }
 
     /// <summary>
-    /// Starts the next step if it has not started, and removes it once it is done. A step that does
-    /// not block the queue leaves it as soon as it has started, so the steps after it start in the
-    /// same update; a blocking step stops the update until it is done.
+    /// Starts the next step if it has not started, and removes it once it is done. One step an
+    /// update: a step that does not block the queue leaves it as soon as it has started, and the
+    /// step after it starts in the next update; a blocking step holds the queue until it is done.
     /// </summary>
     public void UpdateLooper()
     {
-        while (_queueDataList.Count > 0)
+        if (_queueDataList.Count > 0)
         {
             IQueueble data = Peek();
             if (null == data)
             {
                 _queueDataList.RemoveAt(_queueDataList.Count - 1);
-                continue;
+                return;
             }
 
             if (!data.IsPlaying())

@@ -307,6 +307,7 @@ public class BattleManager : Manager
         pokeBuffPrefStates.Clear();
         _curCardDmgRecord = 0;
         _battlePokemonList.Clear();
+        HasCountAlivePoke = false;
         base.Reset();
 	}
 
@@ -525,8 +526,8 @@ public class BattleManager : Manager
 	/// </summary>
 	public void CacuAlivePokeNum()
 	{
-		// Counting happens only once. Later calls return the stored numbers until
-		// HasCountAlivePoke is cleared somewhere else.
+		// Counting happens only once a battle. Later calls return the stored numbers until
+		// Reset clears HasCountAlivePoke for the next battle.
 		if (HasCountAlivePoke)
 			return;
         List<BattlePokeInfo> areaSelf = BattleUtil.Instance.GetAllPorAreaPokeInfo(true);
@@ -734,6 +735,7 @@ public class BattleManager : Manager
 		ret.player_list.ForEach((long playerId) => {
 			_standbyPlayer.Add((int)playerId);
 		});
+		EventDispatcher.Instance.DispatchEvent(EventEnum.FinishMatchProgress);
 	}
 
 	//更新profile的数据

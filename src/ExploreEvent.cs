@@ -5,9 +5,10 @@
 public class ExploreEvent
 {
     /// <summary>
-    /// The PVP banner's airship was tapped.
+    /// The PVP banner was closed: ExplorePanel starts the search (SceneEventDef.Explore_AutoSearch),
+    /// flying to the PvP center and asking for a match.
     /// </summary>
-    public const int ExplorePlayAirShipEvent = 30003;
+    public const int ExplorePlayAirShipEvent = SceneEventDef.Explore_AutoSearch;
     /// <summary>
     /// The adventure team was confirmed (ExploreConfirmPanel sends ExploreEvtType.kExploreReady); the
     /// level detail panel redraws the team's icons.

@@ -74,33 +74,32 @@ public class GridManager : Singleton<GridManager>
 
     /// <summary>
     /// Results come in the order left, right, up, down. An index is accepted only when it is at
-    /// least 0 and less than the count minus one, so the last line and the last row are never
-    /// returned.
+    /// least 0 and less than the count.
     /// </summary>
     public List<Grid> GetNeignbourhoodGrid(Grid curGrid)
     {
         List<Grid> list = new List<Grid>();
         int curRow = curGrid.node.x;
         int curLine = curGrid.node.y - 1;
-        if (curLine >= 0 && curLine < totalLines - 1)
+        if (curLine >= 0 && curLine < totalLines)
         {
             list.Add(grids[curRow, curLine]);
         }
         curRow = curGrid.node.x;
         curLine = curGrid.node.y + 1;
-        if (curLine >= 0 && curLine < totalLines - 1)
+        if (curLine >= 0 && curLine < totalLines)
         {
             list.Add(grids[curRow, curLine]);
         }
         curRow = curGrid.node.x - 1;
         curLine = curGrid.node.y;
-        if (curRow >= 0 && curRow < totalRows - 1)
+        if (curRow >= 0 && curRow < totalRows)
         {
             list.Add(grids[curRow, curLine]);
         }
         curRow = curGrid.node.x + 1;
         curLine = curGrid.node.y;
-        if (curRow >= 0 && curRow < totalRows - 1)
+        if (curRow >= 0 && curRow < totalRows)
         {
             list.Add(grids[curRow, curLine]);
         }

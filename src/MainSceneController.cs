@@ -133,6 +133,7 @@ public class MainSceneController :BaseSceneController
     private ExploreConfirmPanel     _selectConfirmPanel; //选确认界面
     private ExploreCardPanel        _selectCardPanel;    //选卡界面
 
+    private ExploreLevelSelectPanel      _selectLevelPanel;     //选关界面
     private ExploreLevelDetailPanel      _selectLevelDetPanel;  //选关界面的关卡详细信息界面
 
 
@@ -390,6 +391,10 @@ public class MainSceneController :BaseSceneController
         //冒险模式
         _selectConfirmPanel = UIManager.Instance.CreateUI<ExploreConfirmPanel>( ConfirmTeamPanelGO, PopTransLayout2.transform, false );
         UIManager.Instance.RegistUI<ExploreConfirmPanel>( _selectConfirmPanel );
+        _selectLevelPanel = UIManager.Instance.CreateUI<ExploreLevelSelectPanel>( SelectLevelPanelGO, PopTransLayout1.transform, false );
+        UIManager.Instance.RegistUI<ExploreLevelSelectPanel>( _selectLevelPanel );
+        _selectLevelDetPanel = UIManager.Instance.CreateUI<ExploreLevelDetailPanel>( SelectLevelDetPanelGO, PopTransLayout1.transform, false );
+        UIManager.Instance.RegistUI<ExploreLevelDetailPanel>( _selectLevelDetPanel );
 
 
         //弹出动态界面

@@ -134,12 +134,15 @@ public class UITests : IDisposable
 		looper.Enqueue(second);
 		looper.Enqueue(next, false);
 
+		// One step an update.
+		looper.UpdateLooper();
 		looper.UpdateLooper();
 		Assert.Equal(new[] { "next", "first" }, played);
 		looper.UpdateLooper();
 		Assert.Equal(2, played.Count);
 
 		firstDone = true;
+		looper.UpdateLooper();
 		looper.UpdateLooper();
 		Assert.Equal(new[] { "next", "first", "second" }, played);
 		Assert.False(looper.HasQueueData);

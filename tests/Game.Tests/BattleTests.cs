@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using SprotoType;
+using UnityEngine;
+using Xunit;
+using Startup = SprotoType.s2c.gameplay_startup.request;
+
+public class BattleTests : IDisposable
+{
+	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly TestPeer peer = new TestPeer();
+
+	// Set up as Kernel.Init and EnterGameScene set the game up, then connected as the login
+	// connects, with the player the server pushes (player 1).
+	public BattleTests()
+	{
+		StandInEngine.Reset();
+		StandInEngine.PersistentDataPath = dataDir;
+		bool ready = false;
+		ResourceManager.Instance.Init(() => ready = true);
+		RunUntil(() => ready);
+		NetworkManager.Instance.Init();
+		SceneManager.Instance.Init();
+		UIManager.Instance.Init().Reset();
+		LanguageManager.Instance.Init();
+		InfoManager.Instance.Init();
+		BattleManager.Instance.Init();
+		ready = false;
+		Loom.Instance.StartCoroutine(ResourceManager.Instance.LoadInitialResource(() =>
+		{
+			UIManager.Instance.InitGlobalCanvas();
+			GenericResourceManager.Init();
+			ready = true;
+		}));
+		RunUntil(() => ready);
+
+		NetworkManager.Instance.ConnectServer("127.0.0.1", peer.Port, null);
+		peer.Accept();
+		var push = new s2c.system_notify_player_base_info.request();
+		push.base_info = new s2c.system_notify_player_base_info.request.player_base_info();
+		push.base_info.player_id = 1;
+		push.base_info.pokemon_list = new List<s2c.system_notify_player_base_info.request.pokemon_info>();
+		push.base_info.item_box = new List<s2c.system_notify_player_base_info.request.player_item_info>();
+		push.base_info.item_buff = new List<s2c.system_notify_player_base_info.request.item_buff_info>();
+		push.base_info.pokemon_awake_quest = new List<s2c.awake_quest_info>();
+		PlayerInfo before = InfoManager.Instance.CurPlayerInfo;
+		peer.Push<Protocol.s2c.system_notify_player_base_info>(push);
+		RunUntil(() => InfoManager.Instance.CurPlayerInfo != before);
+	}
+
+	public void Dispose()
+	{
+		NetworkManager.Instance.Disconnect();
+		peer.Dispose();
+		if (Directory.Exists(dataDir))
+			Directory.Delete(dataDir, true);
+	}
+
+	// Frames, paced so that the game's network thread keeps up.
+	private static void RunUntil(Func<bool> done)
+	{
+		var clock = Stopwatch.StartNew();
+		while (!done())
+		{
+			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
+			StandInEngine.RunFrame();
+			Thread.Sleep(1);
+		}
+	}
+
+	// The server starts a battle of the mode between player 1 and player 2.
+	private static Startup StartBattle(long mode)
+	{
+		var startup = new Startup { game_mode = mode, in_battle = true };
+		startup.profile_list = new List<s2c.gameplay_player_profile>();
+		startup.addtion_info = new List<Startup.startup_addtion_info>();
+		foreach (long id in new long[] { 1, 2 })
+		{
+			startup.profile_list.Add(new s2c.gameplay_player_profile { player_id = id });
+			startup.addtion_info.Add(new Startup.startup_addtion_info { player_id = id, player_name = "p" + id, guild_name = "", pokemon_list = new List<Startup.addtion_pokemon_info>() });
+		}
+		return startup;
+	}
+
+	// The battle scene's controller plays the next server message only once the animations the
+	// last one queued have ended. Like the game's messages, these steps never block and queue an
+	// animation when they play (the start-of-battle steps, which need a startup, are dropped).
+	[Fact]
+	public void EachBattleMessagePlaysOnceTheAnimationsOfTheLastHaveEnded()
+	{
+		var scene = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("BattleSceneController")).GetComponent<BattleSceneController>();
+		scene.AnimateController.GetAnimQueueLooper().ResetLooper();
+		var playedAt = new List<float>();
+		for (int i = 0; i < 2; i++)
+		{
+			var message = new FunctionQueueble(() =>
+			{
+				playedAt.Add(Time.time);
+				scene.AnimateController.BattleAnimEnQueue(new FunctionQueueble(() => { }, 0.5f), true);
+			}, () => true);
+			message.SetBlockQueue(false);
+			scene.EnqueueMessageQueue(message);
+		}
+		RunUntil(() => playedAt.Count == 2);
+
+		Assert.True(playedAt[1] - playedAt[0] >= 0.5f);
+	}
+
+	// Each battle counts the creatures left on either side once (its end waits for the loser's
+	// count to reach 0, as SpringItem counts the deaths); the next battle counts its own.
+	[Fact]
+	public void ASecondBattleCountsItsOwnCreatures()
+	{
+		for (int battle = 0; battle < 2; battle++)
+		{
+			BattleInfo last = BattleManager.Instance.CurBattleInfo;
+			peer.Push<Protocol.s2c.gameplay_startup>(StartBattle(4));
+			RunUntil(() => BattleManager.Instance.CurBattleInfo != last);
+			BattleManager.Instance.CurBattleInfo.AreaInfoSelf.UpdateArea(Area(1));
+			BattleManager.Instance.CurBattleInfo.AreaInfoEnermy.UpdateArea(Area(2));
+			BattleManager.Instance.CacuAlivePokeNum();
+
+			Assert.Equal(1, BattleManager.Instance.EneryAlivePokeNum);
+			BattleManager.Instance.EneryAlivePokeNum--; // the enemy's creature dies: a win
+		}
+	}
+
+	// One live creature of the player on the field.
+	private static s2c.gamplay_update_process_area.request.process_area_info Area(long player)
+	{
+		var creature = new s2c.gameplay_pokemon_profile { pokemon_id = player * 10, death = false };
+		return new s2c.gamplay_update_process_area.request.process_area_info { player_id = player, pokemon_list = new List<s2c.gameplay_pokemon_profile> { creature } };
+	}
+
+	// A ranked match was accepted: its loading panel shows the two sides, and once the entrance
+	// animation has played and the server says both sides stand by, it fills its bar and closes.
+	[Fact]
+	public void RankedLoadingEndsWhenBothSidesStandBy()
+	{
+		RankingLoadingPanel panel = UIManager.Instance.ShowUI<RankingLoadingPanel>(true);
+		peer.Push<Protocol.s2c.gameplay_startup>(StartBattle(1));
+		RunUntil(() => panel.PlayerEnemyName.text == "p2");
+		Singleton<RankModel>.Instance.HasPlayedEnterAreaAnim = true;
+
+		peer.Push<Protocol.s2c.gameplay_standby_complete>(new s2c.gameplay_standby_complete.request { player_list = new List<long> { 1, 2 } });
+		RunUntil(() => !panel.IsShowing);
+
+		Assert.True(Singleton<RankModel>.Instance.HasReachedToFinalProgress);
+	}
+}
