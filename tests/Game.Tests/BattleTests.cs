@@ -53,6 +53,7 @@ public class BattleTests : IDisposable
 
 	public void Dispose()
 	{
+		RunUntil(() => SceneManager.Instance.LoadingScene == "None"); // the battle scene a startup loads
 		NetworkManager.Instance.Disconnect();
 		peer.Dispose();
 		if (Directory.Exists(dataDir))
