@@ -315,6 +315,14 @@ public class BattleSceneController : BaseSceneController
     {
         // The manager state is reset before the main scene loads.
         BattleManager.Instance.Reset();
+        // A battle of an adventure run goes back to its map.
+        if (!Singleton<ExploreModel>.Instance.IsNotExploreMode)
+        {
+            Singleton<ExploreModel>.Instance.IsBackFromBattle = true;
+            Singleton<ExploreModel>.Instance.IsLastPVEWin = isWin;
+            ExploreManager.Instance.AdventureContinueGameHandle(true);
+            return;
+        }
         SceneManager.Instance.LoadSceneAsync("MainScene");
     }
 

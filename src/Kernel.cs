@@ -274,8 +274,8 @@ public class Kernel
     }
 
     /// <summary>
-    /// Shows LoadingScene. Once the initial resources are loaded, it either rejoins the battle or
-    /// loads MainScene.
+    /// Shows LoadingScene. Once the initial resources are loaded, it either rejoins the battle,
+    /// resumes the adventure in progress or loads MainScene.
     /// </summary>
     public void EnterGameScene(bool inBattle)
     {
@@ -286,6 +286,9 @@ public class Kernel
             Debug.Log("login enter battle" + inBattle);
             if (inBattle) {
                 BattleManager.Instance.EnterBattleScene();
+            }
+            else if (Singleton<ExploreModel>.Instance.IsReconnected) {
+                ExploreManager.Instance.AdventureReGameHandle();
             }
             else {
                 SceneManager.Instance.LoadSceneAsync("MainScene");
