@@ -202,7 +202,7 @@ namespace UnityEngine
 
 		static Type EngineType(string name) { return typeof(Object).Assembly.GetType("UnityEngine." + name); }
 
-		// The type an untyped LoadAsset gives for a name without a file, from its extension (a prefab if none).
+		// The type an untyped LoadAsset gives, from the extension of the asset's file or name (a prefab if none).
 		static Type GuessType(string assetName)
 		{
 			switch (Path.GetExtension(assetName).ToLowerInvariant())
@@ -227,9 +227,11 @@ namespace UnityEngine
 			string file = FindFile(name);
 			if (type == typeof(AssetBundleManifest))
 				return Cached(name, type, () => AssetBundleManifest.Read(file ?? Path.Combine(folder, ManifestFile)));
-			if (file != null && (type == typeof(TextAsset) || type == typeof(Object)))
+			// Untyped, a file is a text asset unless its extension names another kind (a clip, a sprite ...).
+			Type guessed = GuessType(file ?? name) ?? typeof(GameObject);
+			if (file != null && (type == typeof(TextAsset) || type == typeof(Object) && (guessed == typeof(TextAsset) || guessed == typeof(GameObject))))
 				return Cached(name, typeof(TextAsset), () => new TextAsset(File.ReadAllBytes(file), Path.GetFileNameWithoutExtension(file)));
-			Type t = type == typeof(Object) ? (GuessType(name) ?? typeof(GameObject)) : type;
+			Type t = type == typeof(Object) ? guessed : type;
 			string stem = Path.GetFileNameWithoutExtension(name.Replace('\\', '/'));
 			if (t == typeof(TextAsset)) return Cached(name, t, () => new TextAsset(new byte[0], stem));
 			return Cached(name, t, () => StandInEngine.Placeholder(t, stem));

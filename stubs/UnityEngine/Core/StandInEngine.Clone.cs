@@ -256,6 +256,7 @@ namespace UnityEngine
 				Type ct = Concrete(t);
 				return ct == null ? null : AddComponent(go, ct, depth + 1 < MaxFillDepth ? depth + 1 : -1);
 			}
+			if (t == typeof(Animation)) return go.FindComponent(t) ?? AddComponent(go, t, -1); // a legacy Animation plays on its own object: a widget's sits on the widget
 			if (typeof(Component).IsAssignableFrom(t))
 			{
 				if (typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != stubsAssembly)
@@ -403,7 +404,7 @@ namespace UnityEngine
 		{
 			if (!typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.ContainsGenericParameters || typeof(Transform).IsAssignableFrom(t)) return false;
 			if (t.Assembly != stubsAssembly) return typeof(MonoBehaviour).IsAssignableFrom(t);
-			return Array.IndexOf(uiNamespaces, t.Namespace) >= 0;
+			return Array.IndexOf(uiNamespaces, t.Namespace) >= 0 || t == typeof(Animator) || t == typeof(MegaShapeArc);
 		}
 
 		/// <summary>A blank asset of the requested type: a prefab template for GameObject or a component type, else a blank object.</summary>

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Animation, AnimationState and AnimationClip: named clips that play for their length on game time.
+// Stand-in for UnityEngine.Animation, AnimationState and AnimationClip: named clips that play for their length on game time
+// (a clip here holds no curves, so it lasts a short fixed length unless one is set).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -15,9 +16,11 @@ namespace UnityEngine
 
 	public sealed class AnimationClip : Object
 	{
+		internal const float BlankLength = 0.25f;
+
 		public AnimationClip() { }
 
-		public float length { get; set; }
+		public float length { get; set; } = BlankLength;
 		public WrapMode wrapMode { get; set; }
 	}
 

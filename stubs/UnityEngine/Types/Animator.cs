@@ -1,4 +1,6 @@
-// Stand-in for UnityEngine.Animator, its state types and StateMachineBehaviour: parameters and the played state kept as values.
+// Stand-in for UnityEngine.Animator, its state types and StateMachineBehaviour: parameters kept as values, and the state it is
+// told (Play, or the state a trigger leads to, named like it) played on game time for its clip's length, a short fixed length
+// without one, after which it reports the state ended (normalizedTime 1 or more).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -15,11 +17,14 @@ namespace UnityEngine
 		internal int m_FullPath;
 		internal int m_Name;
 		internal float m_Length;
+		internal float m_NormalizedTime;
 
 		public int fullPathHash => m_FullPath;
 		public int shortNameHash => m_Name;
 		// The state's duration in seconds: its clip's length at the animator's speed.
 		public float length => m_Length;
+		// Play time in lengths of the state: 1 or more once it has ended.
+		public float normalizedTime => m_NormalizedTime;
 
 		public bool IsName(string name)
 		{
@@ -30,11 +35,13 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		RuntimeAnimatorController m_Controller;
+		[SerializeField] RuntimeAnimatorController m_Controller;
 		Dictionary<int, float> m_Floats = new Dictionary<int, float>();
 		Dictionary<int, bool> m_Bools = new Dictionary<int, bool>();
 		HashSet<int> m_Triggers = new HashSet<int>();
 		string m_State = "";
+		float m_StateStart;
+		float m_StartNormalized;
 
 		public RuntimeAnimatorController runtimeAnimatorController
 		{
@@ -58,7 +65,11 @@ namespace UnityEngine
 		public bool GetBool(string name) => GetBool(StringToHash(name));
 		public bool GetBool(int id) => m_Bools.TryGetValue(id, out bool v) && v;
 
-		public void SetTrigger(string name) => m_Triggers.Add(StringToHash(name));
+		public void SetTrigger(string name)
+		{
+			m_Triggers.Add(StringToHash(name));
+			Play(name);
+		}
 		public void SetTrigger(int id) => m_Triggers.Add(id);
 		public void ResetTrigger(string name) => m_Triggers.Remove(StringToHash(name));
 		public void ResetTrigger(int id) => m_Triggers.Remove(id);
@@ -68,7 +79,11 @@ namespace UnityEngine
 		public void Play(string stateName, int layer, float normalizedTime)
 		{
 			m_State = stateName ?? "";
+			m_StateStart = Time.time;
+			m_StartNormalized = normalizedTime;
 		}
+
+		static string ShortName(string state) => state.Substring(state.LastIndexOf('.') + 1);
 
 		// Back to the controller's entry: every parameter cleared and no state entered.
 		public void Rebind()
@@ -82,26 +97,27 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			// The state's name may carry its layer ("Base Layer.Idle"); IsName matches the full path or the short name.
-			string shortName = m_State;
-			int dot = shortName.LastIndexOf('.');
-			if (dot >= 0) shortName = shortName.Substring(dot + 1);
-			string fullPath = dot >= 0 ? m_State : "Base Layer." + m_State;
+			string shortName = ShortName(m_State);
+			string fullPath = shortName != m_State ? m_State : "Base Layer." + m_State;
+			float length = StateLength(shortName);
 			return new AnimatorStateInfo
 			{
 				m_FullPath = m_State.Length == 0 ? 0 : StringToHash(fullPath),
 				m_Name = m_State.Length == 0 ? 0 : StringToHash(shortName),
-				m_Length = StateLength(shortName),
+				m_Length = length,
+				m_NormalizedTime = m_State.Length == 0 ? 0f : m_StartNormalized + (length > 0f ? (Time.time - m_StateStart) / length : 1f),
 			};
 		}
 
-		// A state plays the controller's clip of its name; with no such clip the state has no length.
+		// A state plays the controller's clip of its name, or for the short fixed length of a blank clip without one.
 		float StateLength(string shortName)
 		{
-			if (m_Controller == null || shortName.Length == 0) return 0f;
-			foreach (AnimationClip clip in m_Controller.animationClips)
-				if (clip != null && clip.name == shortName)
-					return speed != 0f ? clip.length / Mathf.Abs(speed) : float.PositiveInfinity;
-			return 0f;
+			if (shortName.Length == 0) return 0f;
+			float clipLength = AnimationClip.BlankLength;
+			if (m_Controller != null)
+				foreach (AnimationClip clip in m_Controller.animationClips)
+					if (clip != null && clip.name == shortName) clipLength = clip.length;
+			return speed != 0f ? clipLength / Mathf.Abs(speed) : float.PositiveInfinity;
 		}
 
 		// Unity hashes names with CRC-32.
