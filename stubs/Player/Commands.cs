@@ -3,6 +3,11 @@
 //   click PATH_OR_NAME       a tap on the object (ExecuteEvents.Click: reaches Buttons, Toggles, the game's triggers)
 //   type PATH_OR_NAME TEXT   types TEXT into the input field and ends the edit (InputField.EnterText)
 //   toggle PATH_OR_NAME      a tap on the toggle (Toggle.Press)
+//   drag PATH_OR_NAME TARGET | drag PATH_OR_NAME DX DY  a finger down on the object, moved over 10 frames to TARGET's
+//                            place (or by DX, DY screen units), held 10 frames, lifted: pointer down, begin-drag, drag
+//                            and end-drag events (ExecuteEvents), the finger also Input's mouse
+//   tap X Z                  a tap on the ground at (X, 0, Z), seen through Camera.main: Input's mouse goes down and up
+//                            there (the game's raycast hits the stand-in's ground plane y = 0 at that point)
 //   frames N                 lets N frames run
 //   wait SECONDS             lets SECONDS of game time run
 //   waitfor PATH_OR_NAME [SECONDS]  lets frames run until such an active object exists (default at most 30 s)
@@ -23,11 +28,13 @@ namespace StandInPlayer
 		int framesLeft;
 		float secondsLeft;
 		string waitingFor;
+		readonly Queue<Action> steps = new Queue<Action>();   // the rest of a drag or tap, one a frame
+		const int DragFrames = 10, HoldFrames = 10;
 
 		public bool QuitAsked { get; private set; }
 
-		/// <summary>A frames/wait/waitfor command is still running.</summary>
-		public bool Busy { get { return framesLeft > 0 || secondsLeft > 0 || waitingFor != null; } }
+		/// <summary>A frames/wait/waitfor/drag/tap command is still running.</summary>
+		public bool Busy { get { return framesLeft > 0 || secondsLeft > 0 || waitingFor != null || steps.Count > 0; } }
 
 		public void Run(string line)
 		{
@@ -44,11 +51,13 @@ namespace StandInPlayer
 					case "click": Click(rest); break;
 					case "type": Type(rest); break;
 					case "toggle": Toggle(rest); break;
+					case "drag": Drag(rest); break;
+					case "tap": Tap(rest); break;
 					case "frames": framesLeft = int.Parse(rest); break;
 					case "wait": secondsLeft = float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture); break;
 					case "waitfor": WaitFor(rest); break;
 					case "quit": QuitAsked = true; break;
-					default: Say("unknown command; commands: list, click, type, toggle, frames, wait, waitfor, quit"); break;
+					default: Say("unknown command; commands: list, click, type, toggle, drag, tap, frames, wait, waitfor, quit"); break;
 				}
 			}
 			catch (FormatException)
@@ -57,9 +66,10 @@ namespace StandInPlayer
 			}
 		}
 
-		/// <summary>Counts a frame that ran against the running frames/wait/waitfor command.</summary>
+		/// <summary>Counts a frame that ran against the running frames/wait/waitfor command; takes the next step of a drag or tap.</summary>
 		public void AfterFrame(float deltaTime)
 		{
+			if (steps.Count > 0) steps.Dequeue()();
 			if (framesLeft > 0) framesLeft--;
 			if (secondsLeft > 0) secondsLeft -= deltaTime;
 			if (waitingFor != null)
@@ -121,6 +131,67 @@ namespace StandInPlayer
 			if (go == null) return;
 			UnityEngine.UI.Toggle toggle = Own<UnityEngine.UI.Toggle>(go);
 			Say(toggle.Press() ? "toggled " + Path(go) + " (now " + (toggle.isOn ? "on" : "off") + ")" : "the toggle takes no touch: " + Path(go));
+		}
+
+		void Drag(string rest)
+		{
+			// NAME DX DY, else NAME TARGET: the longest leading part of the line that names an object, the rest its target.
+			string[] words = rest.Split(' ');
+			GameObject go = null;
+			Vector2 delta = Vector2.zero;
+			float dx, dy;
+			System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+			if (words.Length >= 3 && float.TryParse(words[words.Length - 2], System.Globalization.NumberStyles.Float, inv, out dx)
+				&& float.TryParse(words[words.Length - 1], System.Globalization.NumberStyles.Float, inv, out dy))
+			{
+				go = Find(string.Join(" ", words, 0, words.Length - 2), null, true);
+				delta = new Vector2(dx, dy);
+			}
+			for (int n = words.Length - 1; go == null && n >= 1; n--)
+			{
+				GameObject target = Find(string.Join(" ", words, n, words.Length - n), null, true);
+				go = target == null ? null : Find(string.Join(" ", words, 0, n), null, true);
+				if (go != null) delta = (Vector2)(target.transform.position - go.transform.position);
+			}
+			if (go == null)
+			{
+				Say("drag: no active objects match: " + rest);
+				return;
+			}
+			// Screen places as ExecuteEvents gives them: an object's position (UI on a screen-space canvas).
+			PointerEventData e = ExecuteEvents.BeginDrag(go);
+			StandInEngine.SetPointer(e.position, true);
+			Vector2 step = delta / DragFrames;
+			for (int i = 0; i < DragFrames; i++)
+				steps.Enqueue(() =>
+				{
+					StandInEngine.SetPointer(e.position + step, true);
+					ExecuteEvents.DragBy(e, step);
+				});
+			for (int i = 0; i < HoldFrames; i++) steps.Enqueue(() => { });
+			steps.Enqueue(() =>
+			{
+				StandInEngine.SetPointer(e.position, false);
+				ExecuteEvents.EndDrag(e);
+				Say(e.pointerDrag != null ? "dragged " + Path(go) + " by " + delta + " (now at " + go.transform.position + ")" : "nothing took the drag on " + Path(go));
+			});
+		}
+
+		void Tap(string rest)
+		{
+			string[] words = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length != 2) throw new FormatException();
+			System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+			Vector3 ground = new Vector3(float.Parse(words[0], inv), 0f, float.Parse(words[1], inv));
+			Vector3 screen = Camera.main.WorldToScreenPoint(ground);
+			if (screen.z <= 0f)
+			{
+				Say("tap: " + ground + " is behind the camera");
+				return;
+			}
+			StandInEngine.SetPointer(screen, true);
+			steps.Enqueue(() => StandInEngine.SetPointer(screen, false));
+			steps.Enqueue(() => Say("tapped the ground at " + ground + ", screen " + (Vector2)screen));
 		}
 
 		void WaitFor(string rest)

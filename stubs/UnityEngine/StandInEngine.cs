@@ -61,6 +61,10 @@ namespace UnityEngine
 		/// (for tests). The start scene is loaded again, empty.</summary>
 		public static void Reset() { ResetAll(); }
 
+		/// <summary>The player's finger as Input's mouse: moves it to the screen position and holds or lifts it; a press or a
+		/// lift shows in Input.GetMouseButtonDown/Up during the next frame that runs.</summary>
+		public static void SetPointer(Vector2 position, bool held) { Input.SetPointer(position, held); }
+
 		/// <summary>The root GameObjects of every loaded scene (DontDestroyOnLoad ones included).</summary>
 		public static GameObject[] RootObjects()
 		{

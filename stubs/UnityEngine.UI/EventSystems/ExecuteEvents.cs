@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.EventSystems.ExecuteEvents: sends pointer events to handler components; PointerDown/PointerUp, Click and Drag act out a player's touches.
+// Stand-in for UnityEngine.EventSystems.ExecuteEvents: sends pointer events to handler components; PointerDown/PointerUp, Click and the drags act out a player's touches.
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
@@ -100,26 +100,35 @@ namespace UnityEngine.EventSystems
 		public static bool Click(GameObject target) { return PointerUp(PointerDown(target)); }
 
 		/// <summary>
-		/// A player's drag starting on target and moving by delta in one step: pointer down, initialize potential
-		/// drag, begin drag, drag, pointer up, end drag. No click follows. True when a drag handler was found.
+		/// A player's drag starting on target: pointer down, initialize potential drag, begin drag. Returns the event to
+		/// move with DragBy and to end with EndDrag (frames may run between), or null when target is inactive.
 		/// </summary>
-		public static bool Drag(GameObject target, Vector2 delta)
+		public static PointerEventData BeginDrag(GameObject target)
 		{
-			if (target == null || !target.activeInHierarchy) return false;
+			if (target == null || !target.activeInHierarchy) return null;
 			PointerEventData e = PointerDown(target);
-			GameObject pressed = e.pointerPress;
 			GameObject drag = GetEventHandler<IDragHandler>(target);
 			e.pointerDrag = drag;
 			if (drag != null) Execute(drag, e, initializePotentialDrag);
 			e.dragging = true;
 			if (drag != null) Execute(drag, e, beginDragHandler);
-			e.position += delta;
-			e.delta = delta;
-			if (drag != null) Execute(drag, e, dragHandler);
-			Execute(pressed, e, pointerUpHandler);
-			if (drag != null) Execute(drag, e, endDragHandler);
-			e.dragging = false;
-			return drag != null;
+			return e;
+		}
+
+		/// <summary>The finger moves by delta: a drag event to the dragged object.</summary>
+		public static void DragBy(PointerEventData eventData, Vector2 delta)
+		{
+			eventData.position += delta;
+			eventData.delta = delta;
+			if (eventData.pointerDrag != null) Execute(eventData.pointerDrag, eventData, dragHandler);
+		}
+
+		/// <summary>The finger lifts: pointer up to the pressed object, end drag to the dragged one. No click follows.</summary>
+		public static void EndDrag(PointerEventData eventData)
+		{
+			Execute(eventData.pointerPress, eventData, pointerUpHandler);
+			if (eventData.pointerDrag != null) Execute(eventData.pointerDrag, eventData, endDragHandler);
+			eventData.dragging = false;
 		}
 	}
 }

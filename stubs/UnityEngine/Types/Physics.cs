@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Physics and colliders: no physics engine; OverlapSphere tests box/capsule volumes, Raycast hits nothing.
+// Stand-in for UnityEngine.Physics and colliders: no physics engine; OverlapSphere tests box/capsule volumes, Raycast hits the
+// ground plane.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -55,10 +56,22 @@ namespace UnityEngine
 	{
 		public const int DefaultRaycastLayers = -5;
 
+		static BoxCollider s_Ground;
+
+		// The scenes here hold no meshes or terrain: a ray going down to the plane y = 0 hits the ground there, a flat collider
+		// made in the active scene when first hit (as Camera.main makes the scene's camera).
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = default;
-			return false;
+			if (ray.origin.y <= 0f || ray.direction.y >= 0f) return false;
+			if (s_Ground == null)
+			{
+				s_Ground = new GameObject("Ground").AddComponent<BoxCollider>();
+				s_Ground.size = new Vector3(1e6f, 0f, 1e6f);
+			}
+			float distance = -ray.origin.y / ray.direction.y;
+			hitInfo = new RaycastHit { point = ray.GetPoint(distance), normal = Vector3.up, distance = distance, collider = s_Ground };
+			return true;
 		}
 
 		// Every enabled collider on an active object in the layers whose box the sphere touches.

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Ray and RaycastHit: a ray and what a physics cast would report (nothing is ever hit here).
+// Stand-in for UnityEngine.Ray and RaycastHit: a ray and what a physics cast reports.
 namespace UnityEngine
 {
 	public struct Ray
