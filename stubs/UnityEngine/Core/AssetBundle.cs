@@ -232,7 +232,7 @@ namespace UnityEngine
 			Type t = type == typeof(Object) ? (GuessType(name) ?? typeof(GameObject)) : type;
 			string stem = Path.GetFileNameWithoutExtension(name.Replace('\\', '/'));
 			if (t == typeof(TextAsset)) return Cached(name, t, () => new TextAsset(new byte[0], stem));
-			return Cached(name, t, () => StandInEngine.Placeholder(t, stem));
+			return Cached(name, t, () => StandInEngine.Placeholder(t, stem, this.name));
 		}
 
 		Object Cached(string name, Type t, Func<Object> make)

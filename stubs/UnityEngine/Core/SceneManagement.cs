@@ -1,6 +1,8 @@
-// Stand-in for UnityEngine.SceneManagement: scenes loaded by name as blank scenes whose root carries "<Scene>Controller".
+// Stand-in for UnityEngine.SceneManagement: scenes loaded by name as blank scenes holding, from the table below, the game's
+// behaviours and named objects that the code reaches in them, with the values of the scene's values file.
 using System;
 using System.Collections.Generic;
+using System.Text.Json;
 using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
@@ -113,6 +115,27 @@ namespace UnityEngine
 
 		static readonly List<PendingLoad> pendingLoads = new List<PendingLoad>();
 
+		// What a scene holds that the game's code reaches and nothing in the code creates: the behaviours that only their
+		// own Awake makes reachable (USingleton), the scene controller (and the components it asks its own object for),
+		// the objects that GameObject.Find names, each on a root object of its own as the scene has it. An entry is "<path>:<Class>,<Class>" (a path "<root>/<child>" puts
+		// the object under another; no classes: a plain named object), or a bare class name: an object of that name
+		// carrying it. Roots awake in this order. A scene not listed holds a root of its name carrying "<Scene>Controller"
+		// if the game has one. Their values (arrays, numbers, references between them) come from the scene's values file.
+		static readonly string[] battleScene = { "BattleScene3D:BattleSceneController,Animator", "BattleArea:BattleArea3D", "CameraDftPos" };
+		static readonly Dictionary<string, string[]> sceneContents = new Dictionary<string, string[]>
+		{
+			{ "MainScene", new[] { "MainSceneModelController", "RedPointController", "MainScene:MainSceneController", "MainScTimeChestPanel",
+				"MainScTimeChestPanel/TimeChestItem1:TimeChestItem", "MainScTimeChestPanel/TimeChestItem2:TimeChestItem",
+				"MainScTimeChestPanel/TimeChestItem3:TimeChestItem", "MainScTimeChestPanel/TimeChestItem4:TimeChestItem",
+				"AutoChestCV", "ScoreChestCV", "StarChestCV", "MainScObjChecker" } },
+			{ "BattleScene3D", battleScene },
+			{ "BattleScene3DBeach", battleScene },
+			{ "BattleScene3DCave", battleScene },
+			{ "ExploreScene_1", new[] { "MainSceneModelController", "ExploreEffectController", "ExploreAnimatorController", "AStarManager", "ExploreMapController" } },
+			{ "ShellScene", new[] { "ShellScene:Sh_ShellScCtr" } },
+			{ "ShellBattleScene", new[] { "ShellBattleScene:Sh_BattleCtr" } },
+		};
+
 		internal static List<SceneData> LoadedScenes()
 		{
 			return scenes.FindAll(s => s.isLoaded && s != dontDestroyScene);
@@ -153,11 +176,34 @@ namespace UnityEngine
 				foreach (SceneData s in LoadedScenes()) if (s != data) UnloadScene(s);
 				levelLoadTime = time;
 			}
-			GameObject root = new GameObject(name, false, true) { blank = true };
-			root.sceneHandle = data.handle;
-			data.roots.Add(root);
-			Type controller = FindBehaviourType(name + "Controller");
-			if (controller != null) AddComponent(root, controller, 0);
+			string[] entries;
+			if (!sceneContents.TryGetValue(name, out entries)) entries = new[] { name + ":" + FindBehaviourType(name + "Controller")?.Name };
+			ValueScope scope = new ValueScope { scene = data, source = "scene " + name };
+			List<Component> made = new List<Component>();
+			batchDepth++;
+			try
+			{
+				foreach (string entry in entries)
+				{
+					int colon = entry.IndexOf(':');
+					string path = colon < 0 ? entry : entry.Substring(0, colon);
+					GameObject go = PathObject(scope, path);
+					foreach (string c in (colon < 0 ? path.Substring(path.LastIndexOf('/') + 1) : entry.Substring(colon + 1)).Split(','))
+					{
+						Type t = ComponentType(c);
+						if (t != null && go.FindComponent(t) == null) made.Add(AddComponent(go, t, -1));
+					}
+				}
+				JsonElement? values = SceneValues(name);
+				if (values != null)
+					foreach (JsonProperty p in values.Value.EnumerateObject()) ApplyObject(PathObject(scope, p.Name), p.Value, scope);
+				foreach (Component c in made) foreach (Component x in c.gameObject.components.ToArray()) if (!(x is Transform)) Fill(x, 0);
+			}
+			finally
+			{
+				batchDepth--;
+			}
+			foreach (GameObject root in data.roots.ToArray()) Activate(root);
 			Scene loaded = new Scene(data.handle);
 			SceneManager.RaiseLoaded(loaded, mode);
 			if (mode == LoadSceneMode.Single) SceneManager.RaiseActiveChanged(old, loaded);

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -177,7 +178,16 @@ namespace UnityEngine
 				}
 				return n;
 			}
-			if (typeof(Events.UnityEventBase).IsAssignableFrom(t)) return Activator.CreateInstance(t, true);
+			if (v is Events.UnityEventBase ue)
+			{
+				Events.UnityEventBase n = (Events.UnityEventBase)Activator.CreateInstance(t, true);
+				foreach (Events.PersistentCall p in ue.persistentCalls)
+				{
+					Object m;
+					n.persistentCalls.Add(p.With(map.TryGetValue(p.target, out m) ? m : p.target));
+				}
+				return n;
+			}
 			if (IsSerializableClass(t))
 			{
 				object n = Activator.CreateInstance(t, true);
@@ -202,9 +212,10 @@ namespace UnityEngine
 		static int fillBudgetLeft;
 		static int fillNesting;
 
-		// Gives the component what a prefab would have wired: blank objects in null references, empty arrays and lists,
-		// "" in strings, fresh instances of serializable classes. Components created for references are filled in turn,
-		// down to MaxFillDepth; a reference to a game MonoBehaviour already on the object or above it reuses that one.
+		// Gives the component what a prefab would have wired: blank objects in null references (each in a blank group of
+		// its own), empty arrays and lists, "" in strings, fresh instances of serializable classes. Components created for
+		// references are filled in turn, down to MaxFillDepth; a reference to a game MonoBehaviour already on the object or
+		// above it reuses that one.
 		internal static void Fill(Object c, int depth)
 		{
 			if (fillNesting == 0) fillBudgetLeft = FillBudget;
@@ -267,17 +278,24 @@ namespace UnityEngine
 				Type concrete = Concrete(t);
 				if (concrete == null) return null;
 				fillBudgetLeft--;
-				GameObject child = NewChild(go, fieldName);
+				GameObject child = Wired(go, fieldName);
 				if (typeof(Transform).IsAssignableFrom(concrete)) return child.transform;
 				return AddComponent(child, concrete, depth + 1 < MaxFillDepth ? depth + 1 : -1);
 			}
 			if (t == typeof(GameObject))
 			{
 				fillBudgetLeft--;
-				return NewChild(go, fieldName);
+				return Wired(go, fieldName);
 			}
 			fillBudgetLeft--;
 			return BlankAsset(t, fieldName, depth + 1);
+		}
+
+		// A blank wired into a field of the owner's: in a blank group of its own, as a prefab has it (the code often
+		// switches a reference's parent on and off).
+		static GameObject Wired(GameObject owner, string name)
+		{
+			return NewChild(NewChild(owner, name + "Group"), name);
 		}
 
 		static GameObject NewChild(GameObject parent, string name)
@@ -314,8 +332,9 @@ namespace UnityEngine
 		}
 
 		// A blank engine object that is not a GameObject or component: Sprite, Material, AudioClip, ScriptableObject ...
-		// A ScriptableObject is filled down from fillDepth (none if negative) before its Awake/OnEnable, as if deserialized.
-		internal static Object BlankAsset(Type t, string name, int fillDepth = -1)
+		// A ScriptableObject takes the fields of its values, then is filled down from fillDepth (none if negative) before
+		// its Awake/OnEnable, as if deserialized.
+		internal static Object BlankAsset(Type t, string name, int fillDepth = -1, JsonElement? values = null, ValueScope scope = null)
 		{
 			Type c = Concrete(t);
 			if (c == null) return null;
@@ -323,6 +342,7 @@ namespace UnityEngine
 			o.name = name;
 			if (o is ScriptableObject)
 			{
+				if (values != null) ApplyFields(o, values.Value, null, scope ?? new ValueScope { source = name });
 				if (fillDepth >= 0 && fillDepth < MaxFillDepth) Fill(o, fillDepth);
 				Call(o, FindMessage(c, "Awake"));
 				Call(o, FindMessage(c, "OnEnable"));
@@ -373,13 +393,14 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// <summary>A blank prefab template (not in a scene, no lifecycle; Instantiate clones it). If a MonoBehaviour of the
-		/// game is named like it, the template carries that component, its references filled.</summary>
-		internal static GameObject PlaceholderPrefab(string name, Type withComponent = null)
+		/// <summary>A blank prefab template (not in a scene, no lifecycle; Instantiate clones it). It carries what its values
+		/// describe, and if a MonoBehaviour of the game is named like it, that component, its references filled.</summary>
+		internal static GameObject PlaceholderPrefab(string name, Type withComponent = null, JsonElement? values = null)
 		{
 			GameObject go = new GameObject(name, true, true) { blank = true };
+			if (values != null) ApplyObject(go, values.Value, new ValueScope { root = go, source = name });
 			Type named = FindBehaviourType(name);
-			if (named != null) AddComponent(go, named, 0);
+			if (named != null && go.FindComponent(named) == null) AddComponent(go, named, 0);
 			if (withComponent != null && go.FindComponent(withComponent) == null) AddComponent(go, withComponent, 0);
 			return go;
 		}
@@ -406,15 +427,26 @@ namespace UnityEngine
 			return Array.IndexOf(uiNamespaces, t.Namespace) >= 0;
 		}
 
-		/// <summary>A blank asset of the requested type: a prefab template for GameObject or a component type, else a blank object.</summary>
-		internal static Object Placeholder(Type type, string name)
+		/// <summary>A blank asset of the requested type: a prefab template for GameObject or a component type, else a blank
+		/// object; with the values that the values file of its bundle gives it (StandInEngine.Values.cs).</summary>
+		internal static Object Placeholder(Type type, string name, string bundle = null)
 		{
-			if (type == null || type == typeof(Object) || type == typeof(GameObject)) return PlaceholderPrefab(name);
-			if (typeof(ScriptableObject).IsAssignableFrom(type)) return BlankAsset(type, name, 0);
+			JsonElement? values = AssetValues(bundle, name);
+			if (type == null || type == typeof(Object) || type == typeof(GameObject)) return PlaceholderPrefab(name, null, values);
+			if (typeof(ScriptableObject).IsAssignableFrom(type))
+			{
+				if (values != null && values.Value.ValueKind == JsonValueKind.Object)
+					foreach (JsonProperty p in values.Value.EnumerateObject())
+					{
+						Type c = FindType(p.Name, type);
+						if (c != null) return BlankAsset(c, name, 0, p.Value);
+					}
+				return BlankAsset(type, name, 0);
+			}
 			if (typeof(Component).IsAssignableFrom(type))
 			{
 				Type c = Concrete(type);
-				GameObject go = PlaceholderPrefab(name, c == null || typeof(Transform).IsAssignableFrom(c) ? null : c);
+				GameObject go = PlaceholderPrefab(name, c == null || typeof(Transform).IsAssignableFrom(c) ? null : c, values);
 				return go.FindComponent(type);
 			}
 			return BlankAsset(type, name);
