@@ -117,10 +117,11 @@ namespace UnityEngine
 
 		// What a scene holds that the game's code reaches and nothing in the code creates: the behaviours that only their
 		// own Awake makes reachable (USingleton), the scene controller (and the components it asks its own object for),
-		// the objects that GameObject.Find names, each on a root object of its own as the scene has it. An entry is "<path>:<Class>,<Class>" (a path "<root>/<child>" puts
-		// the object under another; no classes: a plain named object), or a bare class name: an object of that name
-		// carrying it. Roots awake in this order. A scene not listed holds a root of its name carrying "<Scene>Controller"
-		// if the game has one. Their values (arrays, numbers, references between them) come from the scene's values file.
+		// the objects that GameObject.Find names, each on a root object of its own as the scene has it. An entry is
+		// "<path>:<Class>,<Class>" (a path "<root>/<child>" puts the object under another; no classes: a plain named
+		// object), or a bare class name: an object of that name carrying it. Roots awake in this order. A scene not listed
+		// holds a root of its name carrying "<Scene>Controller" if the game has one. Their values (arrays, numbers,
+		// references between them) come from the scene's values file (StandInEngine.Values.cs).
 		static readonly string[] battleScene = { "BattleScene3D:BattleSceneController,Animator", "BattleArea:BattleArea3D", "CameraDftPos" };
 		static readonly Dictionary<string, string[]> sceneContents = new Dictionary<string, string[]>
 		{
@@ -195,7 +196,7 @@ namespace UnityEngine
 					}
 				}
 				JsonElement? values = SceneValues(name);
-				if (values != null)
+				if (values != null && values.Value.ValueKind == JsonValueKind.Object)
 					foreach (JsonProperty p in values.Value.EnumerateObject()) ApplyObject(PathObject(scope, p.Name), p.Value, scope);
 				foreach (Component c in made) foreach (Component x in c.gameObject.components.ToArray()) if (!(x is Transform)) Fill(x, 0);
 			}
