@@ -52,8 +52,8 @@ public class GameConst
     public enum ChannelType
     {
         kChannelNone = 0,
-        kChannelGlobal = 1,
-        kChannelFriend = 2,
+        kChannelFriend = 1,
+        kChannelGlobal = 2,
     }
 
     /// <summary>

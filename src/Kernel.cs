@@ -111,6 +111,8 @@ public class Kernel
             InitGameConfig();
             InitGameManagers();
             InitEvent();
+            // The dialogs shown before login need the "common" bundle and the GlobalCanvas.
+            Loom.Instance.StartCoroutine(ResourceManager.Instance.LoadInitialResource(UIManager.Instance.InitGlobalCanvas));
             Util.SetTimeScale(1f);
             _isInited = true;
             if (initCallback != null) {

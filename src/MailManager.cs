@@ -81,7 +81,7 @@ public class MailManager : Manager
     /// <param name="onResponse"></param>
     public void RPCSystemReadAllMail(RpcRspHandler onResponse)
     {
-        NetworkManager.Instance.SendRpcMsg<system_read_player_mail>(null, onResponse);
+        NetworkManager.Instance.SendRpcMsg<system_read_all_player_mail>(null, onResponse);
     }
 
     #endregion

@@ -353,8 +353,12 @@ public class NetworkManager : Manager
 
     private void Update()
     {
+        // The heartbeat clock starts again at each login.
         if (!Kernel.Instance.IsPlayerLogined)
+        {
+            _lastHeartBeatTime = Time.realtimeSinceStartup;
             return;
+        }
 
         // Over 30 seconds since the last heartbeat triggers a reconnect and forces a resync.
         if ((Time.realtimeSinceStartup - _lastHeartBeatTime) > RESET_CLIENT_TIMEOUT)

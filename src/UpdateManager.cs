@@ -75,10 +75,11 @@ public class UpdateManager : Manager
                         updateStart(length);
                 });
 
+                int done = 0;
                 DownloadRemoteFile(kernelURL, Util.GetKernelFilePath(), (int count) =>
                 {
                     if (updateProcess != null)
-                        updateProcess((float)count / length);
+                        updateProcess((float)(done += count) / length);
                 },
                () =>
                {
@@ -110,12 +111,14 @@ public class UpdateManager : Manager
             });
 
 
+            int done = 0;
             DownloadRemoteFile(kernelURL, Util.GetKernelFilePath(), (int count) =>
             {
+                float progress = (float)(done += count) / length;
                 Loom.QueueOnMainThread(() =>
                 {
                     if (updateProcess != null)
-                        updateProcess((float)count / length);
+                        updateProcess(progress);
                 });
 
             },

@@ -133,16 +133,27 @@ public static class Util
     /// <summary>
     /// The URL of an asset bundle (a bundle's folder here) for WWW: the downloaded one when the
     /// download folder holds it, otherwise the one in StreamingAssets. The manifest bundle is
-    /// named after the platform.
+    /// named after the platform. The update downloads single files of a bundle, so the shipped
+    /// files that were not downloaded join them there first.
     /// </summary>
     public static string GetAssetBundleFilePath(string bundleName)
     {
         string downloadedPath = GetDownloadedFilePath(bundleName);
+        string shippedPath = GetStreamingAssetsFilePath(bundleName);
+        if (Directory.Exists(downloadedPath) && Directory.Exists(shippedPath.Substring("file://".Length)))
+        {
+            foreach (string file in Directory.GetFiles(shippedPath.Substring("file://".Length)))
+            {
+                string downloadedFile = Path.Combine(downloadedPath, Path.GetFileName(file));
+                if (!File.Exists(downloadedFile))
+                    File.Copy(file, downloadedFile);
+            }
+        }
         if (File.Exists(downloadedPath) || Directory.Exists(downloadedPath))
         {
             return "file://" + downloadedPath;
         }
-        return GetStreamingAssetsFilePath(bundleName);
+        return shippedPath;
     }
 
     /// <summary>

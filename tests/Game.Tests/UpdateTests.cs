@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+public class UpdateTests : IDisposable
+{
+	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "update-tests-" + Guid.NewGuid().ToString("N"));
+
+	public UpdateTests()
+	{
+		StandInEngine.Reset();
+		StandInEngine.PersistentDataPath = dataDir;
+		UpdateManager.Instance.Init();
+		_ = Loom.Instance;
+	}
+
+	public void Dispose()
+	{
+		StandInEngine.PersistentDataPath = null;
+		if (Directory.Exists(dataDir))
+			Directory.Delete(dataDir, true);
+	}
+
+	private static void RunUntil(Func<bool> done)
+	{
+		var clock = Stopwatch.StartNew();
+		while (!done())
+		{
+			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
+			StandInEngine.RunFrame();
+			Thread.Sleep(1);
+		}
+	}
+
+	// A new kernel of 3000 bytes from the update server: the progress the start screen shows
+	// ends at the whole.
+	[Fact]
+	public void KernelDownloadProgressEndsAtTheWhole()
+	{
+		var free = new TcpListener(IPAddress.Loopback, 0);
+		free.Start();
+		string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+		free.Stop();
+		using (var server = new HttpListener())
+		{
+			server.Prefixes.Add(url);
+			server.Start();
+			Task.Run(() =>
+			{
+				HttpListenerResponse answer = server.GetContext().Response;
+				answer.OutputStream.Write(new byte[3000], 0, 3000);
+				answer.Close();
+			});
+			var progress = new List<float>();
+			bool done = false;
+			UpdateManager.Instance.UpdateKernel("1.0.1", url + "kernel", 3000, null, progress.Add, ok => done = true);
+			RunUntil(() => done);
+			Thread.Sleep(100);
+			StandInEngine.RunFrames(2); // the progress still queued for the main thread
+
+			Assert.Equal(1f, progress[progress.Count - 1]);
+		}
+	}
+
+	// A resource update downloaded one config table of the allconfig bundle: the bundle gives
+	// that file as downloaded and the others as shipped (the scene table among them).
+	[Fact]
+	public void ADownloadedFileTakesThePlaceOfItsShippedOneAlone()
+	{
+		Directory.CreateDirectory(Path.Combine(dataDir, "Standalone", "allconfig"));
+		File.WriteAllText(Path.Combine(dataDir, "Standalone", "allconfig", "legue_define.json"), "[]");
+		bool ready = false;
+		ResourceManager.Instance.Init(() => ready = true);
+		RunUntil(() => ready);
+
+		Assert.Equal("[]", ((TextAsset)ResourceManager.Instance.GetLoadedAsset("allconfig", "legue_define.json")).text);
+		Assert.Equal("scene/mainscene", new SceneConfig("allconfig", "SceneConfig.json").GetAssetBundleName("MainScene"));
+	}
+}
