@@ -252,6 +252,7 @@ public class Kernel
                             _isReconnectAvailable = true;
                             _isReconnecting = false;
                             _autoReconnectTimes = 0;
+                            NetworkManager.Instance.ResetHeartBeat();
                         }
                         if (loginCallback != null) {
                             loginCallback(rsp);

@@ -345,6 +345,14 @@ public class NetworkManager : Manager
         _lastHeartBeatTime = Time.realtimeSinceStartup;
     }
 
+    /// <summary>
+    /// A successful login starts the heartbeat clock again.
+    /// </summary>
+    public void ResetHeartBeat()
+    {
+        _lastHeartBeatTime = Time.realtimeSinceStartup;
+    }
+
     private object OnApplicationQuit(string eventName, params object[] args)
     {
         _enableNetDispatch = false;
@@ -353,12 +361,8 @@ public class NetworkManager : Manager
 
     private void Update()
     {
-        // The heartbeat clock starts again at each login.
         if (!Kernel.Instance.IsPlayerLogined)
-        {
-            _lastHeartBeatTime = Time.realtimeSinceStartup;
             return;
-        }
 
         // Over 30 seconds since the last heartbeat triggers a reconnect and forces a resync.
         if ((Time.realtimeSinceStartup - _lastHeartBeatTime) > RESET_CLIENT_TIMEOUT)
