@@ -53,7 +53,10 @@ public class BattleTests : IDisposable
 
 	public void Dispose()
 	{
-		RunUntil(() => SceneManager.Instance.LoadingScene == "None"); // the battle scene a startup loads
+		// The battle scene a startup loads: its load is asked for on the main-thread queue (Loom), which
+		// outlives the engine's reset, so one frame lets it start before the wait for it to end.
+		StandInEngine.RunFrame();
+		RunUntil(() => SceneManager.Instance.LoadingScene == "None");
 		NetworkManager.Instance.Disconnect();
 		peer.Dispose();
 		if (Directory.Exists(dataDir))
