@@ -333,7 +333,7 @@ namespace UnityEngine
 		}
 
 		// A blank engine object that is not a GameObject or component: Sprite, Material, AudioClip, ScriptableObject ...
-		// A ScriptableObject takes the fields of its values, then is filled down from fillDepth (none if negative) before
+		// It takes the fields of its values; a ScriptableObject is then filled down from fillDepth (none if negative) before
 		// its Awake/OnEnable, as if deserialized.
 		internal static Object BlankAsset(Type t, string name, int fillDepth = -1, JsonElement? values = null, ValueScope scope = null)
 		{
@@ -341,9 +341,9 @@ namespace UnityEngine
 			if (c == null) return null;
 			Object o = (Object)Activator.CreateInstance(c, true);
 			o.name = name;
+			if (values != null) ApplyFields(o, values.Value, null, scope ?? new ValueScope { source = name });
 			if (o is ScriptableObject)
 			{
-				if (values != null) ApplyFields(o, values.Value, null, scope ?? new ValueScope { source = name });
 				if (fillDepth >= 0 && fillDepth < MaxFillDepth) Fill(o, fillDepth);
 				Call(o, FindMessage(c, "Awake"));
 				Call(o, FindMessage(c, "OnEnable"));

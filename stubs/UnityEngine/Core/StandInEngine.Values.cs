@@ -9,9 +9,11 @@
 //   scene       { "<root object name>": <object>, ... } (the objects themselves come from the scene table in
 //               SceneManagement.cs; a root not there is made blank).
 //   data asset  { "<its class>": <fields> } (a ScriptableObject of that class, or a subclass of the one asked for).
-// <object>: { "<component class>": <fields>, ..., "/<child path>": <object>, ... }: each class named is put on the object
-//   with those fields (so a blank template carries the class the data names: "FriendItem" where the code asks the
-//   prefab for a FriendBaseItem); a "/" key describes a child (made blank if missing).
+// <object>: { "<component class>": <fields>, ..., "/<child path>": <object>, ..., "activeSelf": false }: each class named is
+//   put on the object with those fields (so a blank template carries the class the data names: "FriendItem" where the code
+//   asks the prefab for a FriendBaseItem); a "/" key describes a child (made blank if missing); "activeSelf": false makes
+//   the object start inactive, as saved in the prefab or scene (its behaviours awake when something activates it);
+//   "tag": "<tag>" gives it that tag ("MainCamera" for the scene's main camera).
 // <fields>: { "<field name>": <value>, ... }, the serialized fields (public or [SerializeField]) of the class and its bases:
 //   number, string, true/false   a number, string, bool; an enum by name or number.
 //   [ <value>, ... ]             the elements of an array or List<>.
@@ -24,7 +26,8 @@
 //   "<bundle>:<asset>"           another asset: a prefab that the code instantiates (a row template, a panel), a data
 //                                asset; its placeholder, with the values of its own entry in that bundle's values file
 //                                (a prefab named like a game behaviour carries it: "common:FriendItem").
-//   { "<its class>": <fields> }  a data asset of its own.
+//   { "<its class>": <fields> }  a data asset of its own (or another engine asset with serialized fields: an animator
+//                                controller's { "RuntimeAnimatorController": { "m_DefaultState": "Idle" } }).
 //   UnityEvent                   a persistent call, or a list of them: { "target": "<path>", "method": "<Class>.<Method>",
 //                                "arg": <value> }: the method of that component on the target ("GameObject.SetActive" for
 //                                the object itself; a bare method name: the first component that has it), called with
@@ -150,6 +153,18 @@ namespace UnityEngine
 			}
 			foreach (JsonProperty p in desc.EnumerateObject())
 			{
+				if (p.Name == "activeSelf")
+				{
+					if (p.Value.ValueKind == JsonValueKind.True || p.Value.ValueKind == JsonValueKind.False) go._activeSelf = p.Value.GetBoolean();
+					else ValuesError(s, go.name + ": activeSelf is true or false, not " + p.Value.GetRawText());
+					continue;
+				}
+				if (p.Name == "tag")
+				{
+					if (p.Value.ValueKind == JsonValueKind.String) go.tag = p.Value.GetString();
+					else ValuesError(s, go.name + ": a tag is a string, not " + p.Value.GetRawText());
+					continue;
+				}
 				if (p.Name.StartsWith("/"))
 				{
 					ApplyObject(PathObject(new ValueScope { root = go, source = s.source }, p.Name), p.Value, s);

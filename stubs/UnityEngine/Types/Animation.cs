@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Animation, AnimationState and AnimationClip: named clips that play for their length on game time
+// Stand-in for UnityEngine.Animation, AnimationState and AnimationClip: named clips (those it was saved with, and those
+// added) that play for their length on game time
 // (a clip here holds no curves, so it lasts a short fixed length unless one is set).
 using System.Collections.Generic;
 
@@ -92,6 +93,21 @@ namespace UnityEngine
 	public sealed class Animation : Behaviour
 	{
 		List<AnimationState> m_States = new List<AnimationState>();
+		// The clips the object was saved with (its Animations list), each a state of its clip's name.
+		[SerializeField] AnimationClip[] m_Animations;
+		bool m_SavedClipsAdded;
+
+		List<AnimationState> States
+		{
+			get
+			{
+				if (!m_SavedClipsAdded && m_Animations != null)
+					foreach (AnimationClip c in m_Animations)
+						if (c != null && !m_States.Exists(x => x.name == c.name)) m_States.Add(new AnimationState(c, c.name));
+				m_SavedClipsAdded = true;
+				return m_States;
+			}
+		}
 
 		public bool playAutomatically { get; set; } = true;
 
@@ -99,7 +115,7 @@ namespace UnityEngine
 
 		AnimationState Find(string name)
 		{
-			foreach (AnimationState s in m_States)
+			foreach (AnimationState s in States)
 				if (s.name == name) return s;
 			return null;
 		}
@@ -108,7 +124,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (AnimationState s in m_States)
+				foreach (AnimationState s in States)
 					if (s.IsPlaying) return true;
 				return false;
 			}
@@ -119,7 +135,7 @@ namespace UnityEngine
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			if (clip == null) return;
-			m_States.RemoveAll(s => s.name == newName);
+			States.RemoveAll(s => s.name == newName);
 			m_States.Add(new AnimationState(clip, newName));
 		}
 
@@ -131,7 +147,7 @@ namespace UnityEngine
 			if (!isActiveAndEnabled) return false;
 			AnimationState target = Find(animation);
 			if (target == null) return false;
-			foreach (AnimationState s in m_States)
+			foreach (AnimationState s in States)
 				if (s != target) s.Stop();
 			target.Start();
 			return true;
@@ -141,7 +157,7 @@ namespace UnityEngine
 
 		public void Stop()
 		{
-			foreach (AnimationState s in m_States) s.Stop();
+			foreach (AnimationState s in States) s.Stop();
 		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Animator, its state types and StateMachineBehaviour: parameters kept as values, and the state it is
 // told (Play, or the state a trigger leads to, named like it) played on game time for its clip's length, a short fixed length
-// without one, after which it reports the state ended (normalizedTime 1 or more).
+// without one, after which it reports the state ended (normalizedTime 1 or more); before that, its controller's default state.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,6 +8,9 @@ namespace UnityEngine
 	public class RuntimeAnimatorController : Object
 	{
 		protected RuntimeAnimatorController() { }
+
+		// The state the controller enters first (its layer's default state), as the asset holds it.
+		[SerializeField] internal string m_DefaultState = "";
 
 		public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
 	}
@@ -85,7 +88,7 @@ namespace UnityEngine
 
 		static string ShortName(string state) => state.Substring(state.LastIndexOf('.') + 1);
 
-		// Back to the controller's entry: every parameter cleared and no state entered.
+		// Back to the controller's entry: every parameter cleared and no state played (so in its default state).
 		public void Rebind()
 		{
 			m_Floats.Clear();
@@ -97,15 +100,16 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			// The state's name may carry its layer ("Base Layer.Idle"); IsName matches the full path or the short name.
-			string shortName = ShortName(m_State);
-			string fullPath = shortName != m_State ? m_State : "Base Layer." + m_State;
+			string state = m_State.Length == 0 && m_Controller != null ? m_Controller.m_DefaultState ?? "" : m_State;
+			string shortName = ShortName(state);
+			string fullPath = shortName != state ? state : "Base Layer." + state;
 			float length = StateLength(shortName);
 			return new AnimatorStateInfo
 			{
-				m_FullPath = m_State.Length == 0 ? 0 : StringToHash(fullPath),
-				m_Name = m_State.Length == 0 ? 0 : StringToHash(shortName),
+				m_FullPath = state.Length == 0 ? 0 : StringToHash(fullPath),
+				m_Name = state.Length == 0 ? 0 : StringToHash(shortName),
 				m_Length = length,
-				m_NormalizedTime = m_State.Length == 0 ? 0f : m_StartNormalized + (length > 0f ? (Time.time - m_StateStart) / length : 1f),
+				m_NormalizedTime = state.Length == 0 ? 0f : m_StartNormalized + (length > 0f ? (Time.time - m_StateStart) / length : 1f),
 			};
 		}
 
