@@ -345,6 +345,14 @@ public class NetworkManager : Manager
         _lastHeartBeatTime = Time.realtimeSinceStartup;
     }
 
+    /// <summary>
+    /// A successful login starts the heartbeat clock again.
+    /// </summary>
+    public void ResetHeartBeat()
+    {
+        _lastHeartBeatTime = Time.realtimeSinceStartup;
+    }
+
     private object OnApplicationQuit(string eventName, params object[] args)
     {
         _enableNetDispatch = false;
