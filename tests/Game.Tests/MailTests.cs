@@ -28,6 +28,7 @@ public abstract class ConnectedGame : IDisposable
 		InfoManager.Instance.Init();
 		MailManager.Instance.Init();
 		RelationManager.Instance.Init();
+		InitMore();
 		ready = false;
 		Loom.Instance.StartCoroutine(ResourceManager.Instance.LoadInitialResource(() =>
 		{
@@ -47,10 +48,17 @@ public abstract class ConnectedGame : IDisposable
 		push.base_info.item_box = new List<s2c.system_notify_player_base_info.request.player_item_info>();
 		push.base_info.item_buff = new List<s2c.system_notify_player_base_info.request.item_buff_info>();
 		push.base_info.pokemon_awake_quest = new List<s2c.awake_quest_info>();
+		MorePlayer(push.base_info);
 		PlayerInfo before = InfoManager.Instance.CurPlayerInfo;
 		peer.Push<Protocol.s2c.system_notify_player_base_info>(push);
 		RunUntil(() => InfoManager.Instance.CurPlayerInfo != before);
 	}
+
+	// The rest of the game's set-up that a job needs, before the connection is made.
+	protected virtual void InitMore() { }
+
+	// What else the player the server pushes carries for a job.
+	protected virtual void MorePlayer(s2c.system_notify_player_base_info.request.player_base_info player) { }
 
 	public void Dispose()
 	{

@@ -96,8 +96,9 @@ public class UITests : IDisposable
 	[Fact]
 	public void SceneControllerRegistersItsRootAndItsDestructionRemovesIt()
 	{
-		SceneManager.Instance.LoadSceneAsync("MainScene");
-		RunUntil(() => SceneManager.Instance.CurrentScene == "MainScene" && SceneManager.Instance.LoadingScene == "None");
+		bool loaded = false; // (an earlier test may have left the current scene at MainScene)
+		SceneManager.Instance.LoadSceneAsync("MainScene", null, () => loaded = true);
+		RunUntil(() => loaded);
 
 		GameObject root = SceneManager.Instance.GetSceneRootGO("MainScene");
 		Assert.NotNull(root.GetComponent<MainSceneController>());
