@@ -1,5 +1,5 @@
 // The player that stands in for Unity's start-up: points the stand-in engine at StreamingAssets and a data
-// folder, builds the first scene (a GameObject carrying Main, its inspector references filled with blank
+// folder, loads the first scene (StartScene: a GameObject carrying Main, its inspector references filled with blank
 // objects by the engine) and runs the frame loop until the game quits; typed commands on stdin stand in for
 // touches (see Commands.cs).
 //   dotnet run --project stubs/Player -- [--assets STREAMING_ASSETS_DIR] [--data DATA_DIR] [--fps 30] [--fast]
@@ -45,8 +45,10 @@ namespace StandInPlayer
 				lines.Add("quit");
 			}) { IsBackground = true, Name = "stdin" }.Start();
 
-			// The first scene: one object carrying Main, as Unity loads it.
-			new GameObject("Main").AddComponent<global::Main>();
+			// The game's scripts, then the first scene, built into the player: one object carrying Main (the scene
+			// table), with its values.
+			System.Reflection.Assembly.Load("Game");
+			UnityEngine.SceneManagement.SceneManager.LoadScene("StartScene");
 
 			float deltaTime = 1f / fps;
 			Commands commands = new Commands();

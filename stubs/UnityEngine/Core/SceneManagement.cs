@@ -135,6 +135,7 @@ namespace UnityEngine
 			{ "ExploreScene_1", new[] { "MainSceneModelController", "ExploreEffectController", "ExploreAnimatorController", "AStarManager", "ExploreMapController" } },
 			{ "ShellScene", new[] { "ShellScene:Sh_ShellScCtr" } },
 			{ "ShellBattleScene", new[] { "ShellBattleScene:Sh_BattleCtr" } },
+			{ "StartScene", new[] { "Main" } },
 		};
 
 		internal static List<SceneData> LoadedScenes()

@@ -93,7 +93,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		// A scene's values: in the values file of a loaded bundle (the scene's own).
+		// A scene's values: in the values file of a loaded bundle (the scene's own), else beside the scene bundle of its
+		// name (the first scene is built into the player: no bundle of it is loaded).
 		static JsonElement? SceneValues(string scene)
 		{
 			foreach (AssetBundle b in AssetBundle.GetAllLoadedAssetBundles())
@@ -101,7 +102,7 @@ namespace UnityEngine
 				JsonElement? v = AssetValues(b.name, scene);
 				if (v != null) return v;
 			}
-			return null;
+			return AssetValues("scene/" + scene.ToLowerInvariant(), scene);
 		}
 
 		static void ValuesError(ValueScope s, string message)
