@@ -41,7 +41,11 @@ namespace UnityEngine
 			{
 				clone = CopyTree(srcGo, map);
 				foreach (KeyValuePair<Object, Object> kv in new List<KeyValuePair<Object, Object>>(map))
+				{
 					if (kv.Key is Component c && !(c is Transform)) CopyFields(kv.Key, kv.Value, map);
+					HashSet<string> none;
+					if (noneFields.TryGetValue(kv.Key, out none)) noneFields.AddOrUpdate(kv.Value, none);
+				}
 				clone.name = srcGo.name + "(Clone)";
 				Transform t = clone.transform;
 				if (parent != null)
@@ -228,7 +232,8 @@ namespace UnityEngine
 					if (HasAttribute(f, "HideInInspector")) continue;
 					if (f.DeclaringType.Assembly == stubsAssembly && !f.IsPublic && !HasAttribute(f, "SerializeField")) continue;
 					object cur = f.GetValue(c);
-					if (cur != null) continue;
+					HashSet<string> none;
+					if (cur != null || (noneFields.TryGetValue(c, out none) && none.Contains(f.Name))) continue;
 					object v = BlankValue(f.FieldType, f.Name, c, depth);
 					if (v != null) f.SetValue(c, v);
 				}

@@ -14,6 +14,8 @@
 //   prefab for a FriendBaseItem); a "/" key describes a child (made blank if missing).
 // <fields>: { "<field name>": <value>, ... }, the serialized fields (public or [SerializeField]) of the class and its bases:
 //   number, string, true/false   a number, string, bool; an enum by name or number.
+//   null                         None: a reference the prefab leaves unset (set by the code at run time); the blank
+//                                fill leaves it null, in the clones too.
 //   [ <value>, ... ]             the elements of an array or List<>.
 //   { <fields> }                 a serializable class or struct (a Vector3: { "x": 0, "y": 1, "z": 0 }).
 //   <object>                     a GameObject, Transform or component field or element: the blank object of this
@@ -41,6 +43,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text.Json;
 using UnityEngine.Events;
 
@@ -50,6 +53,8 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, JsonElement?> valuesFiles = new Dictionary<string, JsonElement?>();
 		static readonly Dictionary<string, Object> assetRefs = new Dictionary<string, Object>();
+		// The fields that the values leave None, by component (a clone takes its original's).
+		static readonly ConditionalWeakTable<Object, HashSet<string>> noneFields = new ConditionalWeakTable<Object, HashSet<string>>();
 
 		// Where one asset's paths lead (its prefab root, or its scene's roots), and its name for the error messages.
 		internal sealed class ValueScope
@@ -184,6 +189,7 @@ namespace UnityEngine
 					ValuesError(s, target.GetType().Name + " has no serialized field " + p.Name);
 					continue;
 				}
+				if (p.Value.ValueKind == JsonValueKind.Null && target is Object o) noneFields.GetOrCreateValue(o).Add(f.Name);
 				f.SetValue(target, Value(f.FieldType, f.GetValue(target), p.Value, p.Name, holder, s));
 			}
 		}
