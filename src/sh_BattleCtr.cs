@@ -114,6 +114,7 @@ public class Sh_BattleCtr : BaseSceneController
         _curSltData.LvName = lvData.LvName;
         _curSltData.LvID = lvData.LvID;
         _curSltData.GoldGetNum = lvData.GoldGetNum;
+        _curSltData.DiamondGetNum = lvData.DiamondGetNum;
 		Sh_Mg.Ins.CoppyData(lvData.SelfData, _curSltData.SelfData);
         for (int i = 0; i < lvData.EneryDatas.Count; i++)
         {
@@ -267,6 +268,7 @@ public class Sh_BattleCtr : BaseSceneController
         bool enyCompleted = CurEnemys[0].health <= 0
             && CurEnemys[1].health <= 0
             && CurEnemys[2].health <= 0;
+        _hasCompleted = selfCompleted || enyCompleted;
         // Result codes sent to the complete panel: 1 means the player fell, 2 means all enemies
         // fell, 3 means both fell.
         if(selfCompleted && !enyCompleted)

@@ -238,7 +238,9 @@ namespace UnityEngine
 				}
 				if (!typeof(Object).IsAssignableFrom(t))
 				{
-					object box = cur ?? Activator.CreateInstance(t, true);
+					// as Unity's serializer, a class without a parameterless constructor is made without one
+					object box = cur ?? (t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+						? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t));
 					ApplyFields(box, v, holder, s);
 					return box;
 				}
