@@ -11,8 +11,11 @@
 //   data asset  { "<its class>": <fields> } (a ScriptableObject of that class, or a subclass of the one asked for).
 // <object>: { "<component class>": <fields>, ..., "/<child path>": <object>, ... }: each class named is put on the object
 //   with those fields (so a blank template carries the class the data names: "FriendItem" where the code asks the
-//   prefab for a FriendBaseItem); a "/" key describes a child (made blank if missing).
-// <fields>: { "<field name>": <value>, ... }, the serialized fields (public or [SerializeField]) of the class and its bases:
+//   prefab for a FriendBaseItem); a "/" key describes a child (made blank if missing); "GameObject" the object's own
+//   settings ({ "tag": "Player" }), and makes it whole: asked for a component it lacks, it answers null as in Unity
+//   (a blank object adds it).
+// <fields>: { "<field name>": <value>, ... }, the serialized fields (public or [SerializeField]) of the class and its bases,
+//   or of an engine class its settable properties (a Transform's "localPosition", a BoxCollider's "size"):
 //   number, string, true/false   a number, string, bool; an enum by name or number.
 //   null                         None: a reference the prefab leaves unset (set by the code at run time); the blank
 //                                fill leaves it null, in the clones too.
@@ -160,6 +163,12 @@ namespace UnityEngine
 					ApplyObject(PathObject(new ValueScope { root = go, source = s.source }, p.Name), p.Value, s);
 					continue;
 				}
+				if (p.Name == "GameObject")
+				{
+					go.blank = false;
+					ApplyFields(go, p.Value, go, s);
+					continue;
+				}
 				Type t = ComponentType(p.Name);
 				if (t == null)
 				{
@@ -184,6 +193,12 @@ namespace UnityEngine
 			{
 				FieldInfo f = null;
 				foreach (FieldInfo x in SerializedFields(target.GetType())) if (x.Name == p.Name) { f = x; break; }
+				PropertyInfo pi = f != null || target.GetType().Assembly != stubsAssembly ? null : target.GetType().GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public);
+				if (pi != null && pi.CanWrite)
+				{
+					pi.SetValue(target, Value(pi.PropertyType, pi.GetValue(target), p.Value, p.Name, holder, s));
+					continue;
+				}
 				if (f == null)
 				{
 					ValuesError(s, target.GetType().Name + " has no serialized field " + p.Name);

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.Physics and colliders: no physics engine; OverlapSphere tests box/capsule volumes, Raycast hits the
-// ground plane.
+// Stand-in for UnityEngine.Physics and colliders: no physics engine; OverlapSphere and Raycast test box/capsule volumes, and
+// Raycast hits the ground plane where it meets no collider.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -58,19 +58,49 @@ namespace UnityEngine
 
 		static BoxCollider s_Ground;
 
-		// The scenes here hold no meshes or terrain: a ray going down to the plane y = 0 hits the ground there, a flat collider
-		// made in the active scene when first hit (as Camera.main makes the scene's camera).
+		// The nearest enabled collider on an active object whose box the ray passes through (rotation left out, as in
+		// OverlapSphere), else the ground: the scenes here hold no meshes or terrain, so a ray going down to the plane y = 0
+		// hits the ground there, a flat collider made in the active scene when first hit (as Camera.main makes the scene's
+		// camera).
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = default;
-			if (ray.origin.y <= 0f || ray.direction.y >= 0f) return false;
-			if (s_Ground == null)
+			float best = ray.origin.y > 0f && ray.direction.y < 0f ? -ray.origin.y / ray.direction.y : float.PositiveInfinity;
+			Collider hit = null;
+			foreach (Object o in Object.FindObjectsOfType(typeof(Collider)))
 			{
-				s_Ground = new GameObject("Ground").AddComponent<BoxCollider>();
-				s_Ground.size = new Vector3(1e6f, 0f, 1e6f);
+				Collider c = (Collider)o;
+				if (!c.enabled || c == s_Ground) continue;
+				c.WorldBox(out Vector3 min, out Vector3 max);
+				float near = 0f, far = float.PositiveInfinity;
+				for (int i = 0; i < 3 && near <= far; i++)
+				{
+					if (Mathf.Abs(ray.direction[i]) < 1e-8f)
+					{
+						if (ray.origin[i] < min[i] || ray.origin[i] > max[i]) far = -1f;
+						continue;
+					}
+					float a = (min[i] - ray.origin[i]) / ray.direction[i], b = (max[i] - ray.origin[i]) / ray.direction[i];
+					near = Mathf.Max(near, Mathf.Min(a, b));
+					far = Mathf.Min(far, Mathf.Max(a, b));
+				}
+				if (near <= far && near < best)
+				{
+					best = near;
+					hit = c;
+				}
 			}
-			float distance = -ray.origin.y / ray.direction.y;
-			hitInfo = new RaycastHit { point = ray.GetPoint(distance), normal = Vector3.up, distance = distance, collider = s_Ground };
+			if (hit == null)
+			{
+				if (float.IsPositiveInfinity(best)) return false;
+				if (s_Ground == null)
+				{
+					s_Ground = new GameObject("Ground").AddComponent<BoxCollider>();
+					s_Ground.size = new Vector3(1e6f, 0f, 1e6f);
+				}
+				hit = s_Ground;
+			}
+			hitInfo = new RaycastHit { point = ray.GetPoint(best), normal = hit == s_Ground ? Vector3.up : -ray.direction, distance = best, collider = hit };
 			return true;
 		}
 
