@@ -13,9 +13,14 @@
 //   put on the object with those fields (so a blank template carries the class the data names: "FriendItem" where the code
 //   asks the prefab for a FriendBaseItem); a "/" key describes a child (made blank if missing); "activeSelf": false makes
 //   the object start inactive, as saved in the prefab or scene (its behaviours awake when something activates it);
-//   "tag": "<tag>" gives it that tag ("MainCamera" for the scene's main camera).
-// <fields>: { "<field name>": <value>, ... }, the serialized fields (public or [SerializeField]) of the class and its bases:
+//   "tag": "<tag>" gives it that tag ("MainCamera" for the scene's main camera); "GameObject" the object's own settings
+//   ({ "tag": "Player" }), and makes it whole: asked for a component it lacks, it answers null as in Unity (a blank
+//   object adds it).
+// <fields>: { "<field name>": <value>, ... }, the serialized fields (public or [SerializeField]) of the class and its bases,
+//   or of an engine class its settable properties (a Transform's "localPosition", a BoxCollider's "size"):
 //   number, string, true/false   a number, string, bool; an enum by name or number.
+//   null                         None: a reference the prefab leaves unset (set by the code at run time); the blank
+//                                fill leaves it null, in the clones too.
 //   [ <value>, ... ]             the elements of an array or List<>.
 //   { <fields> }                 a serializable class or struct (a Vector3: { "x": 0, "y": 1, "z": 0 }).
 //   <object>                     a GameObject, Transform or component field or element: the blank object of this
@@ -44,6 +49,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text.Json;
 using UnityEngine.Events;
 
@@ -53,6 +59,8 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, JsonElement?> valuesFiles = new Dictionary<string, JsonElement?>();
 		static readonly Dictionary<string, Object> assetRefs = new Dictionary<string, Object>();
+		// The fields that the values leave None, by component (a clone takes its original's).
+		static readonly ConditionalWeakTable<Object, HashSet<string>> noneFields = new ConditionalWeakTable<Object, HashSet<string>>();
 
 		// Where one asset's paths lead (its prefab root, or its scene's roots), and its name for the error messages.
 		internal sealed class ValueScope
@@ -171,6 +179,12 @@ namespace UnityEngine
 					ApplyObject(PathObject(new ValueScope { root = go, source = s.source }, p.Name), p.Value, s);
 					continue;
 				}
+				if (p.Name == "GameObject")
+				{
+					go.blank = false;
+					ApplyFields(go, p.Value, go, s);
+					continue;
+				}
 				Type t = ComponentType(p.Name);
 				if (t == null)
 				{
@@ -195,11 +209,18 @@ namespace UnityEngine
 			{
 				FieldInfo f = null;
 				foreach (FieldInfo x in SerializedFields(target.GetType())) if (x.Name == p.Name) { f = x; break; }
+				PropertyInfo pi = f != null || target.GetType().Assembly != stubsAssembly ? null : target.GetType().GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public);
+				if (pi != null && pi.CanWrite)
+				{
+					pi.SetValue(target, Value(pi.PropertyType, pi.GetValue(target), p.Value, p.Name, holder, s));
+					continue;
+				}
 				if (f == null)
 				{
 					ValuesError(s, target.GetType().Name + " has no serialized field " + p.Name);
 					continue;
 				}
+				if (p.Value.ValueKind == JsonValueKind.Null && target is Object o) noneFields.GetOrCreateValue(o).Add(f.Name);
 				f.SetValue(target, Value(f.FieldType, f.GetValue(target), p.Value, p.Name, holder, s));
 			}
 		}
@@ -248,7 +269,9 @@ namespace UnityEngine
 				}
 				if (!typeof(Object).IsAssignableFrom(t))
 				{
-					object box = cur ?? Activator.CreateInstance(t, true);
+					// as Unity's serializer, a class without a parameterless constructor is made without one
+					object box = cur ?? (t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+						? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t));
 					ApplyFields(box, v, holder, s);
 					return box;
 				}
