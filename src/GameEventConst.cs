@@ -10,7 +10,11 @@ public class GameEventConst
     /// show them redraw.
     /// </summary>
     public const int kOnUpdatePlayerInfo = 20001;
-    public const int kOnUpdatePlayerInfoSuccess = 20002;
+    /// <summary>
+    /// A creature, its skills or the items changed: PlayerInfo dispatches 13035 (the creature page
+    /// listens, and dispatches it itself after a skill unlock).
+    /// </summary>
+    public const int kOnUpdatePlayerInfoSuccess = 13035;
     /// <summary>
     /// The training count changed: PlayerInfo.MinusTrainReminCount dispatches 13037.
     /// </summary>

@@ -96,8 +96,9 @@ public class UITests : IDisposable
 	[Fact]
 	public void SceneControllerRegistersItsRootAndItsDestructionRemovesIt()
 	{
-		SceneManager.Instance.LoadSceneAsync("MainScene");
-		RunUntil(() => SceneManager.Instance.CurrentScene == "MainScene" && SceneManager.Instance.LoadingScene == "None");
+		bool loaded = false;
+		SceneManager.Instance.LoadSceneAsync("MainScene", null, () => loaded = true); // (another test may have loaded it before)
+		RunUntil(() => loaded);
 
 		GameObject root = SceneManager.Instance.GetSceneRootGO("MainScene");
 		Assert.NotNull(root.GetComponent<MainSceneController>());

@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -12,6 +14,7 @@ using Xunit;
 public class UpdateTests : IDisposable
 {
 	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "update-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly HttpListener server = new HttpListener();
 
 	public UpdateTests()
 	{
@@ -23,6 +26,9 @@ public class UpdateTests : IDisposable
 
 	public void Dispose()
 	{
+		if (server.IsListening)
+			server.Stop();
+		Const.Init(); // the settings' addresses again
 		StandInEngine.PersistentDataPath = null;
 		if (Directory.Exists(dataDir))
 			Directory.Delete(dataDir, true);
@@ -37,6 +43,38 @@ public class UpdateTests : IDisposable
 			StandInEngine.RunFrame();
 			Thread.Sleep(1);
 		}
+	}
+
+	// The update server on a free port of this machine, where the settings send the game: each
+	// path of files (filled in before the game asks) answered with its bytes.
+	private string Serve(Dictionary<string, byte[]> files)
+	{
+		var free = new TcpListener(IPAddress.Loopback, 0);
+		free.Start();
+		string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+		free.Stop();
+		server.Prefixes.Add(url);
+		server.Start();
+		Task.Run(() =>
+		{
+			try
+			{
+				while (true)
+				{
+					HttpListenerContext ask = server.GetContext();
+					byte[] body;
+					if (files.TryGetValue(ask.Request.Url.AbsolutePath, out body))
+						ask.Response.OutputStream.Write(body, 0, body.Length);
+					else
+						ask.Response.StatusCode = 404;
+					ask.Response.Close();
+				}
+			}
+			catch (HttpListenerException) { } // stopped
+		});
+		Const.kChannelName = "official";
+		Const.kRemoteResInfoFileUrl = url + "resinfo";
+		return url;
 	}
 
 	// A new kernel of 3000 bytes from the update server: the progress the start screen shows
@@ -82,5 +120,32 @@ public class UpdateTests : IDisposable
 
 		Assert.Equal("[]", ((TextAsset)ResourceManager.Instance.GetLoadedAsset("allconfig", "legue_define.json")).text);
 		Assert.Equal("scene/mainscene", new SceneConfig("allconfig", "SceneConfig.json").GetAssetBundleName("MainScene"));
+	}
+
+	// The kernel info gives the new program's MD5: a download of other bytes is refused and
+	// removed, and the program itself is then taken.
+	[Fact]
+	public void TheKernelDownloadIsCheckedAgainstItsMd5()
+	{
+		byte[] kernel = new byte[3000];
+		kernel[0] = 1;
+		var files = new Dictionary<string, byte[]>();
+		string url = Serve(files);
+		string hash = Convert.ToHexString(MD5.HashData(kernel)).ToLowerInvariant();
+		files["/resinfo/official/standalone/kernel_info"] = JsonSerializer.SerializeToUtf8Bytes(new { version = "1.0.1", url = url + "kernel", length = 3000, hash });
+		files["/kernel"] = new byte[3000];
+		string version = null, kernelUrl = null;
+		UpdateManager.Instance.InitKernelInfo((v, u, length) => { version = v; kernelUrl = u; });
+		RunUntil(() => version != null);
+
+		var results = new List<bool>();
+		UpdateManager.Instance.UpdateKernel(version, kernelUrl, 3000, null, null, results.Add);
+		RunUntil(() => results.Count == 1);
+		Assert.False(results[0]);
+		Assert.False(File.Exists(Util.GetKernelFilePath()));
+		files["/kernel"] = kernel;
+		UpdateManager.Instance.UpdateKernel(version, kernelUrl, 3000, null, null, results.Add);
+		RunUntil(() => results.Count == 2);
+		Assert.True(results[1]);
 	}
 }
