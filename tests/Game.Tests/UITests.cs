@@ -96,8 +96,8 @@ public class UITests : IDisposable
 	[Fact]
 	public void SceneControllerRegistersItsRootAndItsDestructionRemovesIt()
 	{
-		bool loaded = false; // (an earlier test may have left the current scene at MainScene)
-		SceneManager.Instance.LoadSceneAsync("MainScene", null, () => loaded = true);
+		bool loaded = false;
+		SceneManager.Instance.LoadSceneAsync("MainScene", null, () => loaded = true); // (another test may have loaded it before)
 		RunUntil(() => loaded);
 
 		GameObject root = SceneManager.Instance.GetSceneRootGO("MainScene");
