@@ -26,6 +26,6 @@ public class ChatTests : ConnectedGame
 		peer.Push<Protocol.s2c.msgserver_sync_message>(new s2c.msgserver_sync_message.request { send_id = 7, recv_id = 8, content = sent.content, channel = sent.channel });
 
 		RunUntil(() => RelationManager.Instance.GetCachedChatInfoByReiveID(8).Count == 1);
-		Assert.Empty(RelationManager.Instance.GlobalChatHistory);
+		Assert.DoesNotContain(RelationManager.Instance.GlobalChatHistory, message => message.content == "hello"); // (it keeps other tests' world messages)
 	}
 }

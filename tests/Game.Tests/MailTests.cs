@@ -28,6 +28,7 @@ public abstract class ConnectedGame : IDisposable
 		InfoManager.Instance.Init();
 		MailManager.Instance.Init();
 		RelationManager.Instance.Init();
+		InitMore();
 		ready = false;
 		Loom.Instance.StartCoroutine(ResourceManager.Instance.LoadInitialResource(() =>
 		{
@@ -52,6 +53,9 @@ public abstract class ConnectedGame : IDisposable
 		peer.Push<Protocol.s2c.system_notify_player_base_info>(push);
 		RunUntil(() => InfoManager.Instance.CurPlayerInfo != before);
 	}
+
+	// The rest of the game's set-up that a job needs, before the connection is made.
+	protected virtual void InitMore() { }
 
 	// What a test class's player holds besides the empty lists.
 	protected virtual void FillPlayer(s2c.system_notify_player_base_info.request.player_base_info player)
