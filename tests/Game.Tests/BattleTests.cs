@@ -27,7 +27,11 @@ public class BattleTests : IDisposable
 		UIManager.Instance.Init().Reset();
 		LanguageManager.Instance.Init();
 		InfoManager.Instance.Init();
+		AudioManager.Instance.Init();
 		BattleManager.Instance.Init();
+		BattleRecordMgr.Instance.Init();
+		RankingManager.Instance.Init();
+		FBSdkHelper.Ins.InitFB(null);
 		ready = false;
 		Loom.Instance.StartCoroutine(ResourceManager.Instance.LoadInitialResource(() =>
 		{
@@ -75,15 +79,15 @@ public class BattleTests : IDisposable
 		}
 	}
 
-	// The server starts a battle of the mode between player 1 and player 2.
-	private static Startup StartBattle(long mode)
+	// The server starts a battle of the mode between player self (1 unless named) and player 2.
+	internal static Startup StartBattle(long mode, long self = 1)
 	{
 		var startup = new Startup { game_mode = mode, in_battle = true };
 		startup.profile_list = new List<s2c.gameplay_player_profile>();
 		startup.addtion_info = new List<Startup.startup_addtion_info>();
-		foreach (long id in new long[] { 1, 2 })
+		foreach (long id in new long[] { self, 2 })
 		{
-			startup.profile_list.Add(new s2c.gameplay_player_profile { player_id = id });
+			startup.profile_list.Add(new s2c.gameplay_player_profile { player_id = id, hand = new List<s2c.gameplay_card_profile>(), ex_card = new List<s2c.gameplay_card_profile>() });
 			startup.addtion_info.Add(new Startup.startup_addtion_info { player_id = id, player_name = "p" + id, guild_name = "", pokemon_list = new List<Startup.addtion_pokemon_info>() });
 		}
 		return startup;
@@ -153,5 +157,91 @@ public class BattleTests : IDisposable
 		RunUntil(() => !panel.IsShowing);
 
 		Assert.True(Singleton<RankModel>.Instance.HasReachedToFinalProgress);
+	}
+
+	// A battle's log as the server sends it, from the startup to the result: the creature of
+	// player 2 dies, player 1 wins, and the result screen shows the win and the count-down.
+	[Fact]
+	public void BattleLogPlaysToTheResultScreen()
+	{
+		PlayBattle();
+
+		BattleCompletePanel result = null;
+		RunUntil(() => (result = ShownResult()) != null);
+		Assert.True(result.ImageWin.activeSelf);
+		Assert.Contains("5", result.TextTips.text);
+	}
+
+	// The result screen of the battle played now, once it shows.
+	private static BattleCompletePanel ShownResult()
+	{
+		return Array.Find(BattleManager.Instance.Controller.BattleUIRoot.GetComponentsInChildren<BattleCompletePanel>(true), s => s.IsShowing);
+	}
+
+	// The server's side of a battle that player 1 wins in one round: the startup, then, once the
+	// game stands by, both sides ready, one creature each, the round, the death of player 2's.
+	private void PlayBattle()
+	{
+		peer.Push<Protocol.s2c.gameplay_startup>(StartBattle(4));
+		RunUntil(() => peer.HasRequest);
+		var (tag, session, _) = peer.Read();
+		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.gameplay_standby)], tag);
+		peer.Reply(session, new c2s.gameplay_standby.response { result = true });
+		peer.Push<Protocol.s2c.gameplay_standby_complete>(new s2c.gameplay_standby_complete.request { player_list = new List<long> { 1, 2 } });
+		peer.Push<Protocol.s2c.gamplay_update_process_area>(new s2c.gamplay_update_process_area.request { process_area = new List<s2c.gamplay_update_process_area.request.process_area_info> { Area(1), Area(2) } });
+		peer.Push<Protocol.s2c.gameplay_log_startround>(new s2c.gameplay_log_startround.request { player_id = 1, round_count = 1 });
+		peer.Push<Protocol.s2c.gameplay_enter_idle>(new s2c.gameplay_enter_idle.request { player_id = 1, timeout = 30, reset_timer = true });
+		peer.Push<Protocol.s2c.gameplay_log_pokemon_death>(new s2c.gameplay_log_pokemon_death.request { target_id = 20, source_id = 10 });
+		peer.Push<Protocol.s2c.gameplay_game_complete>(new s2c.gameplay_game_complete.request { winner_list = new List<long> { 1 }, game_info = new s2c.gameplay_game_complete.request.game_complete_info { game_mode = 4 } });
+	}
+
+	// A battle recorded from its start (as a ranked match's acceptance starts the recording) is
+	// saved to the record file; the replay screen lists it, and watching it plays the recorded
+	// messages again, this time from the record, to the result screen.
+	[Fact]
+	public void RecordedBattlePlaysAgainFromItsRecordToTheResult()
+	{
+		BattleRecordMgr.Instance.StartBattleRecord();
+		PlayBattle();
+		RunUntil(() => !BattleRecordMgr.Instance.IsRecording);
+		BattleSceneController battle = BattleManager.Instance.Controller;
+
+		CRecordPlayItem replay = UIManager.Instance.ShowUI<CRecordPlayPanel>(true).CacheCRecdItems[0];
+		Assert.Equal("p2", replay.TextEneyName.text);
+		replay.BtnWatch.onClick.Invoke();
+		var (tag, session, _) = peer.Read();
+		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.system_notify_watch_playback)], tag);
+		peer.Reply(session, new c2s.system_notify_watch_playback.response());
+		RunUntil(() => peer.HasRequest);
+		peer.Reply(peer.Read().session, new c2s.gameplay_standby.response { result = true });
+
+		RunUntil(() => BattleManager.Instance.Controller != battle && ShownResult() != null);
+		Assert.False(BattleRecordMgr.Instance.IsPlaying);
+	}
+
+	// A ranked match found while the player waits: the confirm screen; entering the battle sends
+	// the agreement and shows the loading screen, and the ranked startup that follows loads the
+	// arena of the chapter the player chose (chapter 2: the cave).
+	[Fact]
+	public void ConfirmedRankedMatchLoadsTheArenaOfTheChosenChapter()
+	{
+		Util.SetInt("ranking_chapter_select", 2);
+		UIManager.Instance.GlobalCanvas.InitRankingWaitingPanel();
+		UIManager.Instance.GlobalCanvas.InitRankingSuccessPanel();
+		UIManager.Instance.GlobalCanvas.WaitingPanel.Show(true);
+		peer.Reply(peer.Read().session, new c2s.adventure_get_predict_match_time.response { result = true, predict_time = 30 });
+		peer.Push<Protocol.s2c.matchmaking_normal_require_confirm_match>(new s2c.matchmaking_normal_require_confirm_match.request { timeout = 12 });
+		var confirm = UIManager.Instance.GlobalCanvas.GetComponentInChildren<RankingSuccessPanel>(true);
+		RunUntil(() => confirm.IsShowing);
+
+		confirm.EnterToBattleBtn.onClick.Invoke();
+		var (tag, session, _) = peer.Read();
+		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.matchmaking_normal_confim_agree)], tag);
+		peer.Reply(session, new c2s.matchmaking_normal_confim_agree.response { result = true });
+		Assert.True(UIManager.Instance.GlobalCanvas.GetComponentInChildren<RankingLoadingPanel>(true).IsShowing);
+		peer.Push<Protocol.s2c.gameplay_startup>(StartBattle(1));
+
+		RunUntil(() => SceneManager.Instance.LoadingScene == "BattleScene3DCave");
+		Assert.True(RankingManager.Instance.RankingModeActive);
 	}
 }

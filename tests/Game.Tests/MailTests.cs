@@ -47,9 +47,15 @@ public abstract class ConnectedGame : IDisposable
 		push.base_info.item_box = new List<s2c.system_notify_player_base_info.request.player_item_info>();
 		push.base_info.item_buff = new List<s2c.system_notify_player_base_info.request.item_buff_info>();
 		push.base_info.pokemon_awake_quest = new List<s2c.awake_quest_info>();
+		Player(push.base_info);
 		PlayerInfo before = InfoManager.Instance.CurPlayerInfo;
 		peer.Push<Protocol.s2c.system_notify_player_base_info>(push);
 		RunUntil(() => InfoManager.Instance.CurPlayerInfo != before);
+	}
+
+	// What a job needs of the player besides, set on the base info before it is pushed.
+	protected virtual void Player(s2c.system_notify_player_base_info.request.player_base_info player)
+	{
 	}
 
 	public void Dispose()

@@ -27,6 +27,9 @@ public sealed class TestPeer : IDisposable
 		socket.ReceiveTimeout = 5000;
 	}
 
+	// Whether a request of the game's waits to be read.
+	public bool HasRequest { get { return socket.Available > 0; } }
+
 	// The game's next request, its body decoded as the game's Protocol gives its tag.
 	public (int tag, long session, SprotoTypeBase request) Read()
 	{

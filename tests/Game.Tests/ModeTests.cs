@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using SprotoType;
+using UnityEngine;
+using Xunit;
+using Base = SprotoType.s2c.system_notify_player_base_info.request;
+
+public class ModeTests : ConnectedGame, IDisposable
+{
+	// The managers of the modes, as Kernel joins them, besides those of ConnectedGame.
+	public ModeTests()
+	{
+		SceneManager.Instance.Init();
+		AudioManager.Instance.Init();
+		BattleManager.Instance.Init();
+		SingModeManager.Ins.Init();
+		ExploreManager.Instance.Init();
+		PockmonManager.Ins.Init();
+	}
+
+	// The adventure and the team a test leaves are the game's for the rest of the run: cleared
+	// as the adventure's last screen clears them.
+	void IDisposable.Dispose()
+	{
+		ExploreModel.Instance.ClearData();
+		ExploreTeamModel.Instance.ClearData();
+		Dispose();
+	}
+
+	private static void Enter(string scene)
+	{
+		SceneManager.Instance.LoadSceneAsync(scene);
+		RunUntil(() => Loaded(scene));
+	}
+
+	// The scene's root of this test (not one an earlier test loaded) is up and no load runs.
+	private static bool Loaded(string scene)
+	{
+		return SceneManager.Instance.GetSceneRootGO(scene) != null && SceneManager.Instance.LoadingScene == "None";
+	}
+
+	// Creatures 101, 102 and 103; level 101001 of league 101 cleared once; the lists the server
+	// always sends, empty.
+	protected override void Player(Base.player_base_info player)
+	{
+		foreach (long tag in new long[] { 101, 102, 103 })
+			player.pokemon_list.Add(new Base.pokemon_info { pokemon_tag = tag, pokemon_level = 1, pokemon_equipment = new List<Base.equipment_info>(), skill_info = new List<Base.pokemon_skill_info>() });
+		player.mission_recode = new List<Base.mission_recode_info> { new Base.mission_recode_info { level_tag = 101001, complete_rank = 1 } };
+		player.mission_legue_info = new List<long> { 101 };
+		foreach (var list in typeof(Base.player_base_info).GetProperties())
+			if (list.PropertyType.IsGenericType && list.GetValue(player) == null)
+				list.SetValue(player, Activator.CreateInstance(list.PropertyType));
+	}
+
+	// Level 101001 of the first gym, cleared once: the button of its clear reward claims it and
+	// goes once the server grants it; starting the level sends the level with the team the
+	// player confirms.
+	[Fact]
+	public void SinglePlayerRewardIsClaimedAndTheLevelStartsWithTheTeam()
+	{
+		Enter("MainScene");
+		SigChildPanelNew gym = UIManager.Instance.ShowUI<SigPanelNew>(true).CurSigChildPanel;
+		gym.Show(true, 101, 10101);
+		SigDesItem clear = gym.StarDesLayout.GetComponentsInChildren<SigDesItem>()[0];
+		clear.BtnGet.onClick.Invoke();
+		var (_, session, claim) = peer.Read();
+		Assert.Equal(101001, Assert.IsType<c2s.mission_earn_mission_clear_reward.request>(claim).level);
+		peer.Reply(session, new c2s.mission_earn_mission_clear_reward.response { result = true });
+		RunUntil(() => !clear.BtnGet.gameObject.activeSelf);
+		Assert.True(clear.BtnFinish.gameObject.activeSelf);
+
+		gym.BtnStartSolo.onClick.Invoke();
+		var team = UnityEngine.Object.FindObjectOfType<ExploreConfirmPanel>();
+		foreach (ExploreSelectTeamItem creature in team.SelectPokemonTrans.GetComponentsInChildren<ExploreSelectTeamItem>())
+			creature.SelectedBtn.onClick.Invoke();
+		team.ConfirmBtn.onClick.Invoke();
+		var start = Assert.IsType<c2s.mission_start_solo_game.request>(peer.Read().request);
+		Assert.Equal(101001, start.level);
+		Assert.Equal(new long[] { 101, 102, 103 }, start.pokemon_list);
+	}
+
+	// An adventure started from its level panel with the stored team: its reply sets up the map
+	// of three matches and loads the map's scene. A battle of it, once over, goes back to the map
+	// (not the main scene) as one match more, which the map's panel counts.
+	[Fact]
+	public void AdventureStartsFromItsReplyAndItsBattleGoesBackToTheMap()
+	{
+		Enter("MainScene");
+		Singleton<SiginResetManager>.Instance.SaveAdventureTeamData(new List<int> { 101, 102, 103 });
+		UIManager.Instance.ShowUI<ExploreLevelDetailPanel>(true).ExploreSureBtn.onClick.Invoke();
+		var (tag, session, _) = peer.Read();
+		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.adventure_start_game)], tag);
+		var map = new c2s.adventure_start_game.response { result = true, map_tag = 1, map_id = 1, random_reward_num = 3, max_strength = 10 };
+		map.adventure_event_list = new List<c2s.adventure_start_game.response.event_info> { new c2s.adventure_start_game.response.event_info { event_tag = 1, event_id = 101, event_position = "1", event_patrol = "", event_type = 1 } };
+		peer.Reply(session, map);
+		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
+
+		peer.Push<Protocol.s2c.gameplay_startup>(BattleTests.StartBattle(1, 7));
+		RunUntil(() => BattleManager.Instance.Controller != null);
+		BattleManager.Instance.Controller.ExitGame(1, true);
+		RunUntil(() => USingleton<ExploreMapController>.Instance?.BasePanel.ExploreMatchText.text == "1/3");
+		Assert.True(ExploreModel.Instance.IsBackFromBattle);
+	}
+
+	// The shell game's first level, entered from its map: the battle plays its rounds to the win
+	// (its enemies fall to any hit of the player), which pays the level's gold and diamonds once
+	// and opens the next level.
+	[Fact]
+	public void ShellLevelWonPaysItsRewardOnce()
+	{
+		Enter("ShellScene");
+		Sh_Mg.Ins.CurSheScCtr.MapLayoutTrans.GetComponentInChildren<Sh_LvItem>().BtnItem.onClick.Invoke();
+		RunUntil(() => Loaded("ShellBattleScene"));
+		Sh_CompletePanel result = Sh_Mg.Ins.CurBatlCtr.CompletePanel.GetComponent<Sh_CompletePanel>();
+		for (int second = 0; second < 600; second++) // rounds of 30 s, and as long again after the win
+			StandInEngine.RunFrame(1f);
+
+		Assert.True(result.WinGO.activeSelf);
+		Assert.Equal(200, Sh_Mg.Ins.GoldNum);
+		Assert.Equal(20, Sh_Mg.Ins.DiamondNum);
+		Assert.Equal(2, Sh_Mg.Ins.CurCanPlayLvID);
+	}
+}
