@@ -1,82 +1,35 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using SprotoType;
 using UnityEngine;
 using Xunit;
 using Startup = SprotoType.s2c.gameplay_startup.request;
 
-public class BattleTests : IDisposable
+public class BattleTests : ConnectedGame
 {
-	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString("N"));
-	private readonly TestPeer peer = new TestPeer();
-
-	// Set up as Kernel.Init and EnterGameScene set the game up, then connected as the login
-	// connects, with the player the server pushes (player 1).
-	public BattleTests()
+	// The battle's managers, as Kernel.Init joins them; the player the server pushes is player 1.
+	protected override void InitMore()
 	{
-		StandInEngine.Reset();
-		StandInEngine.PersistentDataPath = dataDir;
-		bool ready = false;
-		ResourceManager.Instance.Init(() => ready = true);
-		RunUntil(() => ready);
-		NetworkManager.Instance.Init();
 		SceneManager.Instance.Init();
-		UIManager.Instance.Init().Reset();
-		LanguageManager.Instance.Init();
-		InfoManager.Instance.Init();
 		AudioManager.Instance.Init();
 		BattleManager.Instance.Init();
 		BattleRecordMgr.Instance.Init();
 		RankingManager.Instance.Init();
 		FBSdkHelper.Ins.InitFB(null);
-		ready = false;
-		Loom.Instance.StartCoroutine(ResourceManager.Instance.LoadInitialResource(() =>
-		{
-			UIManager.Instance.InitGlobalCanvas();
-			GenericResourceManager.Init();
-			ready = true;
-		}));
-		RunUntil(() => ready);
-
-		NetworkManager.Instance.ConnectServer("127.0.0.1", peer.Port, null);
-		peer.Accept();
-		var push = new s2c.system_notify_player_base_info.request();
-		push.base_info = new s2c.system_notify_player_base_info.request.player_base_info();
-		push.base_info.player_id = 1;
-		push.base_info.pokemon_list = new List<s2c.system_notify_player_base_info.request.pokemon_info>();
-		push.base_info.item_box = new List<s2c.system_notify_player_base_info.request.player_item_info>();
-		push.base_info.item_buff = new List<s2c.system_notify_player_base_info.request.item_buff_info>();
-		push.base_info.pokemon_awake_quest = new List<s2c.awake_quest_info>();
-		PlayerInfo before = InfoManager.Instance.CurPlayerInfo;
-		peer.Push<Protocol.s2c.system_notify_player_base_info>(push);
-		RunUntil(() => InfoManager.Instance.CurPlayerInfo != before);
 	}
 
-	public void Dispose()
+	protected override void FillPlayer(s2c.system_notify_player_base_info.request.player_base_info player)
+	{
+		player.player_id = 1;
+	}
+
+	public override void Dispose()
 	{
 		// The battle scene a startup loads: its load is asked for on the main-thread queue (Loom), which
 		// outlives the engine's reset, so one frame lets it start before the wait for it to end.
 		StandInEngine.RunFrame();
 		RunUntil(() => SceneManager.Instance.LoadingScene == "None");
-		NetworkManager.Instance.Disconnect();
-		peer.Dispose();
-		if (Directory.Exists(dataDir))
-			Directory.Delete(dataDir, true);
-	}
-
-	// Frames, paced so that the game's network thread keeps up.
-	private static void RunUntil(Func<bool> done)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
-			StandInEngine.RunFrame();
-			Thread.Sleep(1);
-		}
+		base.Dispose();
 	}
 
 	// The server starts a battle of the mode between player self (1 unless named) and player 2.

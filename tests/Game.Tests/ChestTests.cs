@@ -27,13 +27,7 @@ public abstract class MainSceneGame : ConnectedGame
 
 	protected override void FillPlayer(Player.player_base_info player)
 	{
-		player.board_quest_list = new List<Player.board_quest_info>();
-		player.daily_mission_list = new List<s2c.daily_mission_info>();
-		player.daily_mission_active_reward = new List<Player.daily_active_reward_info>();
-		player.task_achievement_list = new List<s2c.achievement_info>();
-		player.player_research_solt = new List<s2c.research_solt_info>();
-		for (int i = 0; i < 4; i++)
-			player.player_research_solt.Add(new s2c.research_solt_info { solt_index = i });
+		AddMainScreenLists(player);
 		foreach (int tag in new[] { 101, 102, 103 })
 		{
 			var skills = new List<Player.pokemon_skill_info>();

@@ -1,51 +1,28 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-public class ConfigTests : IDisposable
+public class ConfigTests : FreshGame
 {
-	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "config-tests-" + Guid.NewGuid().ToString("N"));
-
 	// As Kernel starts: the first bundles (allconfig among them) load, then the language table.
 	public ConfigTests()
 	{
-		StandInEngine.Reset();
-		StandInEngine.PersistentDataPath = dataDir;
 		bool ready = false;
 		ResourceManager.Instance.Init(() => ready = true);
-		RunFramesUntil(() => ready);
+		RunUntil(() => ready);
 		LanguageManager.Instance.Init();
-	}
-
-	public void Dispose()
-	{
-		StandInEngine.PersistentDataPath = null; // back to the default, so later tests don't remake this folder
-		Directory.Delete(dataDir, true);
-	}
-
-	private static void RunFramesUntil(Func<bool> done)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
-			StandInEngine.RunFrame();
-			Thread.Sleep(1);
-		}
 	}
 
 	private static T Loaded<T>(T config) where T : JsonConfig
 	{
-		RunFramesUntil(() => config.IsInited);
+		RunUntil(() => config.IsInited);
 		return config;
 	}
 
@@ -132,7 +109,7 @@ public class ConfigTests : IDisposable
 		{
 			UpdateManager.Instance.Init();
 			UpdateManager.Instance.InitDownloadInfo(map => download = map, null);
-			RunFramesUntil(() => download != null);
+			RunUntil(() => download != null);
 		}
 
 		Assert.Equal(new[] { "allconfig/player_level_data.json" }, download.Keys);

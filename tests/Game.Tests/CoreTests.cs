@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
@@ -11,23 +10,13 @@ using SprotoType;
 using UnityEngine;
 using Xunit;
 
-public class CoreTests : IDisposable
+public class CoreTests : FreshGame
 {
-	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "core-tests-" + Guid.NewGuid().ToString("N"));
-
 	public CoreTests()
 	{
-		StandInEngine.Reset();
 		Directory.CreateDirectory(dataDir);
-		StandInEngine.PersistentDataPath = dataDir;
 		NetReceiver.Init();
 		_ = Loom.Instance;
-	}
-
-	public void Dispose()
-	{
-		StandInEngine.PersistentDataPath = null; // back to the default, so later tests don't remake this folder
-		Directory.Delete(dataDir, true);
 	}
 
 	// A server push of T, handed to the main thread as NetworkManager does.
@@ -40,25 +29,9 @@ public class CoreTests : IDisposable
 	private static void LogIn(long playerId)
 	{
 		InfoManager.Instance.Init();
-		var push = new s2c.system_notify_player_base_info.request();
-		push.base_info = new s2c.system_notify_player_base_info.request.player_base_info();
+		var push = new s2c.system_notify_player_base_info.request { base_info = EmptyPlayer() };
 		push.base_info.player_id = playerId;
-		push.base_info.pokemon_list = new List<s2c.system_notify_player_base_info.request.pokemon_info>();
-		push.base_info.item_box = new List<s2c.system_notify_player_base_info.request.player_item_info>();
-		push.base_info.item_buff = new List<s2c.system_notify_player_base_info.request.item_buff_info>();
-		push.base_info.pokemon_awake_quest = new List<s2c.awake_quest_info>();
 		Push<Protocol.s2c.system_notify_player_base_info>(push);
-	}
-
-	private static void RunFramesUntil(Func<bool> done)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
-			StandInEngine.RunFrame();
-			Thread.Sleep(1);
-		}
 	}
 
 	[Fact]
@@ -119,13 +92,13 @@ public class CoreTests : IDisposable
 	{
 		bool ready = false;
 		ResourceManager.Instance.Init(() => ready = true);
-		RunFramesUntil(() => ready);
+		RunUntil(() => ready);
 		var loaded = new List<object>();
 		EventDispatcher.Instance.RegistEvent(EventEnum.OnFinishSceneLoad, (name, args) => { loaded.Add(args[0]); return null; });
 		EventDispatcher.Instance.RegistEvent(EventDefine.EVENT_ON_FINISH_LOAD_SCENE, (name, args) => { loaded.Add(args[0]); return null; });
 
 		SceneManager.Instance.LoadSceneSync("BattleScene3DBeach", null, false, null);
-		RunFramesUntil(() => loaded.Count == 2);
+		RunUntil(() => loaded.Count == 2);
 
 		Assert.Equal(new object[] { "BattleScene3DBeach", "BattleScene3DBeach" }, loaded);
 	}
@@ -184,7 +157,7 @@ public class CoreTests : IDisposable
 
 		UpdateManager.Instance.Init();
 		UpdateManager.Instance.InitDownloadInfo(null, ok => result = ok);
-		RunFramesUntil(() => result != null);
+		RunUntil(() => result != null);
 
 		Assert.Equal("{}", File.ReadAllText(Path.Combine(folder, "allconfig", "extra.json")));
 		Assert.False(File.Exists(Path.Combine(folder, "patch.zip")));

@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using Sproto;
 using SprotoType;
@@ -58,13 +56,7 @@ public class LoginTests : IDisposable
 		var reply = new c2s.system_login.response();
 		reply.result = result;
 		peer.Reply(request.session, reply);
-		var clock = Stopwatch.StartNew();
-		while (answer == null)
-		{
-			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
-			StandInEngine.RunFrame();
-			Thread.Sleep(1);
-		}
+		FreshGame.RunUntil(() => answer != null);
 		return (c2s.system_login.request)request.request;
 	}
 

@@ -7,23 +7,71 @@ using SprotoType;
 using UnityEngine;
 using Xunit;
 using MailBox = SprotoType.s2c.system_notify_player_mail_box.request;
+using Player = SprotoType.s2c.system_notify_player_base_info.request;
+
+// The game on a fresh stand-in engine, with a data folder of its own.
+public abstract class FreshGame : IDisposable
+{
+	protected readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
+	protected FreshGame()
+	{
+		StandInEngine.Reset();
+		StandInEngine.PersistentDataPath = dataDir;
+	}
+
+	public virtual void Dispose()
+	{
+		StandInEngine.PersistentDataPath = null; // back to the default, so later tests don't remake this folder
+		if (Directory.Exists(dataDir))
+			Directory.Delete(dataDir, true);
+	}
+
+	// Frames, paced so that the game's network thread keeps up.
+	internal static void RunUntil(Func<bool> done)
+	{
+		var clock = Stopwatch.StartNew();
+		while (!done())
+		{
+			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
+			StandInEngine.RunFrame();
+			Thread.Sleep(1);
+		}
+	}
+
+	// A player as the server sends it, with the lists it always sends, empty.
+	protected static Player.player_base_info EmptyPlayer()
+	{
+		var player = new Player.player_base_info();
+		player.pokemon_list = new List<Player.pokemon_info>();
+		player.item_box = new List<Player.player_item_info>();
+		player.item_buff = new List<Player.item_buff_info>();
+		player.pokemon_awake_quest = new List<s2c.awake_quest_info>();
+		return player;
+	}
+
+	// The server pushes the player; the game makes it.
+	protected static void PushPlayer(TestPeer peer, Player.player_base_info player)
+	{
+		PlayerInfo before = InfoManager.Instance.CurPlayerInfo;
+		peer.Push<Protocol.s2c.system_notify_player_base_info>(new Player { base_info = player });
+		RunUntil(() => InfoManager.Instance.CurPlayerInfo != before);
+	}
+}
 
 // The game as Kernel.Init and EnterGameScene set it up, connected as the login connects, with
 // player 7 made from the base info the server pushes.
-public abstract class ConnectedGame : IDisposable
+public abstract class ConnectedGame : FreshGame
 {
-	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 	protected readonly TestPeer peer = new TestPeer();
 
 	protected ConnectedGame()
 	{
-		StandInEngine.Reset();
-		StandInEngine.PersistentDataPath = dataDir;
 		bool ready = false;
 		ResourceManager.Instance.Init(() => ready = true);
 		RunUntil(() => ready);
 		NetworkManager.Instance.Init();
-		UIManager.Instance.Init().Reset();
+		UIManager.Instance.Init().Reset(); // no tip keys left by earlier tests
 		LanguageManager.Instance.Init();
 		InfoManager.Instance.Init();
 		MailManager.Instance.Init();
@@ -37,50 +85,43 @@ public abstract class ConnectedGame : IDisposable
 			ready = true;
 		}));
 		RunUntil(() => ready);
+		// The main scene's red-dot keeper, which reward screens call; its dots (Start) need the
+		// main screen, so it stays disabled.
 		new GameObject("MainScene").AddComponent<RedPointController>().enabled = false;
 
 		NetworkManager.Instance.ConnectServer("127.0.0.1", peer.Port, null);
 		peer.Accept();
-		var push = new s2c.system_notify_player_base_info.request();
-		push.base_info = new s2c.system_notify_player_base_info.request.player_base_info();
-		push.base_info.player_id = 7;
-		push.base_info.pokemon_list = new List<s2c.system_notify_player_base_info.request.pokemon_info>();
-		push.base_info.item_box = new List<s2c.system_notify_player_base_info.request.player_item_info>();
-		push.base_info.item_buff = new List<s2c.system_notify_player_base_info.request.item_buff_info>();
-		push.base_info.pokemon_awake_quest = new List<s2c.awake_quest_info>();
-		FillPlayer(push.base_info);
-		PlayerInfo before = InfoManager.Instance.CurPlayerInfo;
-		peer.Push<Protocol.s2c.system_notify_player_base_info>(push);
-		RunUntil(() => InfoManager.Instance.CurPlayerInfo != before);
+		Player.player_base_info player = EmptyPlayer();
+		player.player_id = 7;
+		FillPlayer(player);
+		PushPlayer(peer, player);
 	}
 
 	// The rest of the game's set-up that a job needs, before the connection is made.
 	protected virtual void InitMore() { }
 
 	// What a test class's player holds besides the empty lists.
-	protected virtual void FillPlayer(s2c.system_notify_player_base_info.request.player_base_info player)
+	protected virtual void FillPlayer(Player.player_base_info player)
 	{
 	}
 
-	public void Dispose()
+	// The lists the main screen reads, empty, and the four research slots, empty.
+	protected static void AddMainScreenLists(Player.player_base_info player)
+	{
+		player.board_quest_list = new List<Player.board_quest_info>();
+		player.daily_mission_list = new List<s2c.daily_mission_info>();
+		player.daily_mission_active_reward = new List<Player.daily_active_reward_info>();
+		player.task_achievement_list = new List<s2c.achievement_info>();
+		player.player_research_solt = new List<s2c.research_solt_info>();
+		for (int i = 0; i < 4; i++)
+			player.player_research_solt.Add(new s2c.research_solt_info { solt_index = i });
+	}
+
+	public override void Dispose()
 	{
 		NetworkManager.Instance.Disconnect();
 		peer.Dispose();
-		StandInEngine.PersistentDataPath = null;
-		if (Directory.Exists(dataDir))
-			Directory.Delete(dataDir, true);
-	}
-
-	// Frames, paced so that the game's network thread keeps up.
-	protected static void RunUntil(Func<bool> done)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
-			StandInEngine.RunFrame();
-			Thread.Sleep(1);
-		}
+		base.Dispose();
 	}
 }
 

@@ -1,76 +1,20 @@
-using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using SprotoType;
 using UnityEngine;
 using Xunit;
 using Payments = SprotoType.s2c.system_notify_player_avilable_payment.request;
 
-public class MallTests : IDisposable
+public class MallTests : ConnectedGame
 {
-	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "mall-tests-" + Guid.NewGuid().ToString("N"));
-	private readonly TestPeer peer = new TestPeer();
-
-	// Set up as Kernel.Init and EnterGameScene set the game up; then connected as the login
-	// connects, and the player made from the base info the server pushes: 100 gold, never paid.
-	public MallTests()
+	protected override void InitMore()
 	{
-		StandInEngine.Reset();
-		StandInEngine.PersistentDataPath = dataDir;
-		bool ready = false;
-		ResourceManager.Instance.Init(() => ready = true);
-		RunUntil(() => ready);
-		NetworkManager.Instance.Init();
-		UIManager.Instance.Init().Reset(); // no tip keys left by earlier tests
-		LanguageManager.Instance.Init();
-		InfoManager.Instance.Init();
 		FBSdkHelper.Ins.InitFB(null);
-		ready = false;
-		Loom.Instance.StartCoroutine(ResourceManager.Instance.LoadInitialResource(() =>
-		{
-			UIManager.Instance.InitGlobalCanvas();
-			GenericResourceManager.Init();
-			ready = true;
-		}));
-		RunUntil(() => ready);
-		// The main scene's red-dot keeper, which reward screens call; its dots (Start) need the
-		// main screen, so it stays disabled.
-		new GameObject("MainScene").AddComponent<RedPointController>().enabled = false;
-
-		NetworkManager.Instance.ConnectServer("127.0.0.1", peer.Port, null);
-		peer.Accept();
-		var push = new s2c.system_notify_player_base_info.request();
-		push.base_info = new s2c.system_notify_player_base_info.request.player_base_info();
-		push.base_info.gold = 100;
-		push.base_info.pokemon_list = new List<s2c.system_notify_player_base_info.request.pokemon_info>();
-		push.base_info.item_box = new List<s2c.system_notify_player_base_info.request.player_item_info>();
-		push.base_info.item_buff = new List<s2c.system_notify_player_base_info.request.item_buff_info>();
-		push.base_info.pokemon_awake_quest = new List<s2c.awake_quest_info>();
-		PlayerInfo before = InfoManager.Instance.CurPlayerInfo;
-		peer.Push<Protocol.s2c.system_notify_player_base_info>(push);
-		RunUntil(() => InfoManager.Instance.CurPlayerInfo != before);
 	}
 
-	public void Dispose()
+	// The player: 100 gold, never paid.
+	protected override void FillPlayer(s2c.system_notify_player_base_info.request.player_base_info player)
 	{
-		NetworkManager.Instance.Disconnect();
-		peer.Dispose();
-		if (Directory.Exists(dataDir))
-			Directory.Delete(dataDir, true);
-	}
-
-	// Frames, paced so that the game's network thread keeps up.
-	private static void RunUntil(Func<bool> done)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
-			StandInEngine.RunFrame();
-			Thread.Sleep(1);
-		}
+		player.gold = 100;
 	}
 
 	private static PlayerInfo Player { get { return InfoManager.Instance.CurPlayerInfo; } }

@@ -22,19 +22,13 @@ public abstract class KernelGame : ConnectedGame
 	// A level-1 player as the server sends it at login, lists empty, guide done.
 	protected static Player.player_base_info NewPlayer()
 	{
-		var p = new Player.player_base_info { player_id = 7, name = "seven", copper = 5000, guide_all_finished = true };
-		p.pokemon_list = new List<Player.pokemon_info>();
-		p.item_box = new List<Player.player_item_info>();
-		p.item_buff = new List<Player.item_buff_info>();
-		p.pokemon_awake_quest = new List<s2c.awake_quest_info>();
-		p.board_quest_list = new List<Player.board_quest_info>();
+		Player.player_base_info p = EmptyPlayer();
+		p.player_id = 7;
+		p.name = "seven";
+		p.copper = 5000;
+		p.guide_all_finished = true;
 		p.equipment_box = new List<Player.equipment_info>();
-		p.task_achievement_list = new List<s2c.achievement_info>();
-		p.daily_mission_list = new List<s2c.daily_mission_info>();
-		p.daily_mission_active_reward = new List<Player.daily_active_reward_info>();
-		p.player_research_solt = new List<s2c.research_solt_info>();
-		for (int i = 0; i < 4; i++)
-			p.player_research_solt.Add(new s2c.research_solt_info { solt_index = i });
+		AddMainScreenLists(p);
 		return p;
 	}
 
@@ -42,12 +36,10 @@ public abstract class KernelGame : ConnectedGame
 	// main scene (with the panels it makes a moment later).
 	protected MainScenePanel EnterMainScene(Player.player_base_info player)
 	{
-		PlayerInfo before = InfoManager.Instance.CurPlayerInfo;
 		peer.Push<Protocol.s2c.system_notify_player_avilable_payment>(new s2c.system_notify_player_avilable_payment.request());
 		var self = new s2c.relation_init_friend_info.request.relation_player_info { player_id = player.player_id, status = "online" };
 		peer.Push<Protocol.s2c.relation_init_friend_info>(new s2c.relation_init_friend_info.request { player_info = self });
-		peer.Push<Protocol.s2c.system_notify_player_base_info>(new Player { base_info = player });
-		RunUntil(() => InfoManager.Instance.CurPlayerInfo != before);
+		PushPlayer(peer, player);
 		bool loaded = false;
 		SceneManager.Instance.LoadSceneAsync("MainScene", null, () => loaded = true);
 		RunUntil(() => loaded);

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using Base = SprotoType.s2c.system_notify_player_base_info.request;
 
-public class ModeTests : ConnectedGame, IDisposable
+public class ModeTests : ConnectedGame
 {
 	// The managers of the modes, as Kernel joins them, besides those of ConnectedGame.
 	public ModeTests()
@@ -20,11 +20,11 @@ public class ModeTests : ConnectedGame, IDisposable
 
 	// The adventure and the team a test leaves are the game's for the rest of the run: cleared
 	// as the adventure's last screen clears them.
-	void IDisposable.Dispose()
+	public override void Dispose()
 	{
 		ExploreModel.Instance.ClearData();
 		ExploreTeamModel.Instance.ClearData();
-		Dispose();
+		base.Dispose();
 	}
 
 	private static void Enter(string scene)

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -23,16 +21,12 @@ public class ProbeScreen : BaseUI
 	}
 }
 
-public class UITests : IDisposable
+public class UITests : FreshGame
 {
-	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "ui-tests-" + Guid.NewGuid().ToString("N"));
-
 	// As Kernel.Init (manifest, settings, configs, then the managers) and EnterGameScene (the
 	// common bundle, then the GlobalCanvas).
 	public UITests()
 	{
-		StandInEngine.Reset();
-		StandInEngine.PersistentDataPath = dataDir;
 		bool inited = false;
 		ResourceManager.Instance.Init(() => inited = true);
 		RunUntil(() => inited);
@@ -46,19 +40,6 @@ public class UITests : IDisposable
 			loaded = true;
 		}));
 		RunUntil(() => loaded);
-	}
-
-	public void Dispose()
-	{
-		if (Directory.Exists(dataDir))
-			Directory.Delete(dataDir, true);
-	}
-
-	private static void RunUntil(Func<bool> done)
-	{
-		for (int i = 0; i < 600 && !done(); i++)
-			StandInEngine.RunFrame();
-		Assert.True(done(), "timed out");
 	}
 
 	[Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -11,38 +10,22 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-public class UpdateTests : IDisposable
+public class UpdateTests : FreshGame
 {
-	private readonly string dataDir = Path.Combine(Path.GetTempPath(), "update-tests-" + Guid.NewGuid().ToString("N"));
 	private readonly HttpListener server = new HttpListener();
 
 	public UpdateTests()
 	{
-		StandInEngine.Reset();
-		StandInEngine.PersistentDataPath = dataDir;
 		UpdateManager.Instance.Init();
 		_ = Loom.Instance;
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
 		if (server.IsListening)
 			server.Stop();
 		Const.Init(); // the settings' addresses again
-		StandInEngine.PersistentDataPath = null;
-		if (Directory.Exists(dataDir))
-			Directory.Delete(dataDir, true);
-	}
-
-	private static void RunUntil(Func<bool> done)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
-			StandInEngine.RunFrame();
-			Thread.Sleep(1);
-		}
+		base.Dispose();
 	}
 
 	// The update server on a free port of this machine, where the settings send the game: each
