@@ -14,6 +14,7 @@ public class BattleTests : ConnectedGame
 		AudioManager.Instance.Init();
 		BattleManager.Instance.Init();
 		BattleRecordMgr.Instance.Init();
+		BattleRecordMgr.Instance.IsStillInGamePlay = false; // the managers outlive a test: a fresh game has watched no replay
 		RankingManager.Instance.Init();
 		FBSdkHelper.Ins.InitFB(null);
 	}
@@ -129,6 +130,53 @@ public class BattleTests : ConnectedGame
 	private static BattleCompletePanel ShownResult()
 	{
 		return Array.Find(BattleManager.Instance.Controller.BattleUIRoot.GetComponentsInChildren<BattleCompletePanel>(true), s => s.IsShowing);
+	}
+
+	// A turn that opens with a draw: the drawn card plays its way into the hand, the turn begins
+	// (its playable mark shows), and the card dragged up out of the hand is played.
+	[Fact]
+	public void DrawnCardIsPlayedOnceTheTurnBegins()
+	{
+		Startup startup = StartBattle(4);
+		startup.profile_list[0].ex_card.Add(Card(199, 102));
+		foreach (var side in startup.addtion_info)
+			side.pokemon_list.Add(new Startup.addtion_pokemon_info { pokemon_tag = 101, pokemon_rank = 1 });
+		peer.Push<Protocol.s2c.gameplay_startup>(startup);
+		RunUntil(() => peer.HasRequest);
+		peer.Reply(peer.Read().session, new c2s.gameplay_standby.response { result = true });
+		var self = Area(1);
+		var enemy = Area(2);
+		self.pokemon_list[0].pokemon_tag = enemy.pokemon_list[0].pokemon_tag = 101;
+		self.pokemon_list[0].pokemon_skill = new List<s2c.gameplay_pokemon_skill_profile> {
+			new s2c.gameplay_pokemon_skill_profile { skill_id = 101, skill_tag = 10101 }, new s2c.gameplay_pokemon_skill_profile { skill_id = 102, skill_tag = 10102 } };
+		peer.Push<Protocol.s2c.gamplay_update_process_area>(new s2c.gamplay_update_process_area.request { process_area = new List<s2c.gamplay_update_process_area.request.process_area_info> { self, enemy } });
+		peer.Push<Protocol.s2c.gameplay_log_draw_card>(new s2c.gameplay_log_draw_card.request { player_id = 1, card_list = new List<s2c.gameplay_card_profile> { Card(501, 101) } });
+		var hand = new s2c.gameplay_player_profile { player_id = 1, hand = new List<s2c.gameplay_card_profile> { Card(501, 101) }, ex_card = new List<s2c.gameplay_card_profile> { Card(199, 102) }, enery = 3 };
+		peer.Push<Protocol.s2c.gameplay_update_profile>(new s2c.gameplay_update_profile.request { profile = new List<s2c.gameplay_player_profile> { hand } });
+		peer.Push<Protocol.s2c.gameplay_log_startround>(new s2c.gameplay_log_startround.request { player_id = 1, round_count = 1 });
+		var play = new s2c.gameplay_avilable_action { action = 1, avilable_card = new List<long> { 501 }, avilable_target_for_card = new List<s2c.gameplay_avilable_action.target_for_card> {
+			new s2c.gameplay_avilable_action.target_for_card { skill_tag = 10101, avilable_target = new List<long>() } } };
+		peer.Push<Protocol.s2c.gameplay_enter_idle>(new s2c.gameplay_enter_idle.request { player_id = 1, timeout = 30, avilable_action = new List<s2c.gameplay_avilable_action> { play } });
+
+		BattleCard3D card = null;
+		RunUntil(() => (card = BattleManager.Instance.Controller.BattleUIRoot.HandCadCtrPanel.GetHandCardByCardID(501)) != null && card.AcaliableEftGO.activeInHierarchy);
+		var finger = UnityEngine.EventSystems.ExecuteEvents.BeginDrag(card.gameObject);
+		for (int i = 0; i < 20; i++)
+		{
+			StandInEngine.SetPointer(finger.position + new Vector2(0, i < 10 ? 30 : 0), true);
+			UnityEngine.EventSystems.ExecuteEvents.DragBy(finger, new Vector2(0, i < 10 ? 30 : 0));
+			StandInEngine.RunFrame();
+		}
+		StandInEngine.SetPointer(finger.position, false);
+		UnityEngine.EventSystems.ExecuteEvents.EndDrag(finger);
+
+		RunUntil(() => peer.HasRequest);
+		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.gameplay_use_card)], peer.Read().tag);
+	}
+
+	private static s2c.gameplay_card_profile Card(long id, long skill)
+	{
+		return new s2c.gameplay_card_profile { card_id = id, skill_id = skill };
 	}
 
 	// The server's side of a battle that player 1 wins in one round: the startup, then, once the

@@ -1,4 +1,5 @@
 // Stand-in for UnityEngine.EventSystems.ExecuteEvents: sends pointer events to handler components; PointerDown/PointerUp, Click and the drags act out a player's touches.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
@@ -30,11 +31,15 @@ namespace UnityEngine.EventSystems
 			return list;
 		}
 
-		/// <summary>Calls functor on every T handler on target; true when there was one.</summary>
+		/// <summary>Calls functor on every T handler on target (a handler's exception is logged, as Unity does, and the rest go on); true when there was one.</summary>
 		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
 		{
 			List<T> handlers = Handlers<T>(target);
-			foreach (T h in handlers) functor(h, eventData);
+			foreach (T h in handlers)
+			{
+				try { functor(h, eventData); }
+				catch (Exception e) { Debug.LogException(e); }
+			}
 			return handlers.Count > 0;
 		}
 
