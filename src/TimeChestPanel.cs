@@ -258,6 +258,13 @@ public class TimeChestPanel : BasePopupPanel
             }
         });
 
+        BtnUp.onClick.AddListener(() =>
+        {
+            TimeChestUpScanPanel upScanPanel = GetComponentInChildren<TimeChestUpScanPanel>(true);
+            upScanPanel.SetParPanel(this);
+            upScanPanel.Show(true);
+        });
+
         BtnCanGet.onClick.AddListener(() =>
         {
             TimeChestManager.Ins.RPCGenNormalEarnPokeballReward(CacheInfo.SoltIndex, new RpcRspHandler((SprotoTypeBase arg) =>

@@ -75,7 +75,7 @@ public class UpdateManager : Manager
                         updateStart(length);
                 });
 
-                int done = 0;
+                int done = File.Exists(Util.GetKernelFilePath()) ? (int)new FileInfo(Util.GetKernelFilePath()).Length : 0; // the bytes a broken download left
                 DownloadRemoteFile(kernelURL, Util.GetKernelFilePath(), (int count) =>
                 {
                     if (updateProcess != null)
@@ -111,7 +111,7 @@ public class UpdateManager : Manager
             });
 
 
-            int done = 0;
+            int done = File.Exists(Util.GetKernelFilePath()) ? (int)new FileInfo(Util.GetKernelFilePath()).Length : 0; // the bytes a broken download left
             DownloadRemoteFile(kernelURL, Util.GetKernelFilePath(), (int count) =>
             {
                 float progress = (float)(done += count) / length;

@@ -73,4 +73,24 @@ public class ChestTests : MainSceneGame
 		peer.Reply(session, new c2s.general_normal_earn_poke_ball_reward.response { result = true, reward = new List<c2s.research_reward_info> { reward } });
 		RunUntil(() => Shown<GeneralChestOpenPanel>() != null);
 	}
+
+	// The chest panel's upgrade button shows the next rank beside this one (the tables' cost and
+	// research time), and its upgrade asks the server to raise this slot's chest.
+	[Fact]
+	public void TheUpgradeButtonComparesTheNextRankAndAsksForIt()
+	{
+		var slot = new s2c.research_solt_info { solt_index = 2, poke_ball_tag = 1, poke_ball_rank = 1 };
+		peer.Push<Protocol.s2c.general_notify_research_solt_update>(new s2c.general_notify_research_solt_update.request { update_list = new List<s2c.research_solt_info> { slot } });
+		TimeChestItem item = GameObject.Find("MainScTimeChestPanel").GetComponentsInChildren<TimeChestItem>()[2];
+		RunUntil(() => item.TimeChestImage.gameObject.activeSelf);
+		item.BtnSlt.onClick.Invoke();
+		RunUntil(() => Shown<TimeChestPanel>() != null);
+
+		Shown<TimeChestPanel>().BtnUp.onClick.Invoke();
+		TimeChestUpScanPanel scan = Shown<TimeChestUpScanPanel>();
+		Assert.Equal("x10", scan.TextUpNeed.text);
+		Assert.Equal(Util.GetFormatTime(3600), scan.TextTimeRig.text);
+		scan.BtnUpGra.onClick.Invoke();
+		Assert.Equal(2, Assert.IsType<c2s.general_improve_poke_ball_rank.request>(peer.Read().request).solt_index);
+	}
 }

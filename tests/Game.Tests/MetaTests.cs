@@ -169,7 +169,8 @@ public class MetaTests : KernelGame
 
 	// A new player (guide on, at step 0): the guide's first step opens the naming panel with a
 	// name filled in; the chosen name goes out, and once accepted the player has it and the guide
-	// index 1 goes out.
+	// index 1 goes out; the next step shows the level guide card and, its animation ended, index 2
+	// goes out.
 	[Fact]
 	public void TheFirstGuideStepAsksForANameAndTheAcceptedNameMovesTheGuideOn()
 	{
@@ -191,6 +192,10 @@ public class MetaTests : KernelGame
 		Assert.Equal("Ash", InfoManager.Instance.CurPlayerInfo.PlayerName);
 		Assert.Equal(1, ((c2s.guide_set_guide_index.request)peer.Read().request).guide_index);
 		Assert.Equal(1, GuideManager.Instance.CurGuideIndex);
+
+		Assert.True(UnityEngine.Object.FindObjectOfType<NewPlayerLvGuidePanel>().IsShowing);
+		RunUntil(() => GuideManager.Instance.CurGuideIndex == 2);
+		Assert.Equal(2, ((c2s.guide_set_guide_index.request)peer.Read().request).guide_index);
 	}
 
 	// Daily missions open at level 2. A level-1 player with a finished mission: the missions'

@@ -60,11 +60,13 @@ public class UpdateTests : FreshGame
 		return url;
 	}
 
-	// A new kernel of 3000 bytes from the update server: the progress the start screen shows
-	// ends at the whole.
+	// A new kernel of 3000 bytes, 1000 of them on disk from a broken download: the update server
+	// sends the rest, and the progress the start screen shows ends at the whole.
 	[Fact]
 	public void KernelDownloadProgressEndsAtTheWhole()
 	{
+		Directory.CreateDirectory(Path.GetDirectoryName(Util.GetKernelFilePath()));
+		File.WriteAllBytes(Util.GetKernelFilePath(), new byte[1000]);
 		var free = new TcpListener(IPAddress.Loopback, 0);
 		free.Start();
 		string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
@@ -76,7 +78,7 @@ public class UpdateTests : FreshGame
 			Task.Run(() =>
 			{
 				HttpListenerResponse answer = server.GetContext().Response;
-				answer.OutputStream.Write(new byte[3000], 0, 3000);
+				answer.OutputStream.Write(new byte[2000], 0, 2000);
 				answer.Close();
 			});
 			var progress = new List<float>();
