@@ -116,7 +116,8 @@ namespace StandInServer
 				if (loggedIn) StartHeartbeat();
 				foreach (Script.Push push in server.script.Pushes)
 				{
-					if (push.After != name || (name == "system_login" && !loggedIn)) continue;
+					if (push.After != name || (name == "system_login" && !loggedIn) || push.Times == 0) continue;
+					if (push.Times > 0) push.Times--;
 					if (push.Delay <= 0) Push(push.Tag, push.Fields);
 					else
 					{

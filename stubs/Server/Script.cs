@@ -4,7 +4,8 @@
 // Script, a JSON object (every part optional):
 //   "replies": { "<c2s name>": { <fields of its response> }, ... }
 //   "pushes":  [ { "name": "<s2c name>", "fields": { <fields of its request> },
-//                  "after": "<c2s name>" (default "system_login"), "delay": <seconds, default 0> }, ... ]
+//                  "after": "<c2s name>" (default "system_login"), "delay": <seconds, default 0>,
+//                  "times": <after only the first N of those requests, default all> }, ... ]
 //   "login":   { "<s2c name>": { <fields of its request> }, ... }
 //   "http":    { "kernel_info": { "version": "1.0.1", "file": "<path>" },
 //                "resources": "<a StreamingAssets folder>",
@@ -41,6 +42,7 @@ namespace StandInServer
 			public int Tag;
 			public string After;
 			public double Delay;
+			public int Times = -1; // how many more of its requests it follows; -1: every one
 			public JsonElement Fields;
 		}
 
@@ -96,6 +98,7 @@ namespace StandInServer
 					push.After = item.TryGetProperty("after", out value) ? value.GetString() : "system_login";
 					Messages.C2STag(push.After);
 					push.Delay = item.TryGetProperty("delay", out value) ? value.GetDouble() : 0;
+					if (item.TryGetProperty("times", out value)) push.Times = value.GetInt32();
 					push.Fields = item.TryGetProperty("fields", out value) ? value : JsonDocument.Parse("{}").RootElement;
 					Messages.Request(push.Tag, push.Fields);
 					script.Pushes.Add(push);
