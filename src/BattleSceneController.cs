@@ -315,12 +315,12 @@ public class BattleSceneController : BaseSceneController
     {
         // The manager state is reset before the main scene loads.
         BattleManager.Instance.Reset();
-        // A battle of an adventure run goes back to its map.
+        // A battle of an adventure run goes back to its map; only a PvP battle counts as one of its matches.
         if (!Singleton<ExploreModel>.Instance.IsNotExploreMode)
         {
             Singleton<ExploreModel>.Instance.IsBackFromBattle = true;
             Singleton<ExploreModel>.Instance.IsLastPVEWin = isWin;
-            ExploreManager.Instance.AdventureContinueGameHandle(true);
+            ExploreManager.Instance.AdventureContinueGameHandle(Singleton<ExploreModel>.Instance.HasPvPGameMode);
             return;
         }
         SceneManager.Instance.LoadSceneAsync("MainScene");

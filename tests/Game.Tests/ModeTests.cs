@@ -80,10 +80,34 @@ public class ModeTests : ConnectedGame
 	}
 
 	// An adventure started from its level panel with the stored team: its reply sets up the map
-	// of three matches and loads the map's scene. A battle of it, once over, goes back to the map
-	// (not the main scene) as one match more, which the map's panel counts.
+	// of three matches and loads the map's scene. A PvP battle of it (the map's search marked the
+	// run PvP), once over, goes back to the map (not the main scene) as one match more, which the
+	// map's panel counts.
 	[Fact]
 	public void AdventureStartsFromItsReplyAndItsBattleGoesBackToTheMap()
+	{
+		StartAdventure(1);
+		Singleton<SiginResetManager>.Instance.SaveAdventureGameModePvP(1, true);
+
+		FightBattle();
+		RunUntil(() => USingleton<ExploreMapController>.Instance?.BasePanel.ExploreMatchText.text == "1/3");
+		Assert.True(ExploreModel.Instance.IsBackFromBattle);
+	}
+
+	// The battle of an event on the map (event 101, of the battle event's tag 2) is no match of
+	// the run: back on the map, the event shows its battle-end dialog and the count stays 0.
+	[Fact]
+	public void EventBattleGoesBackToItsDialogAndIsNoMatch()
+	{
+		StartAdventure(2);
+		ExploreModel.Instance.LastEventID = 101;
+
+		FightBattle();
+		RunUntil(() => UnityEngine.Object.FindObjectOfType<ExploreRewardEventPanel>()?.IsShowing == true);
+		Assert.Equal(0, ExploreModel.Instance.MatchCount);
+	}
+
+	private void StartAdventure(long eventTag)
 	{
 		Enter("MainScene");
 		Singleton<SiginResetManager>.Instance.SaveAdventureTeamData(new List<int> { 101, 102, 103 });
@@ -91,15 +115,17 @@ public class ModeTests : ConnectedGame
 		var (tag, session, _) = peer.Read();
 		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.adventure_start_game)], tag);
 		var map = new c2s.adventure_start_game.response { result = true, map_tag = 1, map_id = 1, random_reward_num = 3, max_strength = 10 };
-		map.adventure_event_list = new List<c2s.adventure_start_game.response.event_info> { new c2s.adventure_start_game.response.event_info { event_tag = 1, event_id = 101, event_position = "1", event_patrol = "", event_type = 1 } };
+		map.adventure_event_list = new List<c2s.adventure_start_game.response.event_info> { new c2s.adventure_start_game.response.event_info { event_tag = eventTag, event_id = 101, event_position = "1", event_patrol = "", event_type = 1 } };
 		peer.Reply(session, map);
 		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
+	}
 
+	// A battle the server starts on the map, won.
+	private void FightBattle()
+	{
 		peer.Push<Protocol.s2c.gameplay_startup>(BattleTests.StartBattle(1, 7));
 		RunUntil(() => BattleManager.Instance.Controller != null);
 		BattleManager.Instance.Controller.ExitGame(1, true);
-		RunUntil(() => USingleton<ExploreMapController>.Instance?.BasePanel.ExploreMatchText.text == "1/3");
-		Assert.True(ExploreModel.Instance.IsBackFromBattle);
 	}
 
 	// The shell game's first level, entered from its map: the battle plays its rounds to the win

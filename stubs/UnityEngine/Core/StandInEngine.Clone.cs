@@ -160,8 +160,15 @@ namespace UnityEngine
 				return map.TryGetValue(o, out m) ? m : o;
 			}
 			Type t = v.GetType();
-			if (t.IsPrimitive || t.IsEnum || v is string || t.IsValueType) return v;
+			// a serializable struct of the game's own is copied field by field, so that its references are remapped as well
+			if (t.IsPrimitive || t.IsEnum || v is string || (t.IsValueType && (t.Assembly == stubsAssembly || t.Assembly == typeof(object).Assembly || !t.IsSerializable))) return v;
 			if (depth > 8) return Skip;
+			if (t.IsValueType)
+			{
+				object n = Activator.CreateInstance(t);
+				CopyFields(v, n, map, depth + 1);
+				return n;
+			}
 			if (v is Array a)
 			{
 				Array n = Array.CreateInstance(t.GetElementType(), a.Length);
