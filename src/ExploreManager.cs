@@ -234,6 +234,8 @@ public class ExploreManager : Manager
             if (rsp.result)
             {
                 DYLogger.Log("进入匹配队列");
+                // As the ranked search does: the waiting screen takes the server's call to confirm the match.
+                UIManager.Instance.GlobalCanvas.WaitingPanel.Show(true);
             }
         });
     }

@@ -291,6 +291,9 @@ public class Kernel
                 BattleManager.Instance.EnterBattleScene();
             }
             else if (Singleton<ExploreModel>.Instance.IsReconnected) {
+                // The map's PvP match is confirmed on the ranked screens, which the main scene makes.
+                UIManager.Instance.GlobalCanvas.InitRankingWaitingPanel();
+                UIManager.Instance.GlobalCanvas.InitRankingSuccessPanel();
                 ExploreManager.Instance.AdventureReGameHandle();
             }
             else {

@@ -16,6 +16,7 @@ public class ModeTests : ConnectedGame
 		SingModeManager.Ins.Init();
 		ExploreManager.Instance.Init();
 		PockmonManager.Ins.Init();
+		RankingManager.Instance.Init();
 	}
 
 	// The adventure and the team a test leaves are the game's for the rest of the run: cleared
@@ -105,6 +106,53 @@ public class ModeTests : ConnectedGame
 		FightBattle();
 		RunUntil(() => UnityEngine.Object.FindObjectOfType<ExploreRewardEventPanel>()?.IsShowing == true);
 		Assert.Equal(0, ExploreModel.Instance.MatchCount);
+	}
+
+	// A run resumed at login (map 1, three matches): the PvP search of its map is confirmed on the
+	// ranked confirm screen, and entering shows the ranked loading screen for the ranked startup
+	// that follows; back on the map after that battle, the next search is confirmed as well.
+	[Fact]
+	public void ResumedRunsPvPSearchesAreConfirmedAndTheirBattleStarts()
+	{
+		var player = EmptyPlayer();
+		player.player_id = 7;
+		FillPlayer(player);
+		player.adventure_map_tag = 1;
+		player.adventure_map_id = 1;
+		player.adventure_random_reward = 3;
+		PushPlayer(peer, player);
+		Kernel.Instance.EnterGameScene(false);
+		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
+
+		UIManager.Instance.ShowUI<ExplorePVPBanner>(true).CloseBtn.onClick.Invoke();
+		ConfirmedMatch().EnterToBattleBtn.onClick.Invoke();
+		peer.Reply(Next<Protocol.c2s.matchmaking_normal_confim_agree>(), new c2s.matchmaking_normal_confim_agree.response { result = true });
+		peer.Push<Protocol.s2c.gameplay_startup>(BattleTests.StartBattle(1, 7));
+		RunUntil(() => BattleManager.Instance.Controller != null);
+		Assert.True(UIManager.Instance.GlobalCanvas.GetComponentInChildren<RankingLoadingPanel>(true).IsShowing);
+
+		BattleManager.Instance.Controller.ExitGame(1, true);
+		ConfirmedMatch();
+	}
+
+	// The map's search answered, then the server's call to confirm the match: the confirm screen.
+	private RankingSuccessPanel ConfirmedMatch()
+	{
+		peer.Reply(Next<Protocol.c2s.adventure_begin_match>(), new c2s.adventure_begin_match.response { result = true });
+		peer.Push<Protocol.s2c.matchmaking_normal_require_confirm_match>(new s2c.matchmaking_normal_require_confirm_match.request { timeout = 12 });
+		RunUntil(() => UnityEngine.Object.FindObjectOfType<RankingSuccessPanel>()?.IsShowing == true);
+		return UnityEngine.Object.FindObjectOfType<RankingSuccessPanel>();
+	}
+
+	// The session of the game's next request of protocol T (the others it sends meanwhile go unanswered).
+	private long Next<T>()
+	{
+		while (true)
+		{
+			RunUntil(() => peer.HasRequest);
+			var (tag, session, _) = peer.Read();
+			if (tag == Protocol.Instance.Protocol[typeof(T)]) return session;
+		}
 	}
 
 	private void StartAdventure(long eventTag)
