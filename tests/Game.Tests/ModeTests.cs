@@ -16,6 +16,7 @@ public class ModeTests : ConnectedGame
 		SingModeManager.Ins.Init();
 		ExploreManager.Instance.Init();
 		PockmonManager.Ins.Init();
+		RankingManager.Instance.Init();
 	}
 
 	// The adventure and the team a test leaves are the game's for the rest of the run: cleared
@@ -80,10 +81,81 @@ public class ModeTests : ConnectedGame
 	}
 
 	// An adventure started from its level panel with the stored team: its reply sets up the map
-	// of three matches and loads the map's scene. A battle of it, once over, goes back to the map
-	// (not the main scene) as one match more, which the map's panel counts.
+	// of three matches and loads the map's scene. A PvP battle of it (the map's search marked the
+	// run PvP), once over, goes back to the map (not the main scene) as one match more, which the
+	// map's panel counts.
 	[Fact]
 	public void AdventureStartsFromItsReplyAndItsBattleGoesBackToTheMap()
+	{
+		StartAdventure(1);
+		Singleton<SiginResetManager>.Instance.SaveAdventureGameModePvP(1, true);
+
+		FightBattle();
+		RunUntil(() => USingleton<ExploreMapController>.Instance?.BasePanel.ExploreMatchText.text == "1/3");
+		Assert.True(ExploreModel.Instance.IsBackFromBattle);
+	}
+
+	// The battle of an event on the map (event 101, of the battle event's tag 2) is no match of
+	// the run: back on the map, the event shows its battle-end dialog and the count stays 0.
+	[Fact]
+	public void EventBattleGoesBackToItsDialogAndIsNoMatch()
+	{
+		StartAdventure(2);
+		ExploreModel.Instance.LastEventID = 101;
+
+		FightBattle();
+		RunUntil(() => UnityEngine.Object.FindObjectOfType<ExploreRewardEventPanel>()?.IsShowing == true);
+		Assert.Equal(0, ExploreModel.Instance.MatchCount);
+	}
+
+	// A run resumed at login (map 1, three matches): the PvP search of its map is confirmed on the
+	// ranked confirm screen, and entering shows the ranked loading screen for the ranked startup
+	// that follows; back on the map after that battle, the next search is confirmed as well.
+	[Fact]
+	public void ResumedRunsPvPSearchesAreConfirmedAndTheirBattleStarts()
+	{
+		var player = EmptyPlayer();
+		player.player_id = 7;
+		FillPlayer(player);
+		player.adventure_map_tag = 1;
+		player.adventure_map_id = 1;
+		player.adventure_random_reward = 3;
+		PushPlayer(peer, player);
+		Kernel.Instance.EnterGameScene(false);
+		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
+
+		UIManager.Instance.ShowUI<ExplorePVPBanner>(true).CloseBtn.onClick.Invoke();
+		ConfirmedMatch().EnterToBattleBtn.onClick.Invoke();
+		peer.Reply(Next<Protocol.c2s.matchmaking_normal_confim_agree>(), new c2s.matchmaking_normal_confim_agree.response { result = true });
+		peer.Push<Protocol.s2c.gameplay_startup>(BattleTests.StartBattle(1, 7));
+		RunUntil(() => BattleManager.Instance.Controller != null);
+		Assert.True(UIManager.Instance.GlobalCanvas.GetComponentInChildren<RankingLoadingPanel>(true).IsShowing);
+
+		BattleManager.Instance.Controller.ExitGame(1, true);
+		ConfirmedMatch();
+	}
+
+	// The map's search answered, then the server's call to confirm the match: the confirm screen.
+	private RankingSuccessPanel ConfirmedMatch()
+	{
+		peer.Reply(Next<Protocol.c2s.adventure_begin_match>(), new c2s.adventure_begin_match.response { result = true });
+		peer.Push<Protocol.s2c.matchmaking_normal_require_confirm_match>(new s2c.matchmaking_normal_require_confirm_match.request { timeout = 12 });
+		RunUntil(() => UnityEngine.Object.FindObjectOfType<RankingSuccessPanel>()?.IsShowing == true);
+		return UnityEngine.Object.FindObjectOfType<RankingSuccessPanel>();
+	}
+
+	// The session of the game's next request of protocol T (the others it sends meanwhile go unanswered).
+	private long Next<T>()
+	{
+		while (true)
+		{
+			RunUntil(() => peer.HasRequest);
+			var (tag, session, _) = peer.Read();
+			if (tag == Protocol.Instance.Protocol[typeof(T)]) return session;
+		}
+	}
+
+	private void StartAdventure(long eventTag)
 	{
 		Enter("MainScene");
 		Singleton<SiginResetManager>.Instance.SaveAdventureTeamData(new List<int> { 101, 102, 103 });
@@ -91,15 +163,17 @@ public class ModeTests : ConnectedGame
 		var (tag, session, _) = peer.Read();
 		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.adventure_start_game)], tag);
 		var map = new c2s.adventure_start_game.response { result = true, map_tag = 1, map_id = 1, random_reward_num = 3, max_strength = 10 };
-		map.adventure_event_list = new List<c2s.adventure_start_game.response.event_info> { new c2s.adventure_start_game.response.event_info { event_tag = 1, event_id = 101, event_position = "1", event_patrol = "", event_type = 1 } };
+		map.adventure_event_list = new List<c2s.adventure_start_game.response.event_info> { new c2s.adventure_start_game.response.event_info { event_tag = eventTag, event_id = 101, event_position = "1", event_patrol = "", event_type = 1 } };
 		peer.Reply(session, map);
 		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
+	}
 
+	// A battle the server starts on the map, won.
+	private void FightBattle()
+	{
 		peer.Push<Protocol.s2c.gameplay_startup>(BattleTests.StartBattle(1, 7));
 		RunUntil(() => BattleManager.Instance.Controller != null);
 		BattleManager.Instance.Controller.ExitGame(1, true);
-		RunUntil(() => USingleton<ExploreMapController>.Instance?.BasePanel.ExploreMatchText.text == "1/3");
-		Assert.True(ExploreModel.Instance.IsBackFromBattle);
 	}
 
 	// The shell game's first level, entered from its map: the battle plays its rounds to the win
