@@ -52,12 +52,7 @@ public class ChestTests : MainSceneGame
 	public void AChestInASlotIsResearchedThenOpened()
 	{
 		var slot = new s2c.research_solt_info { solt_index = 0, poke_ball_tag = 1, poke_ball_rank = 1 };
-		peer.Push<Protocol.s2c.general_notify_research_solt_update>(new s2c.general_notify_research_solt_update.request { update_list = new List<s2c.research_solt_info> { slot } });
-		TimeChestItem item = GameObject.Find("MainScTimeChestPanel").GetComponentsInChildren<TimeChestItem>()[0];
-		RunUntil(() => item.TimeChestImage.gameObject.activeSelf);
-
-		item.BtnSlt.onClick.Invoke();
-		RunUntil(() => Shown<TimeChestPanel>() != null);
+		TimeChestItem item = OpenChestPanel(slot);
 		Shown<TimeChestPanel>().BtnStartUnLock.onClick.Invoke();
 		var (_, session, request) = peer.Read();
 		Assert.Equal(0, Assert.IsType<c2s.general_start_pokemon_ball_research.request>(request).solt_index);
@@ -79,18 +74,23 @@ public class ChestTests : MainSceneGame
 	[Fact]
 	public void TheUpgradeButtonComparesTheNextRankAndAsksForIt()
 	{
-		var slot = new s2c.research_solt_info { solt_index = 2, poke_ball_tag = 1, poke_ball_rank = 1 };
-		peer.Push<Protocol.s2c.general_notify_research_solt_update>(new s2c.general_notify_research_solt_update.request { update_list = new List<s2c.research_solt_info> { slot } });
-		TimeChestItem item = GameObject.Find("MainScTimeChestPanel").GetComponentsInChildren<TimeChestItem>()[2];
-		RunUntil(() => item.TimeChestImage.gameObject.activeSelf);
-		item.BtnSlt.onClick.Invoke();
-		RunUntil(() => Shown<TimeChestPanel>() != null);
-
+		OpenChestPanel(new s2c.research_solt_info { solt_index = 2, poke_ball_tag = 1, poke_ball_rank = 1 });
 		Shown<TimeChestPanel>().BtnUp.onClick.Invoke();
 		TimeChestUpScanPanel scan = Shown<TimeChestUpScanPanel>();
 		Assert.Equal("x10", scan.TextUpNeed.text);
 		Assert.Equal(Util.GetFormatTime(3600), scan.TextTimeRig.text);
 		scan.BtnUpGra.onClick.Invoke();
 		Assert.Equal(2, Assert.IsType<c2s.general_improve_poke_ball_rank.request>(peer.Read().request).solt_index);
+	}
+
+	// The server puts the chest in its slot; once it shows there, a click on the slot opens the chest's panel.
+	private TimeChestItem OpenChestPanel(s2c.research_solt_info slot)
+	{
+		peer.Push<Protocol.s2c.general_notify_research_solt_update>(new s2c.general_notify_research_solt_update.request { update_list = new List<s2c.research_solt_info> { slot } });
+		TimeChestItem item = GameObject.Find("MainScTimeChestPanel").GetComponentsInChildren<TimeChestItem>()[(int)slot.solt_index];
+		RunUntil(() => item.TimeChestImage.gameObject.activeSelf);
+		item.BtnSlt.onClick.Invoke();
+		RunUntil(() => Shown<TimeChestPanel>() != null);
+		return item;
 	}
 }
