@@ -131,9 +131,9 @@ public class GameConst
     {
         kMatchmakingNormal = 1,
         kMatchmakingBeginnerSolo = 2,
-        kMatchmakingMissionSolo = 3,
-        kMatchmakingTrainSolo = 4,
-        kMatchmakingPracticeSolo = 5,
+        kMatchmakingMissionSolo = 4,
+        kMatchmakingTrainSolo = 5,
+        kMatchmakingPracticeSolo = 3,
     }
 
     /// <summary>

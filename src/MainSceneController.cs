@@ -224,6 +224,18 @@ public class MainSceneController :BaseSceneController
         PockmonManager.Ins.SetPokePanelRefrensh(_pokeupgreatePanel);
 
 
+        // The training panels are created now, not in the delayed block: CheckAutoShowPanel shows them.
+        //培训
+        _trainPanel = UIManager.Instance.CreateUI<TrainPanel>( TrainPanelGO, PopTransLayout1.transform, false );
+
+        UIManager.Instance.RegistUI<TrainPanel>( _trainPanel );
+
+        //练习场
+        _trainGroundPanel = UIManager.Instance.CreateUI<TrainGroundPanel>( PractiPanelGO, PopTransLayout1.transform, false );
+
+        UIManager.Instance.RegistUI<TrainGroundPanel>( _trainGroundPanel );
+
+
         // The panels in this block are created 0.1 seconds later to spread instantiation across
         // frames. Any field assigned here stays null until then, so code run during InitController
         // must not use it.
@@ -270,16 +282,6 @@ public class MainSceneController :BaseSceneController
 
             UIManager.Instance.RegistUI<EntrusPanel>( _entrusPanel );
 
-
-            //培训
-            _trainPanel = UIManager.Instance.CreateUI<TrainPanel>( TrainPanelGO, PopTransLayout1.transform, false );
-
-            UIManager.Instance.RegistUI<TrainPanel>( _trainPanel );
-
-            //练习场
-            _trainGroundPanel = UIManager.Instance.CreateUI<TrainGroundPanel>( PractiPanelGO, PopTransLayout1.transform, false );
-
-            UIManager.Instance.RegistUI<TrainGroundPanel>( _trainGroundPanel );
 
             //时间宝箱
             _timeChestPanel =  UIManager.Instance.CreateUI<TimeChestPanel>(TimeChestPanelGO,PopTransLayout1.transform,false);

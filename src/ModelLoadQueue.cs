@@ -101,7 +101,7 @@ public class ModelLoadQueue : IQueueble
             if (det && !_loadFinish)
             {
                 EventDispatcher.Instance.DispatchEvent((int)GuideEvent.CLOSE_GUIDE_TOUCH_STONE);
-                if (BattleManager.Instance.IsPlayingRankMode && !Singleton<RankModel>.Instance.RankLoadPanel.GetLoadFinish())
+                if (BattleManager.Instance.IsPlayingRankMode && Singleton<RankModel>.Instance.RankLoadPanel != null && !Singleton<RankModel>.Instance.RankLoadPanel.GetLoadFinish())
                 {
                     //如果是天梯模式需要等待资源加载完毕
                     BattleEmptQueue emptQueue = new BattleEmptQueue();

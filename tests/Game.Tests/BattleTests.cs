@@ -181,9 +181,9 @@ public class BattleTests : ConnectedGame
 
 	// The server's side of a battle that player 1 wins in one round: the startup, then, once the
 	// game stands by, both sides ready, one creature each, the round, the death of player 2's.
-	private void PlayBattle()
+	private void PlayBattle(long mode = 4)
 	{
-		peer.Push<Protocol.s2c.gameplay_startup>(StartBattle(4));
+		peer.Push<Protocol.s2c.gameplay_startup>(StartBattle(mode));
 		RunUntil(() => peer.HasRequest);
 		var (tag, session, _) = peer.Read();
 		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.gameplay_standby)], tag);
@@ -193,17 +193,18 @@ public class BattleTests : ConnectedGame
 		peer.Push<Protocol.s2c.gameplay_log_startround>(new s2c.gameplay_log_startround.request { player_id = 1, round_count = 1 });
 		peer.Push<Protocol.s2c.gameplay_enter_idle>(new s2c.gameplay_enter_idle.request { player_id = 1, timeout = 30, reset_timer = true });
 		peer.Push<Protocol.s2c.gameplay_log_pokemon_death>(new s2c.gameplay_log_pokemon_death.request { target_id = 20, source_id = 10 });
-		peer.Push<Protocol.s2c.gameplay_game_complete>(new s2c.gameplay_game_complete.request { winner_list = new List<long> { 1 }, game_info = new s2c.gameplay_game_complete.request.game_complete_info { game_mode = 4 } });
+		peer.Push<Protocol.s2c.gameplay_game_complete>(new s2c.gameplay_game_complete.request { winner_list = new List<long> { 1 }, game_info = new s2c.gameplay_game_complete.request.game_complete_info { game_mode = mode } });
 	}
 
-	// A battle recorded from its start (as a ranked match's acceptance starts the recording) is
+	// A ranked battle recorded from its start (as a ranked match's acceptance starts the recording) is
 	// saved to the record file; the replay screen lists it, and watching it plays the recorded
-	// messages again, this time from the record, to the result screen.
+	// messages again, this time from the record, to the result screen, though no ranked loading
+	// screen has shown (as after a restart).
 	[Fact]
-	public void RecordedBattlePlaysAgainFromItsRecordToTheResult()
+	public void RecordedRankedBattlePlaysAgainFromItsRecordToTheResult()
 	{
 		BattleRecordMgr.Instance.StartBattleRecord();
-		PlayBattle();
+		PlayBattle(1);
 		RunUntil(() => !BattleRecordMgr.Instance.IsRecording);
 		BattleSceneController battle = BattleManager.Instance.Controller;
 
