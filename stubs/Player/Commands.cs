@@ -1,12 +1,15 @@
 // The player that stands in for Unity's start-up: the typed commands that stand in for touches, one a line:
 //   list [FILTER]            active objects: path, texts, [Button] [Toggle on|off] [InputField "text"]
-//   click PATH_OR_NAME       a tap on the object (ExecuteEvents.Click: reaches Buttons, Toggles, the game's triggers)
+//   click PATH_OR_NAME       a tap on the object (ExecuteEvents.Click: reaches Buttons, Toggles, the game's triggers); on an
+//                            object with a collider (a creature on the field), Input's mouse goes down and up at its place
+//                            as Camera.main sees it (the engine's OnMouse messages)
 //   type PATH_OR_NAME TEXT   types TEXT into the input field and ends the edit (InputField.EnterText)
 //   toggle PATH_OR_NAME      a tap on the toggle (Toggle.Press)
 //   slide PATH_OR_NAME VALUE sets the slider's value (raising onValueChanged), as a drag of its handle would
 //   drag PATH_OR_NAME TARGET | drag PATH_OR_NAME DX DY  a finger down on the object, moved over 10 frames to TARGET's
 //                            place (or by DX, DY screen units), held 10 frames, lifted: pointer down, begin-drag, drag
-//                            and end-drag events (ExecuteEvents), the finger also Input's mouse
+//                            and end-drag events (ExecuteEvents), the finger also Input's mouse; a TARGET with a collider
+//                            is reached at its place as Camera.main sees it, so the mouse ends over it (OnMouseEnter)
 //   tap X Z                  a tap on the ground at (X, 0, Z), seen through Camera.main: Input's mouse goes down and up
 //                            there (the game's raycast hits the stand-in's ground plane y = 0 at that point)
 //   frames N                 lets N frames run
@@ -109,6 +112,14 @@ namespace StandInPlayer
 		{
 			GameObject go = Find(target, null);
 			if (go == null) return;
+			if (go.GetComponents<Collider>().Length > 0)
+			{
+				Vector2 screen = ScreenPlace(go);
+				StandInEngine.SetPointer(screen, true);
+				steps.Enqueue(() => StandInEngine.SetPointer(screen, false));
+				steps.Enqueue(() => Say("tapped " + Path(go) + " at screen " + screen));
+				return;
+			}
 			Say(ExecuteEvents.Click(go) ? "clicked " + Path(go) : "nothing took the click on " + Path(go));
 		}
 
@@ -175,7 +186,7 @@ namespace StandInPlayer
 			{
 				GameObject target = Find(string.Join(" ", words, n, words.Length - n), null, true);
 				go = target == null ? null : Find(string.Join(" ", words, 0, n), null, true);
-				if (go != null) delta = (Vector2)(target.transform.position - go.transform.position);
+				if (go != null) delta = ScreenPlace(target) - (Vector2)go.transform.position;
 			}
 			if (go == null)
 			{
@@ -199,6 +210,13 @@ namespace StandInPlayer
 				ExecuteEvents.EndDrag(e);
 				Say(e.pointerDrag != null ? "dragged " + Path(go) + " by " + delta + " (now at " + go.transform.position + ")" : "nothing took the drag on " + Path(go));
 			});
+		}
+
+		/// <summary>An object's place on the screen: an object with a collider (on the field) as Camera.main sees it, else
+		/// its position (UI on a screen-space canvas).</summary>
+		static Vector2 ScreenPlace(GameObject go)
+		{
+			return go.GetComponents<Collider>().Length > 0 ? (Vector2)Camera.main.WorldToScreenPoint(go.transform.position) : (Vector2)go.transform.position;
 		}
 
 		void Tap(string rest)

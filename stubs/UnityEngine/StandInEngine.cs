@@ -41,8 +41,8 @@ namespace UnityEngine
 		/// <summary>Set when the game calls Application.Quit.</summary>
 		public static bool QuitRequested { get; set; }
 
-		/// <summary>Runs one frame: due scene loads, Start of new behaviours, FixedUpdate, Update, Invoke timers,
-		/// coroutines, LateUpdate, end-of-frame coroutines, deferred Destroy. Time moves by deltaTime first.</summary>
+		/// <summary>Runs one frame: due scene loads, Start of new behaviours, the mouse's messages, FixedUpdate, Update,
+		/// Invoke timers, coroutines, LateUpdate, end-of-frame coroutines, deferred Destroy. Time moves by deltaTime first.</summary>
 		public static void RunFrame(float deltaTime = 1f / 30f) { Frame(deltaTime); }
 
 		public static void RunFrames(int n, float deltaTime = 1f / 30f)

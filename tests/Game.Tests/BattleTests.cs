@@ -13,6 +13,7 @@ public class BattleTests : ConnectedGame
 		SceneManager.Instance.Init();
 		AudioManager.Instance.Init();
 		BattleManager.Instance.Init();
+		BattleManager.Instance.SetActionDmgSeq(null); // a turn begun in a test leaves its status sequence, which the next draw would play
 		BattleRecordMgr.Instance.Init();
 		BattleRecordMgr.Instance.IsStillInGamePlay = false; // the managers outlive a test: a fresh game has watched no replay
 		RankingManager.Instance.Init();
@@ -137,6 +138,32 @@ public class BattleTests : ConnectedGame
 	[Fact]
 	public void DrawnCardIsPlayedOnceTheTurnBegins()
 	{
+		BattleCard3D card = DrawCardAndBeginTurn(new List<long>());
+		DragCard(card, new Vector2(0, 300));
+
+		RunUntil(() => peer.HasRequest);
+		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.gameplay_use_card)], peer.Read().tag);
+	}
+
+	// The drawn card's skill hits one enemy (as most first skills do): dragged onto the enemy's
+	// creature, which the finger ends over (its collider seen through the camera), it is played
+	// on that creature.
+	[Fact]
+	public void CardThatNeedsATargetIsPlayedOnTheCreatureItIsDraggedOnto()
+	{
+		BattleCard3D card = DrawCardAndBeginTurn(new List<long> { 20 });
+		Vector3 enemy = BattleManager.Instance.Controller.BattleArea.EnermySprings[0].CurSpringItem.transform.position;
+		DragCard(card, (Vector2)Camera.main.WorldToScreenPoint(enemy) - (Vector2)card.transform.position);
+
+		RunUntil(() => peer.HasRequest);
+		Assert.Equal(new List<long> { 20 }, ((c2s.gameplay_use_card.request)peer.Read().request).target_list);
+	}
+
+	// A battle of one creature a side (player 1's creature 10, player 2's 20) whose turn opens with
+	// the draw of card 501, of creature 10's first skill, playable on the targets given; the card
+	// once its playable mark shows.
+	private BattleCard3D DrawCardAndBeginTurn(List<long> targets)
+	{
 		Startup startup = StartBattle(4);
 		startup.profile_list[0].ex_card.Add(Card(199, 102));
 		foreach (var side in startup.addtion_info)
@@ -148,30 +175,35 @@ public class BattleTests : ConnectedGame
 		var enemy = Area(2);
 		self.pokemon_list[0].pokemon_tag = enemy.pokemon_list[0].pokemon_tag = 101;
 		self.pokemon_list[0].pokemon_skill = new List<s2c.gameplay_pokemon_skill_profile> {
-			new s2c.gameplay_pokemon_skill_profile { skill_id = 101, skill_tag = 10101 }, new s2c.gameplay_pokemon_skill_profile { skill_id = 102, skill_tag = 10102 } };
+			new s2c.gameplay_pokemon_skill_profile { pokemon_id = 10, skill_id = 101, skill_tag = 10101 }, new s2c.gameplay_pokemon_skill_profile { pokemon_id = 10, skill_id = 102, skill_tag = 10102 } };
 		peer.Push<Protocol.s2c.gamplay_update_process_area>(new s2c.gamplay_update_process_area.request { process_area = new List<s2c.gamplay_update_process_area.request.process_area_info> { self, enemy } });
 		peer.Push<Protocol.s2c.gameplay_log_draw_card>(new s2c.gameplay_log_draw_card.request { player_id = 1, card_list = new List<s2c.gameplay_card_profile> { Card(501, 101) } });
 		var hand = new s2c.gameplay_player_profile { player_id = 1, hand = new List<s2c.gameplay_card_profile> { Card(501, 101) }, ex_card = new List<s2c.gameplay_card_profile> { Card(199, 102) }, enery = 3 };
 		peer.Push<Protocol.s2c.gameplay_update_profile>(new s2c.gameplay_update_profile.request { profile = new List<s2c.gameplay_player_profile> { hand } });
 		peer.Push<Protocol.s2c.gameplay_log_startround>(new s2c.gameplay_log_startround.request { player_id = 1, round_count = 1 });
 		var play = new s2c.gameplay_avilable_action { action = 1, avilable_card = new List<long> { 501 }, avilable_target_for_card = new List<s2c.gameplay_avilable_action.target_for_card> {
-			new s2c.gameplay_avilable_action.target_for_card { skill_tag = 10101, avilable_target = new List<long>() } } };
+			new s2c.gameplay_avilable_action.target_for_card { skill_tag = 10101, avilable_target = targets } } };
 		peer.Push<Protocol.s2c.gameplay_enter_idle>(new s2c.gameplay_enter_idle.request { player_id = 1, timeout = 30, avilable_action = new List<s2c.gameplay_avilable_action> { play } });
 
 		BattleCard3D card = null;
 		RunUntil(() => (card = BattleManager.Instance.Controller.BattleUIRoot.HandCadCtrPanel.GetHandCardByCardID(501)) != null && card.AcaliableEftGO.activeInHierarchy);
+		return card;
+	}
+
+	// The player's finger drags the card by the given screen distance over 10 frames, holds it
+	// there 10 frames and lifts.
+	private static void DragCard(BattleCard3D card, Vector2 by)
+	{
 		var finger = UnityEngine.EventSystems.ExecuteEvents.BeginDrag(card.gameObject);
 		for (int i = 0; i < 20; i++)
 		{
-			StandInEngine.SetPointer(finger.position + new Vector2(0, i < 10 ? 30 : 0), true);
-			UnityEngine.EventSystems.ExecuteEvents.DragBy(finger, new Vector2(0, i < 10 ? 30 : 0));
+			Vector2 step = i < 10 ? by / 10 : Vector2.zero;
+			StandInEngine.SetPointer(finger.position + step, true);
+			UnityEngine.EventSystems.ExecuteEvents.DragBy(finger, step);
 			StandInEngine.RunFrame();
 		}
 		StandInEngine.SetPointer(finger.position, false);
 		UnityEngine.EventSystems.ExecuteEvents.EndDrag(finger);
-
-		RunUntil(() => peer.HasRequest);
-		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.gameplay_use_card)], peer.Read().tag);
 	}
 
 	private static s2c.gameplay_card_profile Card(long id, long skill)

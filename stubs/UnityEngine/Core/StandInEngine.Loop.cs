@@ -1,4 +1,4 @@
-// Stand-in for the Unity player loop: the frame, Time, coroutines and Invoke timers.
+// Stand-in for the Unity player loop: the frame, Time, the mouse's messages, coroutines and Invoke timers.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -46,6 +46,7 @@ namespace UnityEngine
 				RunSceneLoads();
 				behaviours.RemoveAll(b => b.destroyed);
 				RunStarts();
+				SendMouseEvents();
 				fixedAccumulator += deltaTime;
 				while (fixedDeltaTime > 0f && fixedAccumulator >= fixedDeltaTime)
 				{
@@ -90,6 +91,41 @@ namespace UnityEngine
 				MethodInfo m = pick(MessagesOf(mb.GetType()));
 				if (m != null) Call(mb, m);
 			}
+		}
+
+		// ---- the mouse's messages ----
+		static Collider mouseOver, mousePressed;
+
+		// As Unity sends them before Update, while the player's finger (Input's mouse) is down or has just lifted: the
+		// collider it presses gets OnMouseDown; on the lift the pressed one gets OnMouseUp, and OnMouseUpAsButton too when
+		// the finger is still over it; as the collider under it changes (a ray through the main camera), the old one gets
+		// OnMouseExit and the new one OnMouseEnter. Each message goes to the collider's object (SendMessage).
+		static void SendMouseEvents()
+		{
+			if (!Input.GetMouseButton(0) && !Input.GetMouseButtonUp(0)) return;
+			Camera cam = Camera.Tagged();
+			RaycastHit hit;
+			Collider over = cam != null && Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit) ? hit.collider : null;
+			if (Input.GetMouseButtonDown(0))
+			{
+				mousePressed = over;
+				SendMouse(over, "OnMouseDown");
+			}
+			else if (Input.GetMouseButtonUp(0))
+			{
+				SendMouse(mousePressed, "OnMouseUp");
+				if (mousePressed != null && mousePressed == over) SendMouse(over, "OnMouseUpAsButton");
+				mousePressed = null;
+			}
+			if (over == mouseOver) return;
+			SendMouse(mouseOver, "OnMouseExit");
+			mouseOver = over;
+			SendMouse(over, "OnMouseEnter");
+		}
+
+		static void SendMouse(Collider c, string message)
+		{
+			if (c != null) SendMessage(c.gameObject, message, null, SendMessageOptions.DontRequireReceiver, false);
 		}
 
 		// ---- coroutines ----
@@ -276,6 +312,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			invokes.Clear();
 			pendingLoads.Clear();
+			mouseOver = mousePressed = null;
 			AssetBundle.UnloadAllAssetBundles(true);
 			time = deltaTime = unscaledDeltaTime = fixedTime = levelLoadTime = fixedAccumulator = 0f;
 			unscaledTime = 0;

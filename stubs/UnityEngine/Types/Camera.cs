@@ -22,16 +22,24 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (GameObject go in GameObject.FindGameObjectsWithTag("MainCamera"))
-				{
-					Camera cam = go.GetComponent<Camera>();
-					if (cam != null && cam.isActiveAndEnabled) return cam;
-				}
+				Camera cam = Tagged();
+				if (cam != null) return cam;
 				GameObject made = new GameObject("Main Camera");
 				made.tag = "MainCamera";
 				made.transform.position = new Vector3(0f, 1f, -10f);
 				return made.AddComponent<Camera>();
 			}
+		}
+
+		// The enabled and active camera tagged "MainCamera", or null (the mouse's messages look through it, making none).
+		internal static Camera Tagged()
+		{
+			foreach (GameObject go in GameObject.FindGameObjectsWithTag("MainCamera"))
+			{
+				Camera cam = go.GetComponent<Camera>();
+				if (cam != null && cam.isActiveAndEnabled) return cam;
+			}
+			return null;
 		}
 
 		// Every enabled camera on an active object.
