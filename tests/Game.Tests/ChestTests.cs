@@ -47,7 +47,7 @@ public abstract class MainSceneGame : ConnectedGame
 public class ChestTests : MainSceneGame
 {
 	// A chest the server puts in slot 0 shows there; its panel starts the research, and once the
-	// research has ended a click on the slot opens the chest and shows what it held.
+	// research has ended a click on the slot opens the chest, plays its reveal and shows what it held.
 	[Fact]
 	public void AChestInASlotIsResearchedThenOpened()
 	{
@@ -67,6 +67,9 @@ public class ChestTests : MainSceneGame
 		var reward = new c2s.research_reward_info { rarity = 1, reward_item = new List<c2s.item_info> { new c2s.item_info { item_tag = 1, item_count = 150 } } };
 		peer.Reply(session, new c2s.general_normal_earn_poke_ball_reward.response { result = true, reward = new List<c2s.research_reward_info> { reward } });
 		RunUntil(() => Shown<GeneralChestOpenPanel>() != null);
+		GeneralAwardPanel award = null;
+		RunUntil(() => (award = Shown<GeneralAwardPanel>()) != null && award.GeneralAwardLayout.childCount > 0);
+		Assert.Equal("x150", award.GeneralAwardLayout.GetComponentInChildren<GenerAwardSysItem>().TextItemNum.text);
 	}
 
 	// The chest panel's upgrade button shows the next rank beside this one (the tables' cost and
