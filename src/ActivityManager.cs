@@ -55,7 +55,7 @@ public class ActivityManager : Manager
 
     /// <summary>
     /// 七日任务更新: each task sent replaces the player's task with the same tag (or joins the
-    /// list), then the seven-day screens are told. An update before the base info is dropped.
+    /// list), then the seven-day screens and red point are told. An update before the base info is dropped.
     /// </summary>
     private void RPCNotifyActiveTaskUpdate(Sproto.SprotoTypeBase args)
     {
@@ -82,6 +82,10 @@ public class ActivityManager : Manager
         }
 
         EventDispatcher.Instance.DispatchEvent(GameEventID.UPDATE_SEVENDAY_INFO);
+        if (USingleton<RedPointController>.Instance != null)
+        {
+            USingleton<RedPointController>.Instance.CheckUpdateRedPoint(GameConst.SysTag.kNewHand);
+        }
     }
 
     #endregion
