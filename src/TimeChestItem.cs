@@ -84,7 +84,7 @@ public class TimeChestItem : BaseUI
 
                     Action showPanelAc = () =>
                         {
-                            UIManager.Instance.ShowUI<TimeChestPanel>(true,CacheInfo,OriginPokeBallRank);
+                            UIManager.Instance.ShowUI<TimeChestPanel>(true,CacheInfo,OriginPokeBallRank).SetTimeChesetItem(this);
                             InfoManager.Instance.SetMSPrimaryGO(false);
                             GuideManager.Instance.DispatchGuideTriggerEvent(GuideTriggerEventType.kOnClickToResearch);
                         };

@@ -94,6 +94,7 @@ public class TimeChestPanel : BasePopupPanel
     public void SetTimeChesetItem(TimeChestItem item)
     {
         CurTimeChestItem = item;
+        UpdatePokeBallStatus();
     }
     /// <summary>
     /// Called from TimeChestUpScanPanel's upgrade button. The response is read, but the panel
