@@ -117,6 +117,7 @@ namespace StandInServer
 				foreach (Script.Push push in server.script.Pushes)
 				{
 					if (push.After != name || (name == "system_login" && !loggedIn) || push.Times == 0) continue;
+					if (push.Skip > 0) { push.Skip--; continue; }
 					if (push.Times > 0) push.Times--;
 					if (push.Delay <= 0) Push(push.Tag, push.Fields);
 					else

@@ -5,7 +5,8 @@
 //   "replies": { "<c2s name>": { <fields of its response> }, ... }
 //   "pushes":  [ { "name": "<s2c name>", "fields": { <fields of its request> },
 //                  "after": "<c2s name>" (default "system_login"), "delay": <seconds, default 0>,
-//                  "times": <after only the first N of those requests, default all> }, ... ]
+//                  "times": <after only the first N of those requests, default all>,
+//                  "skip": <not after the first N of those requests, default 0> }, ... ]
 //   "login":   { "<s2c name>": { <fields of its request> }, ... }
 //   "http":    { "kernel_info": { "version": "1.0.1", "file": "<path>" },
 //                "resources": "<a StreamingAssets folder>",
@@ -43,6 +44,7 @@ namespace StandInServer
 			public string After;
 			public double Delay;
 			public int Times = -1; // how many more of its requests it follows; -1: every one
+			public int Skip; // how many more of its requests it lets pass first
 			public JsonElement Fields;
 		}
 
@@ -99,6 +101,7 @@ namespace StandInServer
 					Messages.C2STag(push.After);
 					push.Delay = item.TryGetProperty("delay", out value) ? value.GetDouble() : 0;
 					if (item.TryGetProperty("times", out value)) push.Times = value.GetInt32();
+					if (item.TryGetProperty("skip", out value)) push.Skip = value.GetInt32();
 					push.Fields = item.TryGetProperty("fields", out value) ? value : JsonDocument.Parse("{}").RootElement;
 					Messages.Request(push.Tag, push.Fields);
 					script.Pushes.Add(push);
