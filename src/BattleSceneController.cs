@@ -316,7 +316,7 @@ public class BattleSceneController : BaseSceneController
         // The manager state is reset before the main scene loads.
         BattleManager.Instance.Reset();
         // A battle of an adventure run goes back to its map; only a PvP battle counts as one of its matches.
-        if (!Singleton<ExploreModel>.Instance.IsNotExploreMode)
+        if (!Singleton<ExploreModel>.Instance.IsNotExploreMode && !Singleton<ExploreModel>.Instance.IsStepOut)
         {
             Singleton<ExploreModel>.Instance.IsBackFromBattle = true;
             Singleton<ExploreModel>.Instance.IsLastPVEWin = isWin;

@@ -20,6 +20,7 @@ public class ExploreExtraRewardPanel : BasePopupPanel
                 // stays empty.
                 description = (string)args[0];
             }
+            DescriptionText.text = description;
         }
     }
 }

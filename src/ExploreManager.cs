@@ -22,14 +22,15 @@ public class ExploreManager : Manager
     public string ScenePrefx = "ExploreScene_";
     public ConfirmSltPanelType CurConfirmType = ConfirmSltPanelType.None;
     /// <summary>
-    /// Only the event-reward notice is registered here; AdventureUpdateMatchHandle is not
-    /// registered in this method.
+    /// The event-reward notice is registered here; the match-reward notice, whose handler
+    /// RankingManager holds, reaches AdventureUpdateMatchHandle through its dispatched event.
     /// </summary>
     protected override void InitEvent()
     {
         base.InitEvent();
         //监听冒险事件奖励通知
         NetworkManager.Instance.AddRpcHandler<Protocol.s2c.adventure_notify_event_reward>(AdventureUpdateDataHandle);
+        EventDispatcher.Instance.RegistEvent<Protocol.s2c.adventure_notify_match_reward>((eventName, args) => { AdventureUpdateMatchHandle((SprotoTypeBase)args[0]); return null; });
     }
 
     public void AdventureUpdateMatchHandle(SprotoTypeBase rpcReq)

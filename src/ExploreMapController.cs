@@ -231,6 +231,7 @@ public class ExploreMapController : USingleton<ExploreMapController>
     if (Singleton<ExploreModel>.Instance.IsStepOut || Singleton<ExploreModel>.Instance.IsBackFromBattle)
     {
       curPlayer.transform.position = Singleton<ExploreModel>.Instance.RealTimePos;
+      Singleton<ExploreModel>.Instance.IsStepOut = false;
     }
     else if (Singleton<ExploreModel>.Instance.IsReconnected)
     {

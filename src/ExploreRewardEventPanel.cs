@@ -21,6 +21,7 @@ public class ExploreRewardEventPanel : BasePopupPanel
         if (show && args.Length > 0)
         {
             rewardDesc = (string)args[0];
+            DescriptionText.text = rewardDesc;
         }
     }
 

@@ -78,7 +78,7 @@ public class MainSceneModelController : USingleton<MainSceneModelController> {
     /// <param name="rawImage"></param>
     public void SetTeamCamera(RawImage rawImage) {
         CloseAllCamera();
-        if (PockmonModelTeamCamera != null) {
+        if (PockmonModelTeamCamera != null && _mainCtr != null) {
             gameObject.SetActive(true);
             RenderTexture rt = _mainCtr.renderTexture;
             PockmonModelTeamCamera.targetTexture = rt;

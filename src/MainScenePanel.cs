@@ -437,6 +437,18 @@ public class MainScenePanel : BaseUI
 
 	void OnEmterGameClick()
 	{
+        if (Singleton<ExploreModel>.Instance.IsStepOut)
+        {
+            ExploreManager.Instance.AdventureContinueGameHandle();
+            return;
+        }
+        System.Action fc = delegate
+        {
+            UIManager.Instance.ShowUI<ExploreLevelSelectPanel>(true);
+
+            InfoManager.Instance.SetMSPrimaryGO(false);
+        };
+        GeneralMainUITweenHandle(typeof(ExploreLevelSelectPanel), fc);
 	}
 
 	void OnBeginNromalMatchClick()

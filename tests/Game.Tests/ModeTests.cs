@@ -155,14 +155,56 @@ public class ModeTests : ConnectedGame
 		}
 	}
 
+	// The main screen's adventure button opens the level select; its level's detail panel starts
+	// the run with the stored team, and the start reply (three matches, two power rewards, 10
+	// power a bar) loads the map with them.
+	[Fact]
+	public void MainButtonStartsARunThroughTheLevelSelect()
+	{
+		Enter("MainScene");
+		Singleton<SiginResetManager>.Instance.SaveAdventureTeamData(new List<int> { 101, 102, 103 });
+		UnityEngine.Object.FindObjectOfType<MainScenePanel>().BtnEnterTestGameScene.onClick.Invoke();
+		RunUntil(() => UnityEngine.Object.FindObjectOfType<ExploreLevelSelectPanel>()?.IsShowing == true);
+		UnityEngine.Object.FindObjectOfType<ExploreLevelSelectPanel>().LevelConfigs[0].levelBtn.onClick.Invoke();
+		UnityEngine.Object.FindObjectOfType<ExploreLevelDetailPanel>().ExploreSureBtn.onClick.Invoke();
+		LoadMap(1);
+
+		Assert.Equal(10, ExploreModel.Instance.MaxPower);
+		RunUntil(() => USingleton<ExploreMapController>.Instance.BasePanel.PowerItems.Count == 2);
+	}
+
+	// An event's reward of a power bar: its light flies to the first power item, which is
+	// checked once it lands.
+	[Fact]
+	public void PowerRewardLightsItsItem()
+	{
+		StartAdventure(1);
+		var panel = USingleton<ExploreMapController>.Instance.BasePanel;
+		RunUntil(() => panel.PowerItems.Count == 2);
+		USingleton<ExploreMapController>.Instance.CurEventTrigger = UnityEngine.Object.FindObjectOfType<ExploreEventTrigger>();
+		var reward = new s2c.adventure_notify_event_reward.request { event_id = 101, event_reward = new s2c.adventure_notify_event_reward.request.event_reward_info { reward_power = 10 } };
+		peer.Push<Protocol.s2c.adventure_notify_event_reward>(reward);
+
+		RunUntil(() => panel.PowerItems[0].IsChecked);
+		Assert.False(panel.PowerItems[1].IsChecked);
+	}
+
 	private void StartAdventure(long eventTag)
 	{
 		Enter("MainScene");
 		Singleton<SiginResetManager>.Instance.SaveAdventureTeamData(new List<int> { 101, 102, 103 });
 		UIManager.Instance.ShowUI<ExploreLevelDetailPanel>(true).ExploreSureBtn.onClick.Invoke();
+		LoadMap(eventTag);
+	}
+
+	// The start request answered: map 1 of three matches, two power rewards at 10 power a bar,
+	// its event of this tag.
+	private void LoadMap(long eventTag)
+	{
 		var (tag, session, _) = peer.Read();
 		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.adventure_start_game)], tag);
-		var map = new c2s.adventure_start_game.response { result = true, map_tag = 1, map_id = 1, random_reward_num = 3, max_strength = 10 };
+		var map = new c2s.adventure_start_game.response { result = true, map_tag = 1, map_id = 1, random_reward_num = 3, max_strength = 10, adventure_max_power = 10 };
+		map.power_reward_list = new List<c2s.adventure_start_game.response.power_reward> { new c2s.adventure_start_game.response.power_reward { reward_id = 1, reward_tag = 1 }, new c2s.adventure_start_game.response.power_reward { reward_id = 2, reward_tag = 1 } };
 		map.adventure_event_list = new List<c2s.adventure_start_game.response.event_info> { new c2s.adventure_start_game.response.event_info { event_tag = eventTag, event_id = 101, event_position = "1", event_patrol = "", event_type = 1 } };
 		peer.Reply(session, map);
 		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
