@@ -136,9 +136,8 @@ public class ExploreManager : Manager
         ExploreModel.Instance.Score += score;
 
 
-        // Integer division gives full bars: CurPower 250 with MaxPower 100 gives 2. A MaxPower of
-        // zero throws.
-        int rewardCountDesired = ExploreModel.Instance.CurPower / ExploreModel.Instance.MaxPower;
+        // Integer division gives full bars: CurPower 250 with MaxPower 100 gives 2.
+        int rewardCountDesired = ExploreModel.Instance.MaxPower == 0 ? 0 : ExploreModel.Instance.CurPower / ExploreModel.Instance.MaxPower;
 
         int rawCount = rewardCountDesired;
         for (int i = 0; i < ExploreModel.Instance.CurRewardInfos.Count; i++)

@@ -2,6 +2,7 @@
 // size (2 bytes, big-endian), the sproto header SprotoType.package {type, session}, then the body. Requests are
 // decoded with the game's own Protocol table and answered with their registered response type.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -105,27 +106,31 @@ namespace StandInServer
 				Program.Log("<- " + name + " " + Messages.ToJson(request));
 
 				SprotoTypeBase response = Answer(tag, name, request);
+				// The reply and the pushes that follow it at once are made first and written together, so the game
+				// reads them as one (the player pushed at login comes with the login's reply, as from a real server).
+				List<Packet> now = new List<Packet>();
 				if (header.HasSession && Protocol.Instance.Protocol.GetResponseType(tag) != null)
 				{
 					SprotoType.package reply = new SprotoType.package();
 					reply.session = header.session;
-					Send(reply, response, name + " reply");
+					now.Add(new Packet(reply, response, name + " reply"));
 				}
 
 				bool loggedIn = name == "system_login" && ((SprotoType.c2s.system_login.response)response).result == 100;
-				if (loggedIn) StartHeartbeat();
 				foreach (Script.Push push in server.script.Pushes)
 				{
 					if (push.After != name || (name == "system_login" && !loggedIn) || push.Times == 0) continue;
 					if (push.Skip > 0) { push.Skip--; continue; }
 					if (push.Times > 0) push.Times--;
-					if (push.Delay <= 0) Push(push.Tag, push.Fields);
+					if (push.Delay <= 0) now.Add(PushPacket(push.Tag, push.Fields));
 					else
 					{
 						Script.Push later = push;
-						Task.Delay(TimeSpan.FromSeconds(push.Delay)).ContinueWith(_ => Push(later.Tag, later.Fields));
+						Task.Delay(TimeSpan.FromSeconds(push.Delay)).ContinueWith(_ => Write(PushPacket(later.Tag, later.Fields)));
 					}
 				}
+				Write(now.ToArray());
+				if (loggedIn) StartHeartbeat();
 			}
 
 			/// <summary>The script's reply when it names the message; else login accepted, the clock for
@@ -158,11 +163,11 @@ namespace StandInServer
 				{
 					SprotoType.package header = new SprotoType.package();
 					header.type = Messages.S2CTag("heartbeat");
-					Send(header, null, null);
+					Write(new Packet(header, null, null));
 				}, null, TimeSpan.Zero, every);
 			}
 
-			void Push(int tag, JsonElement fields)
+			Packet PushPacket(int tag, JsonElement fields)
 			{
 				SprotoType.package header = new SprotoType.package();
 				header.type = tag;
@@ -176,28 +181,46 @@ namespace StandInServer
 					season.season_info.start_time = start.ToUnixTimeSeconds();
 					season.season_info.finish_time = start.AddMonths(1).ToUnixTimeSeconds();
 				}
-				Send(header, body, Messages.Name(tag) + " push");
+				return new Packet(header, body, Messages.Name(tag) + " push");
 			}
 
-			void Send(SprotoType.package header, SprotoTypeBase body, string what)
+			/// <summary>A message as sent: its header and body encoded with their length in front.</summary>
+			class Packet
 			{
-				byte[] head = header.encode();
-				byte[] rest = body != null ? body.encode() : new byte[0];
-				int size = head.Length + rest.Length;
-				if (size > 0xffff)
+				public readonly byte[] Bytes;
+				public readonly SprotoTypeBase Body;
+				public readonly string What;
+
+				public Packet(SprotoType.package header, SprotoTypeBase body, string what)
 				{
-					Program.Log("!! " + what + " too large (" + size + " bytes), not sent");
-					return;
+					Body = body;
+					What = what;
+					byte[] head = header.encode();
+					byte[] rest = body != null ? body.encode() : new byte[0];
+					int size = head.Length + rest.Length;
+					if (size > 0xffff)
+					{
+						Program.Log("!! " + what + " too large (" + size + " bytes), not sent");
+						return;
+					}
+					Bytes = new byte[2 + size];
+					Bytes[0] = (byte)(size >> 8);
+					Bytes[1] = (byte)size;
+					Buffer.BlockCopy(head, 0, Bytes, 2, head.Length);
+					Buffer.BlockCopy(rest, 0, Bytes, 2 + head.Length, rest.Length);
 				}
-				byte[] package = new byte[2 + size];
-				package[0] = (byte)(size >> 8);
-				package[1] = (byte)size;
-				Buffer.BlockCopy(head, 0, package, 2, head.Length);
-				Buffer.BlockCopy(rest, 0, package, 2 + head.Length, rest.Length);
+			}
+
+			void Write(params Packet[] packets)
+			{
+				List<byte> all = new List<byte>();
+				foreach (Packet packet in packets)
+					if (packet.Bytes != null) all.AddRange(packet.Bytes);
 				try
 				{
-					lock (stream) stream.Write(package, 0, package.Length);
-					if (what != null) Program.Log("-> " + what + " " + Messages.ToJson(body));
+					lock (stream) stream.Write(all.ToArray(), 0, all.Count);
+					foreach (Packet packet in packets)
+						if (packet.Bytes != null && packet.What != null) Program.Log("-> " + packet.What + " " + Messages.ToJson(packet.Body));
 				}
 				catch (Exception e) when (e is IOException || e is ObjectDisposedException)
 				{

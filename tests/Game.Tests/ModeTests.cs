@@ -189,6 +189,56 @@ public class ModeTests : ConnectedGame
 		Assert.False(panel.PowerItems[1].IsChecked);
 	}
 
+	// A run resumed at login holds no max power and no power rewards: its event's power reward is
+	// no bar, and the event is marked done on the map.
+	[Fact]
+	public void ResumedRunsPowerEventIsMarkedDone()
+	{
+		var player = EmptyPlayer();
+		FillPlayer(player);
+		player.adventure_map_tag = 1;
+		player.adventure_map_id = 1;
+		player.adventure_event_list = new List<s2c.system_notify_player_base_info.request.adventure_event_info> { new s2c.system_notify_player_base_info.request.adventure_event_info { event_tag = 1, event_id = 101, event_position = "1", event_patrol = "" } };
+		PushPlayer(peer, player);
+		Kernel.Instance.EnterGameScene(false);
+		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
+		var trigger = UnityEngine.Object.FindObjectOfType<ExploreEventTrigger>();
+		USingleton<ExploreMapController>.Instance.CurEventTrigger = trigger;
+		var reward = new s2c.adventure_notify_event_reward.request { event_id = 101, event_reward = new s2c.adventure_notify_event_reward.request.event_reward_info { reward_power = 10 } };
+		peer.Push<Protocol.s2c.adventure_notify_event_reward>(reward);
+
+		RunUntil(() => !trigger.GetComponent<BoxCollider>().enabled);
+		Assert.Equal(0, ExploreModel.Instance.CurBuffRewardCount);
+	}
+
+	// A run resumed with its three matches played ends at once; the reply ranks it 1 with a
+	// reward for ranks 0 and 1: the finish panel's button opens the star reward cards, those of
+	// ranks 0 and 1 hold the reply's items and turn when tapped, the one of rank 2 stays locked.
+	[Fact]
+	public void FinishedRunsStarRewardShowsTheRepliesItems()
+	{
+		var player = EmptyPlayer();
+		FillPlayer(player);
+		player.adventure_map_tag = 1;
+		player.adventure_map_id = 1;
+		player.adventure_random_reward = 3;
+		player.adventure_current_random_reward = 3;
+		PushPlayer(peer, player);
+		Kernel.Instance.EnterGameScene(false);
+		var done = new c2s.adventure_complete_game.response { result = true, rank = 1, update_status = new c2s.adventure_complete_game.response.complete_status_info() };
+		done.finial_reward = new List<c2s.adventure_complete_game.response.complete_reward_info> { new c2s.adventure_complete_game.response.complete_reward_info { item_tag = 3, item_count = 5, rank = 1 }, new c2s.adventure_complete_game.response.complete_reward_info { item_tag = 1, item_count = 100, rank = 0 } };
+		peer.Reply(Next<Protocol.c2s.adventure_complete_game>(), done);
+		RunUntil(() => UnityEngine.Object.FindObjectOfType<ExploreFinishPanel>()?.IsShowing == true);
+
+		UnityEngine.Object.FindObjectOfType<ExploreFinishPanel>().FinishBtn.onClick.Invoke();
+		ExploreStarRewardItem[] cards = UnityEngine.Object.FindObjectOfType<ExploreStarRewardPanel>().starItems;
+		Assert.Equal("x100", cards[0].RewardSubContainer.GetComponentInChildren<ExploreStarRewardSubItem>(true).StarSubItemText.text);
+		Assert.Equal("x5", cards[1].RewardSubContainer.GetComponentInChildren<ExploreStarRewardSubItem>(true).StarSubItemText.text);
+		Assert.True(cards[2].IsLocked);
+		cards[1].GetRewardBtn.onClick.Invoke();
+		RunUntil(() => cards[1].IsOpened);
+	}
+
 	private void StartAdventure(long eventTag)
 	{
 		Enter("MainScene");

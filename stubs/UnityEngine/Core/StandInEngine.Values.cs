@@ -11,7 +11,9 @@
 //   data asset  { "<its class>": <fields> } (a ScriptableObject of that class, or a subclass of the one asked for).
 // <object>: { "<component class>": <fields>, ..., "/<child path>": <object>, ..., "activeSelf": false }: each class named is
 //   put on the object with those fields (so a blank template carries the class the data names: "FriendItem" where the code
-//   asks the prefab for a FriendBaseItem); a "/" key describes a child (made blank if missing); "activeSelf": false makes
+//   asks the prefab for a FriendBaseItem); a "/" key describes a child (made blank if missing; keys apply in order, and a
+//   component that a path puts on a child is filled with blanks at once, so a child comes before the fields naming it
+//   when its own entry gives that component's fields); "activeSelf": false makes
 //   the object start inactive, as saved in the prefab or scene (its behaviours awake when something activates it);
 //   "tag": "<tag>" gives it that tag ("MainCamera" for the scene's main camera); "GameObject" the object's own settings
 //   ({ "tag": "Player" }), and makes it whole: asked for a component it lacks, it answers null as in Unity (a blank
