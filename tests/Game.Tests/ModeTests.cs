@@ -114,15 +114,7 @@ public class ModeTests : ConnectedGame
 	[Fact]
 	public void ResumedRunsPvPSearchesAreConfirmedAndTheirBattleStarts()
 	{
-		var player = EmptyPlayer();
-		player.player_id = 7;
-		FillPlayer(player);
-		player.adventure_map_tag = 1;
-		player.adventure_map_id = 1;
-		player.adventure_random_reward = 3;
-		PushPlayer(peer, player);
-		Kernel.Instance.EnterGameScene(false);
-		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
+		ResumeRun(player => { player.player_id = 7; player.adventure_random_reward = 3; });
 
 		UIManager.Instance.ShowUI<ExplorePVPBanner>(true).CloseBtn.onClick.Invoke();
 		ConfirmedMatch().EnterToBattleBtn.onClick.Invoke();
@@ -133,6 +125,19 @@ public class ModeTests : ConnectedGame
 
 		BattleManager.Instance.Controller.ExitGame(1, true);
 		ConfirmedMatch();
+	}
+
+	// The player logs in with a run of map 1 in progress (its other values set by run): the map loads.
+	private void ResumeRun(Action<Base.player_base_info> run)
+	{
+		var player = EmptyPlayer();
+		FillPlayer(player);
+		player.adventure_map_tag = 1;
+		player.adventure_map_id = 1;
+		run(player);
+		PushPlayer(peer, player);
+		Kernel.Instance.EnterGameScene(false);
+		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
 	}
 
 	// The map's search answered, then the server's call to confirm the match: the confirm screen.
@@ -194,14 +199,7 @@ public class ModeTests : ConnectedGame
 	[Fact]
 	public void ResumedRunsPowerEventIsMarkedDone()
 	{
-		var player = EmptyPlayer();
-		FillPlayer(player);
-		player.adventure_map_tag = 1;
-		player.adventure_map_id = 1;
-		player.adventure_event_list = new List<s2c.system_notify_player_base_info.request.adventure_event_info> { new s2c.system_notify_player_base_info.request.adventure_event_info { event_tag = 1, event_id = 101, event_position = "1", event_patrol = "" } };
-		PushPlayer(peer, player);
-		Kernel.Instance.EnterGameScene(false);
-		RunUntil(() => USingleton<ExploreMapController>.Instance != null && SceneManager.Instance.LoadingScene == "None");
+		ResumeRun(player => player.adventure_event_list = new List<Base.adventure_event_info> { new Base.adventure_event_info { event_tag = 1, event_id = 101, event_position = "1", event_patrol = "" } });
 		var trigger = UnityEngine.Object.FindObjectOfType<ExploreEventTrigger>();
 		USingleton<ExploreMapController>.Instance.CurEventTrigger = trigger;
 		var reward = new s2c.adventure_notify_event_reward.request { event_id = 101, event_reward = new s2c.adventure_notify_event_reward.request.event_reward_info { reward_power = 10 } };
@@ -217,14 +215,7 @@ public class ModeTests : ConnectedGame
 	[Fact]
 	public void FinishedRunsStarRewardShowsTheRepliesItems()
 	{
-		var player = EmptyPlayer();
-		FillPlayer(player);
-		player.adventure_map_tag = 1;
-		player.adventure_map_id = 1;
-		player.adventure_random_reward = 3;
-		player.adventure_current_random_reward = 3;
-		PushPlayer(peer, player);
-		Kernel.Instance.EnterGameScene(false);
+		ResumeRun(player => { player.adventure_random_reward = 3; player.adventure_current_random_reward = 3; });
 		var done = new c2s.adventure_complete_game.response { result = true, rank = 1, update_status = new c2s.adventure_complete_game.response.complete_status_info() };
 		done.finial_reward = new List<c2s.adventure_complete_game.response.complete_reward_info> { new c2s.adventure_complete_game.response.complete_reward_info { item_tag = 3, item_count = 5, rank = 1 }, new c2s.adventure_complete_game.response.complete_reward_info { item_tag = 1, item_count = 100, rank = 0 } };
 		peer.Reply(Next<Protocol.c2s.adventure_complete_game>(), done);
