@@ -18,6 +18,7 @@ public class LoginTests : IDisposable
 	public LoginTests()
 	{
 		StandInEngine.Reset();
+		FreshGame.NewNetwork();
 		NetworkManager.Instance.Init();
 		var free = new TcpListener(IPAddress.Loopback, 0);
 		free.Start();

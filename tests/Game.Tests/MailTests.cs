@@ -18,6 +18,17 @@ public abstract class FreshGame : IDisposable
 	{
 		StandInEngine.Reset();
 		StandInEngine.PersistentDataPath = dataDir;
+		NewNetwork();
+	}
+
+	// Each test's game is a new run: the game starts its network's dispatch loop once (Kernel.Init)
+	// and ends it at the quit, so the last test's loop ends as at a quit and the network manager is
+	// a new one, whose Init starts the only loop. Two loops would hand one burst of pushes on in two
+	// interleaved parts, out of order (a drawn card after the turn's start).
+	internal static void NewNetwork()
+	{
+		EventDispatcher.Instance.DispatchEvent(10001);
+		typeof(NetworkManager).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 	}
 
 	public virtual void Dispose()

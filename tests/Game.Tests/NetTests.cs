@@ -13,6 +13,7 @@ public class NetTests : IDisposable
 
 	public NetTests()
 	{
+		FreshGame.NewNetwork(); // no game's dispatch loop reads what these tests dispatch themselves
 		NetCore.Init();
 		NetSender.Init();
 		NetReceiver.Init();
