@@ -94,7 +94,7 @@ public class AStarManager : USingleton<AStarManager>
 
         // _endNode.isBarrier is read before the null test, so a null end node throws here instead
         // of being replaced. Loops until the goal is a walkable node that differs from the start.
-        while (_endNode.isBarrier || _endNode == null || beginNode == endNode)
+        while (_endNode.isBarrier || _endNode == null || _beginNode == _endNode)
         {
             DYLogger.LogWarning("The end node is a barrier.Try to reset the endNode in a moment.");
             int x = UnityEngine.Random.Range(0, ExploreModel.Instance.TotalRows);
@@ -140,9 +140,8 @@ public class AStarManager : USingleton<AStarManager>
             Node node = openedList[0];//默认查找第一个
             for (int i = 0, max = openedList.Count; i < max; i++)
             {
-                // Both tests must hold to replace the pick, so a node with lower F but equal or
-                // higher H is not chosen; the order is not strict lowest-F.
-                if (openedList[i].FCost <= node.FCost && openedList[i].hCost < node.hCost)
+                // Picks the lowest F; among equal F, the lower H wins.
+                if (openedList[i].FCost < node.FCost || (openedList[i].FCost == node.FCost && openedList[i].hCost < node.hCost))
                     node = openedList[i];
             }
             openedList.Remove(node);
