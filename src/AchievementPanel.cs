@@ -70,6 +70,7 @@ public class AchievementPanel : BaseUI
         if(show)
         {
             _curType = AchiType.kTrain;
+            TglPokeAchi.isOn = true;
             UpdatePanel(_curType);
         }
     }
