@@ -432,8 +432,8 @@ public class ActionDmgUtil
                 toDetail.OriginTrans.position.z + _sklAndEftConfig.LujingToOftZ);
         }
         
-        // The LujingToOft offset is added a second time here on top of tarFoot.
-        var toTrans = new Vector3(tarFoot.x + _sklAndEftConfig.LujingToOftX, tarFoot.y + _sklAndEftConfig.LujingToOftY, tarFoot.z + _sklAndEftConfig.LujingToOftZ);
+        // tarFoot already includes the LujingToOft offset.
+        var toTrans = tarFoot;
         
         try
         {
