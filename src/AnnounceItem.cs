@@ -102,8 +102,14 @@ public class AnnounceItem : BaseUI
 
         // Only the shorter of the two lists is used, so unmatched tags or slots are dropped.
         var count = Mathf.Min(tags.Count, questInfo.SlotInfos.Count);
-        // Rewards are created only when the container has fewer children than needed. This avoids
-        // duplicates when the same item is updated again.
+        for (int c = RewardContainer.childCount - 1; c >= 0; c--)
+        {
+            GameObject.Destroy(RewardContainer.GetChild(c).gameObject);
+        }
+        RewardContainer.DetachChildren();
+        announceRewardInfos.Clear();
+        // Rewards are created only when the container has fewer children than needed. Existing
+        // rewards and infos are cleared first, so an update always rebuilds them.
         if(RewardContainer.childCount < count)
         {
             for(int i = 0; i < count; i++)
@@ -116,7 +122,7 @@ public class AnnounceItem : BaseUI
                 {
                     reward.HasExtraPart = true;                  
                 }
-                // Infos are collected to be sorted elsewhere. The list is never cleared here.
+                // Infos are collected to be sorted elsewhere. The list is cleared before rebuilding.
                 announceRewardInfos.Add(info);
             }
         }
