@@ -402,13 +402,9 @@ public class AnnounceQuestInfo
         QuestTag = (int)info.quest_tag;
         QuestCompeleteTime = (int)info.quest_complete_time;
 
-        // QuestPokemonTag and SlotInfos stay null when the message lacks the field, and other code
-        // calls .Count on QuestPokemonTag without a check.
-        if (info.HasQuest_pokemon_tag)
-        {
-            QuestPokemonTag = new List<int>();
-			QuestPokemonTag = Util.ConvertList(info.quest_pokemon_tag,true);
-        }
+        // A missing creature tag field gives an empty list; SlotInfos stays null when the message
+        // lacks its field.
+        QuestPokemonTag = Util.ConvertList(info.quest_pokemon_tag,true);
 
         if (info.HasReward_slot)
         {
@@ -428,11 +424,7 @@ public class AnnounceQuestInfo
         QuestTag = (int)info.quest_tag;
         QuestCompeleteTime = (int)info.quest_complete_time;
 
-        if (info.HasQuest_pokemon_tag)
-        {
-            QuestPokemonTag = new List<int>();
-			QuestPokemonTag = Util.ConvertList(info.quest_pokemon_tag,true);
-        }
+        QuestPokemonTag = Util.ConvertList(info.quest_pokemon_tag,true);
 
         if (info.HasReward_slot)
         {
