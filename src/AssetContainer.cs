@@ -64,7 +64,10 @@ public abstract class AssetContainer : ImplMonoBehaviour, IAssetContainer, IRele
             }
 
             prefab = assetItem.DYAssetPrefab;
-            assetGO = Instantiate<GameObject>(prefab);
+            if (null != prefab)
+            {
+                assetGO = Instantiate<GameObject>(prefab);
+            }
         }
         else
         {
