@@ -44,7 +44,7 @@ public class AssetContainerProxy<T> : IAssetContainer, IReleasable where T : Ass
         _assetContainer = container as T;
         // Without dependencies, serialized prefab references are cleared, so prefabs must come
         // from loaded bundles.
-        if (!withDependence)
+        if (!withDependence && null != container)
         {
             for (int i = container.AssetItems.Length - 1; i >= 0; i--)
             {
@@ -180,6 +180,7 @@ public class AssetContainerProxy<T> : IAssetContainer, IReleasable where T : Ass
         }
 
         GameObject assetGO = null;
+        if (null != tempContainer)
         {
             AssetBundleData assetBundleData = null;
             string assetBundleName = tempContainer.GetAssetBundleName(assetID);
