@@ -97,17 +97,28 @@ public class AssetManager : Manager, IReleasable
         {
             GetAssetAsync<T>(assetID, (obj, args) =>
             {
+                // A failed load is handed on as null and not cached.
+                if (null == obj)
+                {
+                    if (loadDone != null)
+                    {
+                        loadDone(null, userData);
+                    }
+                    return;
+                }
                 GameObject.DontDestroyOnLoad(obj);
                 obj.transform.SetParent(_cacheParent.transform);
                 // An entry can already exist, either a destroyed object or another load of the
-                // same ID that finished first. It is destroyed and replaced so the dictionary
-                // holds one object per ID.
-                if (_cacheGameObject.ContainsKey(assetID))
+                // same ID that finished first. A live entry is kept and the new object destroyed;
+                // a destroyed entry is replaced, so the dictionary holds one object per ID.
+                if (_cacheGameObject.ContainsKey(assetID) && _cacheGameObject[assetID] != null)
                 {
-                    GameObject.Destroy(_cacheGameObject[assetID]);
-                    _cacheGameObject.Remove(assetID);
+                    GameObject.Destroy(obj);
                 }
-                _cacheGameObject.Add(assetID, obj);
+                else
+                {
+                    _cacheGameObject[assetID] = obj;
+                }
 
                 if (loadDone != null)
                 {
