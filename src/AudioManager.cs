@@ -92,8 +92,8 @@ public class AudioManager : Manager, IReleasable
 
     public override IManager Init()
     {
-        _closeSound = false;
-        _closeBGM = false;
+        _closeSound = PlayerPrefs.GetInt("close_sound", 0) == 1;
+        _closeBGM = PlayerPrefs.GetInt("close_bgm", 0) == 1;
 
 
         _soundVolumeRatio = PlayerPrefs.GetFloat("sound_volume_ratio", 1.0f);
