@@ -25,6 +25,8 @@ public class AutoChestCV : BaseChestItem {
     public int GetTwiceDifference;//获取两次的间隔
     public int GetOnceDifference;//获满1次的间隔
 
+    private float secondTimer;
+
     private int lastStartTime
     {
         // Returns 0 when there is no player info.
@@ -70,8 +72,11 @@ public class AutoChestCV : BaseChestItem {
                     // recomputed from the new state.
                     Singleton<AutoChestModel>.Instance.CanOpenChestCounts--;
                     DYLogger.Log("领取成功");
+                    var keptCounts = Singleton<AutoChestModel>.Instance.CanOpenChestCounts;
                     UpdateAutoChestStatus();
                     CheckTimeDifference();
+                    if (keptCounts > Singleton<AutoChestModel>.Instance.CanOpenChestCounts)
+                        Singleton<AutoChestModel>.Instance.CanOpenChestCounts = keptCounts;
                 }
                 else
                 {
@@ -155,12 +160,16 @@ public class AutoChestCV : BaseChestItem {
     }
 
     /// <summary>
-    /// LeftTime drops by one each frame, not each second, so the displayed time runs at frame rate.
+    /// LeftTime drops by one each second of elapsed frame time.
     /// </summary>
     private void Update()
     {
         if (Singleton<AutoChestModel>.Instance.LeftTime > 0)
         {
+            secondTimer += Time.deltaTime;
+            if (secondTimer < 1f)
+                return;
+            secondTimer -= 1f;
             Singleton<AutoChestModel>.Instance.LeftTime--;
             if (TimeShowGO.activeSelf)
             {
@@ -169,12 +178,14 @@ public class AutoChestCV : BaseChestItem {
         }
         else
         {
-            // When the timer reaches zero, one chest is added per frame until the count reaches
-            // the cap of 2.
+            // When the timer reaches zero, one chest is added and the timer restarts for the next
+            // chest until the count reaches the cap of 2.
             if (Singleton<AutoChestModel>.Instance.CanOpenChestCounts < 2)
             {
                 Singleton<AutoChestModel>.Instance.CanOpenChestCounts++;
                 UpdateAutoChestStatus();
+                if (Singleton<AutoChestModel>.Instance.CanOpenChestCounts < 2)
+                    Singleton<AutoChestModel>.Instance.LeftTime = (GetTwiceDifference - GetOnceDifference) * 3600;
             }
         }
     }
