@@ -18,7 +18,7 @@ public class BallBounce : MonoBehaviour {
 	{
 		float dt = Time.fixedDeltaTime * timescale;
 
-		float acc = -9.81f * dt;
+		float acc = -9.81f;
 
 		if (py < ground)
 		{
