@@ -97,7 +97,10 @@ public class BasePopupPanel : BaseAnimatedUI
 		}
 		else
 		{
-        PlayPopupAnim(false);
+        if (!PlayPopupAnim(false) && !IsShowing)
+        {
+            base.DestroyUI();
+        }
 		}
     }
 
