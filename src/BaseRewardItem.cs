@@ -46,9 +46,12 @@ public class BaseRewardItem : BaseUI
 
         // Removes old handlers first so calling InitEvent again never registers duplicate
         // handlers.
-        UIEventTrigger.Get(PressTrans).OnClick -= OnCommonPress;
-        LongPressEventTrigger.Get(PressTrans).onLongPress.RemoveAllListeners();
-        LongPressEventTrigger.Get(PressTrans).onLongPressRelease.RemoveAllListeners();
+        if (PressTrans != null)
+        {
+            UIEventTrigger.Get(PressTrans).OnClick -= OnCommonPress;
+            LongPressEventTrigger.Get(PressTrans).onLongPress.RemoveAllListeners();
+            LongPressEventTrigger.Get(PressTrans).onLongPressRelease.RemoveAllListeners();
+        }
         // _triggerType must be set before this runs, as GenerRewardItem.Init does; otherwise the
         // default kNone adds no handler.
         switch (_triggerType)
