@@ -49,10 +49,13 @@ public class BattleActionQueueble : IQueueble
             //基础数据
             BattlePokeInfo _currrPokeInfo = null;
             PokeSkillInfo _currrSkillInfo = null;
-            // The results of the TryGet calls are not checked. A failed lookup leaves the out
-            // value null, and the property reads below throw.
-            BattleUtil.Instance.TryGetSkillInfoByCardSkillID(_useCardInfo.Channel.SkillID, out _currrSkillInfo);
-            BattleUtil.Instance.TryGetPokeInfoByCardSkillID(_useCardInfo.Channel.SkillID, out _currrPokeInfo);
+            // A failed lookup leaves a blank info; such an action completes right away.
+            if (!BattleUtil.Instance.TryGetSkillInfoByCardSkillID(_useCardInfo.Channel.SkillID, out _currrSkillInfo)
+                || !BattleUtil.Instance.TryGetPokeInfoByCardSkillID(_useCardInfo.Channel.SkillID, out _currrPokeInfo))
+            {
+                this.SetDone(true);
+                return;
+            }
             int _skillTag = _currrSkillInfo.SkillTag;
             int _pokeRank = _currrPokeInfo.PokeRank;
             // Combined key is tag times 10 plus rank, e.g. tag 12 and rank 3 give 123. This
