@@ -104,7 +104,7 @@ public class BattleAnimateController : ImplMonoBehaviour {
     public bool IsPlayingAnim {
         get {
             if(_animQueueLooper.HasQueueData) {
-                if(null == _lastQueueData || _lastQueueData.IsDone()) {
+                if(null == _lastQueueData || !_lastQueueData.IsDone()) {
                     return true;
                 }
             }
@@ -560,9 +560,14 @@ public class BattleAnimateController : ImplMonoBehaviour {
     public void SetBlockAllAnim(bool value, BlockAllAnimKey blockkey) {
         BattleEmptyAnimInfo anim = null;
         bool found = _blockAnimInfoDic.TryGetValue(blockkey, out anim);
-        if(found && value) {
+        if(!found && value) {
             anim = new BattleEmptyAnimInfo();
             anim.SetBlockQueue(true);
+            _blockAnimInfoDic.Add(blockkey, anim);
+            this.BattleAnimEnQueue(anim);
+        } else if(found && !value) {
+            anim.SetBlockQueue(false);
+            _blockAnimInfoDic.Remove(blockkey);
         }
     }
 
