@@ -300,7 +300,7 @@ public class BattleArea3D : ImplMonoBehaviour
 		{
 			// Cost buffs are applied for each own creature before the hand panel redraws, so the
 			// cards show the changed costs.
-			for (int i = 0; i < selfEnvPokeList.Count; i++)
+			for (int i = 0; BattleManager.Instance.Controller.BattleUIRoot.HandCadCtrPanel != null && i < selfEnvPokeList.Count; i++)
 			{
 				BattleManager.Instance.Controller.BattleUIRoot.HandCadCtrPanel.UpdateCardsFeiCost(selfEnvPokeList[i]);
 			}
