@@ -151,7 +151,10 @@ public class BattleArrowController : MonoBehaviour
             else
             {
                 BattleBlodPanelMgr.Instance.JudgeSkillPerformance(csd, nSkillInfo);
-                detail.CurSpringItem.SetSltGOState(true);
+                if (hasDetail)
+                {
+                    detail.CurSpringItem.SetSltGOState(true);
+                }
             }
 
         }
