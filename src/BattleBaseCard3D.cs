@@ -140,6 +140,8 @@ public class BattleBaseCard3D : BaseUI
             return;
         }
 
+        this.RectTrans.SetParent(parent, worldPosStay);
+
         // Without keeping world position, the card snaps to the parent origin with no rotation.
         if (!worldPosStay)
         {
@@ -154,7 +156,7 @@ public class BattleBaseCard3D : BaseUI
         if (resetScale)
         {
             Vector3 scale = this.RectTrans.localScale;
-            this.RectTrans.localScale = scale;
+            this.RectTrans.localScale = Vector3.one;
         }
     }
     /// <summary>
