@@ -275,7 +275,7 @@ public class BattleBloodInfoPanel : BaseUI
         {
             if (value > SliderHPAnimation.value)
             {
-                SliderHPAnimation.value = 0;
+                SliderHPAnimation.value = value;
                 SliderBlood.maxValue = maxValue;
                 SliderHPAnimation.maxValue = maxValue;
 
@@ -299,7 +299,7 @@ public class BattleBloodInfoPanel : BaseUI
                 var subValue = SliderHPAnimation.value / SliderHPAnimation.maxValue - SliderBlood.value / SliderBlood.maxValue;
 
                 SliderHPAnimation.DOKill(true);
-                SliderHPAnimation.value = 0;
+                SliderHPAnimation.DOValue(SliderBlood.value, subValue / SliderAnimationSpeed);
                 _sliderFinish = SliderBlood.value <= 0;
             }
         }
@@ -869,6 +869,7 @@ public class BattleBloodInfoPanel : BaseUI
         // stroke card.
         CurBuzier.EndPoint.position = item.CacheStrokeCard.RectTrans.position;
 
+        CurBuzier.OnCompleted.RemoveAllListeners();
         CurBuzier.OnCompleted.AddListener(() => {
 
             GameObject.Destroy(eftGO);
@@ -884,8 +885,7 @@ public class BattleBloodInfoPanel : BaseUI
 
             }, 0.2f);
 
-            // The completion listener is never removed here, so every later flight on this curve
-            // also runs it.
+            // Earlier completion listeners are cleared before each flight, so only this one runs.
             CurBuzier.ResetMoveTarget();
             onComplete?.Invoke();
         });
