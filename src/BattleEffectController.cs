@@ -165,6 +165,11 @@ public class BattleEffectController : ImplMonoBehaviour
         go.transform.position = pos;
         go.transform.rotation = Quaternion.identity;
         var tempEft = ShowEffect(effectNumber, go.transform);
+        if (tempEft == null)
+        {
+            Destroy(go);
+            return null;
+        }
         // Own fighters face -90 degrees about Y and the other side +90, so the effect points
         // across the field.
         if (BattleUtil.Instance.IsSelfPoke(pokeID))
@@ -192,6 +197,11 @@ public class BattleEffectController : ImplMonoBehaviour
         go.transform.position = pos;
         go.transform.rotation = Quaternion.identity;
         var tempEft = ShowEffect(effectNumber, go.transform);
+        if (tempEft == null)
+        {
+            Destroy(go);
+            return null;
+        }
         if (isRotate)
         {
             tempEft.gameObject.transform.DOLocalRotate(new Vector3(0, -90f, 0), 0.01f);
@@ -214,6 +224,11 @@ public class BattleEffectController : ImplMonoBehaviour
         go.transform.position = pos;
         go.transform.rotation = Quaternion.identity;
         var tempEft = ShowEffect(effectNumber, go.transform);
+        if (tempEft == null)
+        {
+            Destroy(go);
+            return null;
+        }
         tempEft.FinishEffectEvent.AddListener(delegate (EffectElement arg)
         {
             Destroy(go);
@@ -269,8 +284,7 @@ public class BattleEffectController : ImplMonoBehaviour
 
     public BattleEffectElement ShowEffect(int effectNumber, Transform targetPos, bool enQueue, bool blockAnim, List<IQueueble> enQueueList)
     {
-        // Zero means no effect and returns null; callers that chain calls on the result, like the
-        // position overloads above, will fail on zero.
+        // Zero means no effect and returns null.
         if (effectNumber == 0)
         {
             return null;
