@@ -129,9 +129,8 @@ public class BattleHandCardCtrPanel : BaseUI
                 BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.TweenPos.enabled = true;
                 BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.TweenPos.Play();
                 //UI能量区动画——第二次播放状态(6.114配动效新增2次动画)
-                BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.TweenPos.OnDOTweenComplete.AddListener(()=> { 
-                    BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.PlayMyTurnAni();
-                });
+                BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.TweenPos.OnDOTweenComplete.RemoveListener(OnEneCostPanelShowTweenComplete);
+                BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.TweenPos.OnDOTweenComplete.AddListener(OnEneCostPanelShowTweenComplete);
             }, ShowCardLayoutDely));
 
         }
@@ -153,6 +152,7 @@ public class BattleHandCardCtrPanel : BaseUI
                 BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.TweenPos.enabled = true;
                 // Play(false) runs the same position tween in the opposite direction to move the
                 // energy panel back.
+                BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.TweenPos.OnDOTweenComplete.RemoveListener(OnEneCostPanelShowTweenComplete);
                 BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.TweenPos.Play(false);
 
                 // Hidden cards are marked unusable so none can be dragged while the hand is away.
@@ -162,6 +162,11 @@ public class BattleHandCardCtrPanel : BaseUI
                 }
             }, HideCardLayoutDely));
         }
+    }
+
+    private void OnEneCostPanelShowTweenComplete()
+    {
+        BattleManager.Instance.Controller.BattleUIRoot.EneCostPanelNew.PlayMyTurnAni();
     }
 
     public void CheckAllCardAvailable()
