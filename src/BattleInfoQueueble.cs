@@ -530,6 +530,7 @@ public class BattleInfoQueueble : IQueueble
 			//状态序列
 			ActionSequeue _dmgSequeue = new ActionSequeue();
 			BattleManager.Instance.SetActionDmgSeq(_dmgSequeue);
+			BattleManager.Instance.CacheStartQble = null;
 			var _aliveList = BattleUtil.Instance.GetAllPorAreaPokeInfo(true);
 			// Dead pokes are refreshed too, so their buff effects and blood panels stay in step. A
 			// spring without a model element is skipped.
