@@ -937,7 +937,7 @@ public class BattleManager : Manager
                 // does not keep its old count.
                 pokeBuffPrefStates[i].CountDic.Clear();
                 #region 计算增加改宝可梦身上秒带标签的buff数量
-                for (int j = 0; j < info.PokeBuffInfoList.Count; j++)
+                for (int j = 0; info.PokeBuffInfoList != null && j < info.PokeBuffInfoList.Count; j++)
                 {
                     PokeBuffInfo buffInfo = info.PokeBuffInfoList[j];
                     bool hasBuff = false;
@@ -971,6 +971,7 @@ public class BattleManager : Manager
             PrefBuffRecoInfo recoInfo = new PrefBuffRecoInfo();
             recoInfo.PokeID = info.PokeID;
             pokeBuffPrefStates.Add(recoInfo);
+            UpdatePokePrefBuffState(info);
         }
     }
 
