@@ -227,8 +227,12 @@ public class BattleModleElement : ImplMonoBehaviour
 
         if (pokeInfo.PokeBuffInfoList == null)
         {
-            // Leaving here with a null list skips the hide pass, so looping effects shown earlier
-            // stay visible.
+            // With a null list every cached looping effect is hidden and the counts are still stored.
+            foreach (BuffEftGOData data in _cacheBuffEftDic.Values)
+            {
+                data.EftGO.SetActive(false);
+            }
+            BattleManager.Instance.UpdatePokePrefBuffState(pokeInfo);
             return;
         }
 
