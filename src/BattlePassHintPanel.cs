@@ -17,8 +17,8 @@ public class BattlePassHintPanel : BaseUI {
 		}
 	}
 	/// <summary>
-	/// The countdown runs only while AutoDestroy is set. countTime is never reset here, so a
-	/// reopened panel continues from the time already counted.
+	/// The countdown runs only while AutoDestroy is set. countTime is reset when the panel
+	/// times out, so a reopened panel counts again from zero.
 	/// </summary>
 	void Update(){
 
@@ -39,7 +39,10 @@ public class BattlePassHintPanel : BaseUI {
 
 	void SetCounterDown(){
 		countTime +=  Time.deltaTime;
-		if(countTime > MaxLimitTime)Show(false);
+		if(countTime > MaxLimitTime){
+			countTime = 0f;
+			Show(false);
+		}
 
 	}
 
