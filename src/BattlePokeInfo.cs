@@ -84,7 +84,7 @@ public class BattlePokeInfo
 
 
     /// <summary>
-    /// Leaves every list null, so HasBuff guards for that case but GetBuffCount does not.
+    /// Leaves every list null, so HasBuff and GetBuffCount guard for that case.
     /// </summary>
     public BattlePokeInfo()
     {
@@ -252,7 +252,7 @@ public class BattlePokeInfo
     public int GetBuffCount(GameConst.BuffTag buffTag)
     {
         int count = 0;
-        if (PokeBuffInfoList.Count > 0)
+        if (PokeBuffInfoList != null && PokeBuffInfoList.Count > 0)
         {
             for (int i = 0; i < PokeBuffInfoList.Count; i++)
             {
