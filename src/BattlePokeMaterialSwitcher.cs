@@ -27,6 +27,7 @@ public class BattlePokeMaterialSwitcher : MonoBehaviour
     private void Start()
     {
         _cacheRender = gameObject.GetComponentsInChildren<Renderer>();
+        UpdateMeterialRanderInfo();
     }
 
     public void UpdateMeterialRanderInfo()
