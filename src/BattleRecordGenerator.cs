@@ -283,10 +283,15 @@ public class BattleRecordGenerator
             string filePath = Path.Combine(recordDir, fileName);
             filePath = filePath.Replace("\\", "/");
             filePath = filePath.Replace(" ", "-");
+            string basePath = filePath.Substring(0, filePath.Length - 3);
+            for (int i = 1; File.Exists(filePath); i++)
+            {
+                filePath = basePath + "_" + i + ".rd";
+            }
 
             // CreateNew throws if the file already exists. Names use only hour, minute and second,
-            // so a repeat name is possible, and the catch below then logs it and the recording is
-            // not written.
+            // so a repeat name is possible; it gets a numeric suffix above, so an earlier
+            // recording is kept.
             using (FileStream fs = new FileStream(filePath, FileMode.CreateNew))
             {
                 var buff = Encoding.UTF8.GetBytes(jsonString);
