@@ -138,7 +138,7 @@ public class BattleRecordMgr : Manager
     {
         // Recording and playback exclude each other: each start call refuses while the other is
         // active.
-        if (this.IsPlaying)
+        if (this.IsPlaying || this.IsBeginPlay)
         {
             DYLogger.LogError("StartBattleRecord fail! playing battle record now!");
             return;
