@@ -403,9 +403,8 @@ public class BattleStrokeCardArea3D : BaseUI
     /// </summary>
     public void EndDragCard()
     {
-        // The lambda runs later, but _dragingCard is set to null at the end of this method, so
-        // ReactiveDrag here reads a field that may already be cleared by the time the server
-        // answers.
+        // The lambda runs later, after _dragingCard is set to null at the end of this method, so
+        // it restores the card it captured instead of reading the field.
         if(BattleManager.Instance.CurBattleInfo == null)
         {
             ReactiveDrag();
@@ -438,6 +437,13 @@ public class BattleStrokeCardArea3D : BaseUI
             return;
         }
 
+        // BeginDragCard hides an accepted card by scaling it to zero; any other scale means the
+        // drag was rejected there, so no request is sent.
+        if (_dragingCard.transform.localScale != Vector3.zero)
+        {
+            return;
+        }
+
         //检查是否有可以使用的fav操作
         if (isPokeID)
         {
@@ -448,6 +454,7 @@ public class BattleStrokeCardArea3D : BaseUI
 
             if(hasSkillAction)
             {
+                BattleStrokeCard3D usedCard = _dragingCard;
                 //播放技能动画
                 BattleManager.Instance.RPCGameplayUseCardReq(
                     _dragingCard.CardInfo.CardID
@@ -461,7 +468,8 @@ public class BattleStrokeCardArea3D : BaseUI
                             Util.ShowDialogTips(GameMsgManager.GetMsg("battle", "battle_handcard_use_fail"));
                             // On a failed response the card is shown again and marked available,
                             // undoing what BeginDragCard changed.
-                            ReactiveDrag();
+                            usedCard.transform.localScale = Vector3.one;
+                            usedCard.CheckCardAvaliableSta();
                         }
                     }
                 );
