@@ -47,11 +47,14 @@ public class CRecordPlayPanel : BaseUI
         });
         BtnDelAllReco.onClick.AddListener(delegate
         {
-            // Rows hidden after a previous refresh still hold their old data, so this loop also
-            // deletes those files again.
+            // Rows hidden after a previous refresh still hold their old data, so this loop
+            // deletes only the files of visible rows.
             for (int i = 0; i < _cacheCRecdItems.Count; i++)
             {
-                _cacheCRecdItems[i].DelThisRecord(false);
+                if (_cacheCRecdItems[i].gameObject.activeSelf)
+                {
+                    _cacheCRecdItems[i].DelThisRecord(false);
+                }
             }
             UpdatePanel();
             BtnMag.gameObject.SetActive(true);
