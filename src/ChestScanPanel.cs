@@ -79,9 +79,9 @@ public class ChestScanPanel : BasePopupPanel
         int a = _cacheScardRWItems.Count;
         int b = itemInfos.Count;
         int maxC = Mathf.Max(a, b);
-        // Goes from the highest index down, so new rows are created with their index above the
-        // cached count.
-        for (int i = maxC - 1; i >= 0; i--)
+        // Goes from the lowest index up, so new rows are appended in order with their index above
+        // the cached count.
+        for (int i = 0; i < maxC; i++)
         {
             ScanRewardItem item;
             if (i < a)
