@@ -56,7 +56,7 @@ public class Converter
     {
         if (BitConverter.IsLittleEndian)
         {
-            return swapByteOrder((int)value);
+            return BitConverter.ToSingle(BitConverter.GetBytes(swapByteOrder(BitConverter.ToInt32(BitConverter.GetBytes(value), 0))), 0);
         }
         return value;
     }
