@@ -379,7 +379,7 @@ public class DYDragItem : ImplMonoBehaviour
             _dragDelta.z = sourcePosOnScreenvec3.z;
 
             _dragDelta = this._controlCamera.ScreenToWorldPoint(_dragDelta);
-            _dragDelta=new Vector3(Horizontal ? _dragDelta.x : 0, Vertical ? _dragDelta.y : 0,_dragDelta.z);
+            _dragDelta=new Vector3(Horizontal ? _dragDelta.x : _position.x, Vertical ? _dragDelta.y : _position.y,_dragDelta.z);
             SetTargetPos(_dragDelta);
         }
         else
@@ -468,8 +468,8 @@ public class DYDragItem : ImplMonoBehaviour
         }
         #endregion
 
-        // Finished only when neither position nor tilt moved this frame.
-        if (!_isMoving && _needUpdate)
+        // Finished only when the drag is over and neither position nor tilt moved this frame.
+        if (!_isMoving && _needUpdate && !_draging)
         {
             MoveFinishHandle.Invoke();
             _needUpdate = false;
