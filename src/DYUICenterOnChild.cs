@@ -158,11 +158,12 @@ public class DYUICenterOnChild : ImplMonoBehaviour
         Vector3[] nConnerPointSet = new Vector3[4];
         ControlingScrollRect.RectTrans.GetWorldCorners(nConnerPointSet);
         Vector2 PivotPoint = ControlingScrollRect.RectTrans.pivot;
-        // This is the sum of the bottom-left and top-right corners, scaled by the pivot. With
+        // This is the bottom-left corner plus the span to the top-right corner, scaled by the pivot. With
         // pivot (0.5, 0.5) and corners (0,0) and (200,100) it gives the centre (100,50).
-        Vector3 nRectTransCenterPoint = nConnerPointSet[2] + nConnerPointSet[0];
+        Vector3 nRectTransCenterPoint = nConnerPointSet[2] - nConnerPointSet[0];
         nRectTransCenterPoint.x *= PivotPoint.x;
         nRectTransCenterPoint.y *= PivotPoint.y;
+        nRectTransCenterPoint += nConnerPointSet[0];
         //Find the child closest to the center
         float mMinDistancePow = float.MaxValue;
         Transform mCenteredChild = null;
@@ -268,9 +269,10 @@ public class DYUICenterOnChild : ImplMonoBehaviour
     {
         Vector3[] nConnerPointSet = new Vector3[4];
         ControlingScrollRect.RectTrans.GetWorldCorners(nConnerPointSet);
-        Vector3 nRectTransCenterPoint = nConnerPointSet[2] + nConnerPointSet[0];
+        Vector3 nRectTransCenterPoint = nConnerPointSet[2] - nConnerPointSet[0];
         nRectTransCenterPoint.x *= pivot.x;
         nRectTransCenterPoint.y *= pivot.y;
+        nRectTransCenterPoint += nConnerPointSet[0];
 
         CenterOn(target, nRectTransCenterPoint, centerCallBack);
     }
