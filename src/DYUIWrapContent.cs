@@ -213,7 +213,7 @@ public class DYUIWrapContent : ImplMonoBehaviour
                     vec.x += clipLen;
 
                     childCenter = vec.x - CornersCenterPoint.x;
-                    realIndex = Mathf.RoundToInt(childCenter / mItemSize);
+                    realIndex = Mathf.RoundToInt(vec.x / mItemSize);
                     // Equal minIndex and maxIndex mean no limit. Otherwise a child whose new index
                     // falls outside the range stays put, so the list stops at its ends.
                     if (minIndex == maxIndex || (minIndex <= realIndex && realIndex <= maxIndex))
@@ -228,7 +228,7 @@ public class DYUIWrapContent : ImplMonoBehaviour
                     vec.x -= clipLen;
 
                     childCenter = vec.x - CornersCenterPoint.x;
-                    realIndex = Mathf.RoundToInt(childCenter / mItemSize);
+                    realIndex = Mathf.RoundToInt(vec.x / mItemSize);
                     if (minIndex == maxIndex || (minIndex <= realIndex && realIndex <= maxIndex))
                     {
                         t.localPosition = vec;
@@ -274,7 +274,7 @@ public class DYUIWrapContent : ImplMonoBehaviour
                     vec.y += clipLen;
 
                     childCenter = vec.y - CornersCenterPoint.y;
-                    realIndex = Mathf.RoundToInt(childCenter / mItemSize);
+                    realIndex = Mathf.RoundToInt(vec.y / mItemSize);
                     if (minIndex == maxIndex || (minIndex <= realIndex && realIndex <= maxIndex))
                     {
                         t.localPosition = vec;
@@ -287,7 +287,7 @@ public class DYUIWrapContent : ImplMonoBehaviour
                     vec.y -= clipLen;
 
                     childCenter = vec.y - CornersCenterPoint.y;
-                    realIndex = Mathf.RoundToInt(childCenter / mItemSize);
+                    realIndex = Mathf.RoundToInt(vec.y / mItemSize);
                     if (minIndex == maxIndex || (minIndex <= realIndex && realIndex <= maxIndex))
                     {
                         t.localPosition = vec;
@@ -391,7 +391,7 @@ public class DYUIWrapContent : ImplMonoBehaviour
         {
             // The index is the local position divided by the step. Vertical items lie below zero,
             // so y -330 at step 110 gives -3.
-            int realIndex = mScroll.vertical ? Mathf.RoundToInt(item.localPosition.y / mItemSize) : Mathf.RoundToInt(item.localPosition.x / mItemSize);
+            int realIndex = !mHorizontal ? Mathf.RoundToInt(item.localPosition.y / mItemSize) : Mathf.RoundToInt(item.localPosition.x / mItemSize);
 
             float anchoredPosX;
             float anchoredPosY;
