@@ -71,7 +71,7 @@ public class DailyMissionDayPanel : BaseUI
 
             // Items are only ever added, never removed; when the list shrinks, surplus items keep
             // their old data and stay visible.
-            if (DayChestItems.Count < dailyActiveInfo.Count)
+            if (i >= DayChestItems.Count)
             {
                 item = UIManager.Instance.CreateUIPrefab<DailyMissionChestItem>(DailyTaskChestGO, DailyTaskChestContainer);
                 DayChestItems.Add(item);
@@ -104,7 +104,7 @@ public class DailyMissionDayPanel : BaseUI
         for (int i = 0; i < dailyMissionInfos.Count; i++)
         {
             DailyMissionListItem item;
-            if (DayMissionItems.Count < dailyMissionInfos.Count)
+            if (i >= DayMissionItems.Count)
             {
                 item = UIManager.Instance.CreateUIPrefab<DailyMissionListItem>(DailyTaskListGO, DailyTaskListContainer);
                 DayMissionItems.Add(item);
