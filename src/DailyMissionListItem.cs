@@ -48,6 +48,7 @@ public class DailyMissionListItem : BaseUI {
     }
 
     GenerRewardItem activePointItem;
+    DailyMissionItemInfo rewardInfo;
 
     protected override void InitEvent()
     {
@@ -106,10 +107,19 @@ public class DailyMissionListItem : BaseUI {
         // Runs after CanGetReward because the colours read canGetReward.
         SetTaskItemColor();
 
-        // Reward icons are built once, on the first update; later updates refresh only the
-        // activity-point icon, so the task rewards must not change for a reused item.
+        // Reward icons are built on the first update and rebuilt when the item shows another task;
+        // other updates refresh only the activity-point icon.
+        if (TaskRewardContainer.childCount > 0 && rewardInfo != null && rewardInfo.TaskID != info.TaskID)
+        {
+            for (int i = TaskRewardContainer.childCount - 1; i >= 0; i--)
+            {
+                GameObject.Destroy(TaskRewardContainer.GetChild(i).gameObject);
+            }
+            TaskRewardContainer.DetachChildren();
+        }
         if (TaskRewardContainer.childCount <= 0)
         {
+            rewardInfo = info;
             activePointItem = UIManager.Instance.CreateUI<GenerRewardItem>(BaseRewardGO, TaskRewardContainer);
             activePointItem.transform.localPosition = Vector3.zero;
             activePointItem.UpdateSysItem(new ItemInfo((int)EResType.ProsperityValue, missionData.MissionActive));
