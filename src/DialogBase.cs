@@ -197,7 +197,7 @@ public abstract class DialogBase : BasePopupPanel
 			return;
 		}
 		int overTextCount = LabelContent.text.Length - AutoIncreaseTimeTextLimit;
-		if (overTextCount > 0)
+		if (overTextCount > 0 && CountTimeDuration != -1)
 		{
 			_cachedCountTimeDuration = CountTimeDuration + overTextCount * IncreaseTimeTextGap;
 		}
