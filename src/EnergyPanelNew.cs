@@ -256,11 +256,11 @@ public class EnergyPanelNew : BaseUI
     //直接将能量栏显示
     public void DirecShow()
     {
-        // Only turns slots on; slots at or above lastEneryNum keep their current state.
-        for (int i = 0; i < lastEneryNum; i++)
+        // Turns slots below lastEneryNum on and slots at or above it off.
+        for (int i = 0; i < energyCostLists.Count; i++)
         {
-            var item = GetCostItemByIndex(i);
-            item.SetCheckGOState(true);
+            var item = energyCostLists[i];
+            item.SetCheckGOState(item.Index < lastEneryNum);
         }
         //隐藏提示框
         for (int i = 0; i < energyCostLists.Count; i++)
@@ -272,7 +272,7 @@ public class EnergyPanelNew : BaseUI
     public void StartOrHideRemindAni(int startIndex, int endIndex, bool showRemind)
     {
         if (startIndex < 0)
-            startIndex = 0;
+            return;
         // If the cost is larger than the remaining energy, the range is clamped to slot 0 and the
         // loop runs over every slot from 0 to startIndex.
         if (endIndex < 0)
