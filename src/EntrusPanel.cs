@@ -238,6 +238,7 @@ public class EntrusPanel : BasePopupPanel {
 						AnnounceModel.Instance.CheckModelDataInQueue(entrusQstInfo.QuestPokemonTag);
 						AnnounceModel.Instance.CurEntrusPokeSlotItem = curPokeSlotItem;
 						pokeItem.IsSelected = false;
+						SendPartyBtn.interactable = CheckPartyEntrus;
 
 						if (curPokeSlotItem.IsSpecialSlot) 
 						{
