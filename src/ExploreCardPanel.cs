@@ -25,7 +25,7 @@ public class ExploreCardPanel : BasePopupPanel
                 SelectTeamEditConfigData teamEditData = BaseDataConfig.Instance.GetSelectTeamEditDataByTag(info.PokemonTag);
                 SkillConfigData skillConfigData = SkillConfig.Instance.GetSkillConfigDataBySkillTag(teamEditData.SkillCardIDList[index]);
                 // Grows the pool only while it is smaller than this member's skill count. Extra
-                // items left over from a member with more skills stay visible.
+                // items left over from a member with more skills are hidden after the loop.
                 if (selectCardItems.Count < skillNum)
                 {
                     ExploreCardItem selectCardItem = ItemManager.Instance.CreateCardDesItem(skillConfigData, SelectCardPrefab, SelectCardContainer);
@@ -33,6 +33,11 @@ public class ExploreCardPanel : BasePopupPanel
                 }
                 ExploreCardItem item = selectCardItems[index];
                 item.UpdateItem(skillConfigData);
+                item.gameObject.SetActive(true);
+            }
+            for (int index = skillNum; index < selectCardItems.Count; index++)
+            {
+                selectCardItems[index].gameObject.SetActive(false);
             }
         }
     }
