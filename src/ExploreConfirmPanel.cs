@@ -298,8 +298,8 @@ public class ExploreConfirmPanel : BasePopupPanel
                 readyToChangeItem.UpdateItem(selectItem.info);
                 if (ConfirmBtn != null)
                 {
-                    // This check ignores the small-roster rule used in UpdatePanel.
-                    ConfirmBtn.interactable = confirmPokemonList.Count >= 3;
+                    // This check follows the small-roster rule used in UpdatePanel.
+                    ConfirmBtn.interactable = totalPokemonList.Count > 3 ? confirmPokemonList.Count >= 3 : confirmPokemonList.Count >= totalPokemonList.Count;
                 }
                 HintText.gameObject.SetActive(false);
 
