@@ -52,6 +52,11 @@ public class ExploreEffectController : USingleton<ExploreEffectController>
         var targetPos = newTrans.transform;
 
         ExploreEffectElement result = ShowUIEffect(name,targetPos);
+        if (result == null)
+        {
+            Destroy(newTrans);
+            return null;
+        }
 
         // The caller's callback runs before the temporary marker is destroyed.
         result.FinishEffectEvent.AddListener(delegate (EffectElement arg)
@@ -82,8 +87,7 @@ public class ExploreEffectController : USingleton<ExploreEffectController>
     }
     public ExploreEffectElement ShowUIEffect(int effectNumber, Transform targetPos, bool enQueue,bool blockAnim)
     {
-        // Effect number 0 means no effect, and callers get null back, so the Vector3 overloads
-        // would throw when adding a listener.
+        // Effect number 0 means no effect, and callers get null back.
         if (effectNumber == 0)
         {
             return null;
@@ -141,6 +145,11 @@ public class ExploreEffectController : USingleton<ExploreEffectController>
         var targetPos = newTrans.transform;
 
         ExploreEffectElement result = ShowEffect(name, targetPos);
+        if (result == null)
+        {
+            Destroy(newTrans);
+            return null;
+        }
 
 
         result.FinishEffectEvent.AddListener(delegate (EffectElement arg)
