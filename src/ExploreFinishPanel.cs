@@ -69,8 +69,12 @@ public class ExploreFinishPanel : BasePopupPanel
             CompRewards = tempRewards;
 
             // JudgeStarItem must hold at least as many entries as the largest JudgeStars
-            // configured, or this indexes out of range. Stars are only ever checked here, never
-            // cleared.
+            // configured, or this indexes out of range. Stars from an earlier show are cleared
+            // first.
+            for (int i = 0; i < JudgeStarItem.Length; i++)
+            {
+                JudgeStarItem[i].IsChecked = false;
+            }
             for (int i = 0; i < judgeStarLev; i++)
             {
                 JudgeStarItem[i].IsChecked = true;
@@ -82,10 +86,14 @@ public class ExploreFinishPanel : BasePopupPanel
 
 
             //创建小任务状态
+            foreach (Transform child in ChallengeContainer)
+            {
+                Destroy(child.gameObject);
+            }
             foreach (AdventureMissionInfo info in Singleton<ExploreModel>.Instance.CurMissionInfos)
             {
-                // Creates a new challenge item per mission on every show, adding to any earlier
-                // ones in the container.
+                // Creates a new challenge item per mission on every show, after removing any
+                // earlier ones from the container.
                 ItemManager.Instance.CreateStarChallengeItem(info, ChallengePrefab, ChallengeContainer);
             }
         }
