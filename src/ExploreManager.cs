@@ -151,9 +151,8 @@ public class ExploreManager : Manager
                 rewardCountDesired--;
             }
         }
-        // Any leftover power below one bar is dropped, not carried over: 250 of 100 leaves 50 that
-        // is lost.
-        ExploreModel.Instance.CurPower = 0;
+        // Leftover power below one bar is carried over: 250 of 100 leaves 50 for the next gain.
+        ExploreModel.Instance.CurPower = ExploreModel.Instance.MaxPower == 0 ? 0 : ExploreModel.Instance.CurPower % ExploreModel.Instance.MaxPower;
         return rawCount;
     }
 
@@ -337,10 +336,10 @@ public class ExploreManager : Manager
         req.pokemon_list = Util.ConvertList(pokemonIds, true);
         var playPos = USingleton<ExploreMapController>.Instance.CurPlayer.transform.position;
         req.position = new c2s.adventure_active_event.request.player_position();
-        // Coordinates go out as strings using the current culture's ToString format.
-        req.position.x = playPos.x.ToString();
-        req.position.y = playPos.y.ToString();
-        req.position.z = playPos.z.ToString();
+        // Coordinates go out as strings in the invariant culture.
+        req.position.x = playPos.x.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        req.position.y = playPos.y.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        req.position.z = playPos.z.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
         NetworkManager.Instance.SendRpcMsg<Protocol.c2s.adventure_active_event>(req, onResponse);
     }
