@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class ExploreModel : Singleton<ExploreModel>
@@ -257,10 +258,10 @@ public class ExploreModel : Singleton<ExploreModel>
         curMapSceneID = GetMapSceneIDByTag(gameInfo.mapTag);
         extraEventConstActive = gameInfo.extraEventConstActive;
         // A missing coordinate string becomes 0; a string that cannot be parsed makes float.Parse
-        // throw, and parsing follows the current culture.
-        float rtPosx = float.Parse(string.IsNullOrEmpty(gameInfo.playerPosX) ? "0" : gameInfo.playerPosX);
-        float rtPosy = float.Parse(string.IsNullOrEmpty(gameInfo.playerPosY) ? "0" : gameInfo.playerPosY);
-        float rtPosz = float.Parse(string.IsNullOrEmpty(gameInfo.playerPosZ) ? "0" : gameInfo.playerPosZ);
+        // throw, and parsing uses the invariant culture.
+        float rtPosx = float.Parse(string.IsNullOrEmpty(gameInfo.playerPosX) ? "0" : gameInfo.playerPosX, CultureInfo.InvariantCulture);
+        float rtPosy = float.Parse(string.IsNullOrEmpty(gameInfo.playerPosY) ? "0" : gameInfo.playerPosY, CultureInfo.InvariantCulture);
+        float rtPosz = float.Parse(string.IsNullOrEmpty(gameInfo.playerPosZ) ? "0" : gameInfo.playerPosZ, CultureInfo.InvariantCulture);
         realTimePos = new Vector3(rtPosx, rtPosy, rtPosz);
         isReconnected = true;
         isNotExploreMode = false;

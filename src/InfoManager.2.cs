@@ -302,11 +302,11 @@ public class InfoManager : Manager
             if (buffInfos[i].ItemTag == ItemTag && tempType == -1)
             {
                 tempType = buffInfos[i].ItemType;
-                result += float.Parse(buffInfos[i].Factor) - 1;
+                result += float.Parse(buffInfos[i].Factor, System.Globalization.CultureInfo.InvariantCulture) - 1;
             }
             else if (buffInfos[i].ItemTag == ItemTag && buffInfos[i].ItemType == tempType)
             {
-                result += float.Parse(buffInfos[i].Factor) - 1;
+                result += float.Parse(buffInfos[i].Factor, System.Globalization.CultureInfo.InvariantCulture) - 1;
             }
         }
         return result;
@@ -322,7 +322,7 @@ public class InfoManager : Manager
         {
             if (buffInfos[i].ItemType == itemType)
             {
-                result += float.Parse(buffInfos[i].Factor) - 1;
+                result += float.Parse(buffInfos[i].Factor, System.Globalization.CultureInfo.InvariantCulture) - 1;
             }
         }
         return result;

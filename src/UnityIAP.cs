@@ -177,7 +177,7 @@ public class UnityIAP : IStoreListener
                     var paymentInfo = MallManager.Instance.CurPaymentInfo;
                     if (paymentInfo != null)
                     {
-                        FBLogEHelper.Ins.LogPurchase(float.Parse(paymentInfo.fee));
+                        FBLogEHelper.Ins.LogPurchase(float.Parse(paymentInfo.fee, System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
 
