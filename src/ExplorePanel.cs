@@ -184,6 +184,15 @@ public class ExplorePanel : BaseUI
         ExploreVigorProgress.value = Singleton<ExploreModel>.Instance.OriginVigor > -1 ? (float)Singleton<ExploreModel>.Instance.CurVigor / (float)Singleton<ExploreModel>.Instance.OriginVigor : 0.0f;
         ExploreVigorText.text = Singleton<ExploreModel>.Instance.OriginVigor > -1 ? $"{Singleton<ExploreModel>.Instance.CurVigor}/{Singleton<ExploreModel>.Instance.OriginVigor}" : string.Empty;
 
+        for (var i = 0; i < powerItems.Count; i++)
+        {
+            if (powerItems[i] != null)
+            {
+                UnityEngine.Object.Destroy(powerItems[i].gameObject);
+            }
+        }
+        powerItems.Clear();
+
         for (var i = 0; i < Singleton<ExploreModel>.Instance.CurRewardInfos.Count; i++)
         {
             var powerItem = ItemManager.Instance.CreatePowerItem(ExplorePowerGO, ExplorePowerTrans);
