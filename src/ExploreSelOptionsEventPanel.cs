@@ -27,14 +27,17 @@ public class ExploreSelOptionsEventPanel : BasePopupPanel
             if (args.Length > 0)
             {
                 string desc =(string) args[0];
+                SelectDescText.text = desc;
             }
             if (args.Length > 1)
             {
                 string yesDesc =(string) args[1];
+                SelectYesText.text = yesDesc;
             }
             if (args.Length > 2)
             {
                 string noDesc =(string) args[2];
+                SelectNoText.text = noDesc;
             }
         }
     }
