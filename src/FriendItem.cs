@@ -31,9 +31,13 @@ public class FriendItem : FriendBaseItem
     /// <param name="baseInfo"></param>
     public override void UpdateData(PlayerBaseInfo baseInfo)
     {
+        bool samePlayer = CurPlayerBaseInfo != null && baseInfo != null && CurPlayerBaseInfo.PlayerID == baseInfo.PlayerID;
         base.UpdateData(baseInfo);
-        // Backdates the last invite by one gap, so the first invite is allowed straight away.
-        _inviteTime = Time.realtimeSinceStartup - InviteFriendGap;
+        // Backdates the last invite by one gap when a new player is shown, so the first invite is allowed straight away.
+        if (!samePlayer)
+        {
+            _inviteTime = Time.realtimeSinceStartup - InviteFriendGap;
+        }
         ExtraArrowGO.SetActive(true);
     }
 
