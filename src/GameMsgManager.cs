@@ -152,13 +152,18 @@ public class GameMsgManager : Manager
 
             int skillType = 0;
             string appendType = string.Empty;
-            // Splits at the first colon only. A token with two suffixes, such as "Heal:H:HU",
-            // leaves a type of "H:HU" that matches no case, so skillType stays 0.
+            // Splits at the first colon. For a token with two suffixes, such as "Heal:H:HU",
+            // only the first suffix is kept as the type.
             int index = match.Value.IndexOf(':');
             if (index != -1)
             {
                 keyStr = keyStr.Substring(0, index);
                 type = type.Substring(index + 1);
+                int nextIndex = type.IndexOf(':');
+                if (nextIndex != -1)
+                {
+                    type = type.Substring(0, nextIndex);
+                }
             }
 
             switch (type)
