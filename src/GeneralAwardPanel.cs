@@ -107,6 +107,7 @@ public class GeneralAwardPanel : BaseUI
     private bool isMerge = true;
     public float ShowEscGODelay = 0.5f;
     private BaseQueueLooper _looper = new BaseQueueLooper();
+    private bool _escScheduled = false;
 
 
     public override void Show(bool show, params object[] args)
@@ -117,6 +118,7 @@ public class GeneralAwardPanel : BaseUI
             //清空上次的Item
             Util.ClearChild(GeneralAwardLayout);
             EscGO.SetActive(false);
+            _escScheduled = false;
             List<SystemItemInfo> sysItemInfoList = new List<SystemItemInfo>();
             List<ItemInfo> itemInfoList = new List<ItemInfo>();
             if (args.Length > 0)
@@ -230,24 +232,31 @@ public class GeneralAwardPanel : BaseUI
 
     void UpdateLooper()
     {
-        // This check runs every frame once the queue is empty, queuing a delayed callback and
-        // adding another click listener each time.
+        // Once the queue is empty, the delayed callback is queued once per Show and the click
+        // listener is registered only once.
         if (!_looper.HasQueueData)
         {
+            if (_escScheduled)
+                return;
+            _escScheduled = true;
             Loom.QueueOnMainThreadWithDely(() =>
             {
                 EscGO.SetActive(true);
-                EscGO.GetComponentInChildren<Button>().onClick.AddListener(() =>
-                {
-                    this.Show(false);
-                    GuideManager.Instance.DispatchGuideTriggerEvent(GuideTriggerEventType.kOnCloseGeneralAwardPanel);
-                });
+                Button escButton = EscGO.GetComponentInChildren<Button>();
+                escButton.onClick.RemoveListener(OnEscClick);
+                escButton.onClick.AddListener(OnEscClick);
             }, ShowEscGODelay);
               
         }
         else
             _looper.UpdateLooper();
     }
+    private void OnEscClick()
+    {
+        this.Show(false);
+        GuideManager.Instance.DispatchGuideTriggerEvent(GuideTriggerEventType.kOnCloseGeneralAwardPanel);
+    }
+
     /// <summary>
     /// 根据返回的数据来构造界面上奖励列表
     /// 以ItemTag asec Sort Show
