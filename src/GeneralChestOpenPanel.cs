@@ -176,7 +176,10 @@ public class GeneralChestOpenPanel : BaseUI
         {
             ChestCardEffect.SetActive(false);
         }
-        DestroyImmediate(cacheSpineAnim);
+        if (cacheSpineAnim != null)
+        {
+            DestroyImmediate(cacheSpineAnim.gameObject);
+        }
     }
 
     /// <summary>
