@@ -27,6 +27,8 @@ public class GeneralChestPreviewPanel : BasePopupPanel
     {
         // args is not forwarded, so the base class only receives the show flag.
         base.Show(show);
+        sysItemInfos = new List<SystemItemInfo>();
+        itemInfos = new List<ItemInfo>();
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] is List<SystemItemInfo>)
