@@ -32,12 +32,14 @@ public class GenericProperty
     public struct DataUion
     {
         /// <summary>
-        /// All three fields share the same four bytes, so only the one that matches _propertyType
-        /// is meaningful, and reading another reinterprets its bits. Long is kept in the int field
-        /// and Double in the float field.
+        /// All the fields share the same bytes, so only the one that matches _propertyType
+        /// is meaningful, and reading another reinterprets its bits. Long has its own field
+        /// and Double is kept in the float field.
         /// </summary>
         [FieldOffset(0)]
         public int _intProperty;
+        [FieldOffset(0)]
+        public long _longProperty;
         [FieldOffset(0)]
         public bool _boolProperty;
         [FieldOffset(0)]
@@ -112,7 +114,7 @@ public class GenericProperty
         {
             this._propertyType = PropertyType.kPropertyLong;
             this._uion = new DataUion();
-            this._uion._intProperty = spObject.AsInt();
+            this._uion._longProperty = spObject.AsLong();
         }
         else if (spObject.IsString())
         {
@@ -172,8 +174,7 @@ public class GenericProperty
         {
             this._propertyType = PropertyType.kPropertyLong;
             this._uion = new DataUion();
-            // Only the low 32 bits are kept, so 4294967297 becomes 1.
-            this._uion._intProperty = (int)(long)data;
+            this._uion._longProperty = (long)data;
         }
         else if (data.IsString)
         {
@@ -255,8 +256,7 @@ public class GenericProperty
         {
             this._propertyType = PropertyType.kPropertyLong;
             this._uion = new DataUion();
-            // Truncated to 32 bits, as in the JSON long case.
-            this._uion._intProperty = (int)(long)value;
+            this._uion._longProperty = (long)value;
         }
         else if(value is bool)
         {
@@ -469,10 +469,14 @@ public class GenericProperty
     /*-----长整型-------*/
     public long AsLong()
     {
-        // Only Long is read; Int, Float and Double all give 0 here.
+        // Long is read and Int is widened; Float and Double give 0 here.
         if (_propertyType == PropertyType.kPropertyLong)
         {
-            return _uion._intProperty;
+            return _uion._longProperty;
+        }
+        else if (IsInt())
+        {
+            return AsInt();
         }
         return 0;
     }
@@ -580,10 +584,14 @@ public class GenericProperty
     /*--------浮点类型-----*/
     public float AsFloat()
     {
-        // Int is converted; Float and Double return the stored float.
+        // Int and Long are converted; Float and Double return the stored float.
         if(IsInt())
         {
             return (float)AsInt();
+        }
+        else if(IsLong())
+        {
+            return (float)AsLong();
         }
         return _uion._floatProperty;
     }

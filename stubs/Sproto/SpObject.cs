@@ -54,6 +54,7 @@ public class SpObject
 	public List<SpObject> AsArray() { return value as List<SpObject>; }
 	public bool AsBoolean() { return (bool)value; }
 	public int AsInt() { return value is long ? (int)(long)value : (int)value; }
+	public long AsLong() { return value is int ? (int)value : (long)value; }
 	public string AsString() { return value as string; }
 
 	public void Insert(string key, SpObject obj)
