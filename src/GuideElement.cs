@@ -459,6 +459,11 @@ public class GuideElement : ImplMonoBehaviour
         for (guideCnt = 0; guideCnt < guideCount; ++guideCnt) {
             guideElement = GuideChildElementArray[guideCnt];
             if (null != guideElement && guideElement.Activing) {
+                if (!guideElement.IgnoreGuideIndex && !guideElement.ForceWaitToComplete &&
+                    guideElement.GuideIndex < curGuideIndex) {
+                    guideElement.FinishGuide();
+                    continue;
+                }
                 isGuideElementActing = true;
                 break;
             }
