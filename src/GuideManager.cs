@@ -51,7 +51,7 @@ public class GuideManager : Manager
     /// </summary>
     public bool IsGuideEnable
     {
-        // IsGuideBattleActive also reads _isGuideEnable, so this equals _isGuideEnable.
+        // Also true while a guide battle is active.
         get { return _isGuideEnable || IsGuideBattleActive; }
     }
 
@@ -86,7 +86,7 @@ public class GuideManager : Manager
     /// </summary>
     public bool IsGuideBattleActive
     {
-        get { return _isGuideEnable;}
+        get { return _isGuideBattleActive;}
     }
 
     /// <summary>
@@ -230,11 +230,14 @@ public class GuideManager : Manager
     /// </summary>
     public void StartGuideBattle(GuideConst.GuideBattleLevel level)
     {
-        // Only kLevel1 has an effect here: it sets the first player level.
+        // kNone is ignored. Any other level marks the guide battle active; kLevel1 also sets the first player level.
         if (level == GuideConst.GuideBattleLevel.kNone)
         {
             return;
         }
+
+        _isGuideBattleActive = true;
+        CurActiveGuideBattleLevel = level;
 
         // 开始引导时就设置初始玩家等级
         if (level == GuideConst.GuideBattleLevel.kLevel1)
