@@ -57,7 +57,15 @@ public class PaymentInfo
         {
             foreach (var t in produce_id)
             {
-                var result = (PaymentChannelType) Enum.Parse(typeof (PaymentChannelType), t.channel);
+                PaymentChannelType result;
+                try
+                {
+                    result = (PaymentChannelType) Enum.Parse(typeof (PaymentChannelType), t.channel);
+                }
+                catch (ArgumentException)
+                {
+                    continue;
+                }
                 if (result == type)
                 {
                     produceID = t.produce_id;
