@@ -84,7 +84,7 @@ public class LanguageText : ImplMonoBehaviour
     {
         ret = LanguageManager.Instance.GetMessageData(dicName, InterfaceTag, TextKey);
 
-        if (TextParams != null && TextParams.Length > 0)
+        if (string.IsNullOrEmpty(ret) == false && TextParams != null && TextParams.Length > 0)
         {
             // Params fill the {0}, {1}… placeholders in order.
             ret = string.Format(ret, TextParams);
