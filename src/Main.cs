@@ -123,6 +123,10 @@ public class Main : MonoBehaviour
                                 });
                             });
                         }
+                        else
+                        {
+                            OnUpdateComplete(false);
+                        }
                     }, kernelLangth, "New Kernel available({0}), download and restart to continue");
                 }
                 else
