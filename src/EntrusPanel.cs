@@ -135,7 +135,7 @@ public class EntrusPanel : BasePopupPanel {
 		PokeLimitImg.sprite = GenericResourceManager.Instance.GetIcon ((localPokeInfo.PokemonTag * 10 + localPokeInfo.PokemonRank).ToString ());
 		for (int i = 0; i < min; i++) 
 		{
-			if (entrusRewardList.Count < min) 
+			if (i >= entrusRewardList.Count) 
 			{
 				SystemItemInfo sysItemInfo = new SystemItemInfo (rewardTags [i], entrusQstInfo.SlotInfos [i].RewardNum);
 				AnnounceRewardItem rewardItem = ItemManager.Instance.CreateBoardQuestRewardItem (sysItemInfo, EntrusRewardPrefab, EntrusRewardContainer);
@@ -194,7 +194,7 @@ public class EntrusPanel : BasePopupPanel {
 		for (int i = 0; i < pokeInfos.Count; i++) 
 		{
 			EntrusPokemonItem pokeItem = null;
-			if (entrusPokeList.Count < pokeInfos.Count) 
+			if (i >= entrusPokeList.Count) 
 			{
 				pokeItem = ItemManager.Instance.CreateEntrusPokemonItem (pokeInfos [i], EntrusPokemonPrefab, EntrusPokemonContainer);
 

@@ -28,10 +28,10 @@ public class ExploreBuffInfoPanel : BaseUI
         for (int i = 0; i < Singleton<ExploreModel>.Instance.CurRewardInfos.Count; i++)
         {
             AdventurePowerRewardInfo info = Singleton<ExploreModel>.Instance.CurRewardInfos[i];
-            // Items are only ever added, never removed; creation happens only while fewer items
-            // exist than rewards, otherwise the existing item at the same index is refreshed. If
-            // the reward list shrinks, extra items stay as they were.
-            if (curBuffItems.Count < Singleton<ExploreModel>.Instance.CurRewardInfos.Count)
+            // Items are only ever added, never removed; creation happens only past the existing
+            // items, otherwise the existing item at the same index is refreshed. If the reward
+            // list shrinks, extra items stay as they were.
+            if (i >= curBuffItems.Count)
             {
                 var item = ItemManager.Instance.CreateExploreBuffItem(info, BuffPrefab, BuffContainer);
                 curBuffItems.Add(item);

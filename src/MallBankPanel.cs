@@ -48,9 +48,9 @@ public class MallBankPanel : BaseUI
         for (int i = 0; i < bankInfos.Count; i++)
         {
             MallBankItem bankItem;
-            // Items are created only while there are fewer items than entries, and are reused
-            // after that. When the list shrinks, the extra items stay and are not updated.
-            if (bankItems.Count < bankInfos.Count)
+            // Items are created only for entries that have no item yet; existing items are
+            // reused. When the list shrinks, the extra items stay and are not updated.
+            if (i >= bankItems.Count)
             {
                 bankItem = UIManager.Instance.CreateUIPrefab<MallBankItem>(BankItemPref,
                BankItemLayout);
