@@ -41,10 +41,10 @@ public class MallItemSaleDetailPanel : BaseUI
                 NoDiscountCostTxt.text = itemInfo.CostItemInfos[0].ItemCount.ToString();
                 DiscountCostImg.sprite = GenericResourceManager.Instance.GetSprite(string.Format("sysItem_Icon_{0}", costConfigData.ItemTag));
                 // Discount is a fraction of the full price, so 0.8 times 100 shows 80.
-                DiscountCostTxt.text =(itemInfo.Discount* itemInfo.CostItemInfos[0].ItemCount).ToString();
+                DiscountCostTxt.text =((itemInfo.Discount > 0 ? itemInfo.Discount : 1)* itemInfo.CostItemInfos[0].ItemCount).ToString();
                 // The full price and the badge appear only when there is a real discount.
-                NoDiscountCostImg.transform.parent.gameObject.SetActive(itemInfo.Discount<1);
-                DiscountImg.gameObject.SetActive(itemInfo.Discount < 1);
+                NoDiscountCostImg.transform.parent.gameObject.SetActive(itemInfo.Discount > 0 && itemInfo.Discount<1);
+                DiscountImg.gameObject.SetActive(itemInfo.Discount > 0 && itemInfo.Discount < 1);
                 // With a discount of 0.8 this reads -20%.
                 DiscountTxt.text = string.Format("-{0}%",(1-itemInfo.Discount)*100);
             }
@@ -67,7 +67,7 @@ public class MallItemSaleDetailPanel : BaseUI
             MallSpeShopItemInfo info = itemSaleItem.itemSaleInfo;
             // The cast cuts off the fraction, so 0.75 times 10 gives 7 copper, matching the whole
             // number checked and taken here.
-            int costItemCount = (int)(info.Discount * info.CostItemInfos[0].ItemCount);
+            int costItemCount = (int)((info.Discount > 0 ? info.Discount : 1) * info.CostItemInfos[0].ItemCount);
             if (InfoManager.Instance.CurPlayerInfo.Copper<costItemCount)
             {
                 Util.BuyCopperHint(() => {

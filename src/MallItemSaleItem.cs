@@ -114,7 +114,7 @@ public class MallItemSaleItem : BaseUI
         // would show "-0%", but the badge is then hidden.
         ItemDiscountTxt.text = string.Format("-{0}%", (1-info.Discount) * 100);
 
-        HasDiscount = info.Discount < 1f;
+        HasDiscount = info.Discount > 0f && info.Discount < 1f;
         // Sold out when RemainTime is zero or less.
         IsSellOut = info.RemainTime <= 0;
     }
