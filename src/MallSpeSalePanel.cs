@@ -33,9 +33,9 @@ public class MallSpeSalePanel : BaseUI
                 {
                     MallDiscountItemInfo info = new MallDiscountItemInfo(rsp.shop_special_sale_item[i]);
                     MallSpeSaleItem item;
-                    // Rows are created only while fewer exist than offers returned; later fetches
-                    // reuse rows by index. Rows beyond a shorter reply are left untouched.
-                    if (mallSpeSaleItems.Count < rsp.shop_special_sale_item.Count)
+                    // Rows are created only when no row exists at this index; later fetches
+                    // reuse rows by index. Rows beyond a shorter reply are hidden.
+                    if (i >= mallSpeSaleItems.Count)
                     {
                         item = UIManager.Instance.CreateUIPrefab<MallSpeSaleItem>(MallSpeSalePref, MallSpeSaleContainer);
                         mallSpeSaleItems.Add(item);
@@ -50,7 +50,13 @@ public class MallSpeSalePanel : BaseUI
                     // Every row opens the one shared detail panel.
                     item.InitSubPanel(detPanel);
                     item.UpdateItem(info);
+                    item.gameObject.SetActive(true);
                 }
+            }
+            int shownCount = rsp.HasShop_special_sale_item ? rsp.shop_special_sale_item.Count : 0;
+            for (int i = shownCount; i < mallSpeSaleItems.Count; i++)
+            {
+                mallSpeSaleItems[i].gameObject.SetActive(false);
             }
         });
     }
