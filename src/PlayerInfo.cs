@@ -333,10 +333,10 @@ public class PlayerInfo : PlayerBaseInfo
         // through PlayerInfo.
         Singleton<MallModel>.Instance.VipMonthEndTime = VipEndTime;
         // The week-card end time is taken as the latest OutData among the item buffs. For example,
-        // buffs ending at 100 and 250 give 250, and no buffs give 0. This loop needs _itemBuff to
-        // be non-null, so it throws when the login data has no item_buff field.
+        // buffs ending at 100 and 250 give 250, and no buffs give 0. When the login data has no
+        // item_buff field, _itemBuff is null and the loop is skipped.
         int endTime = 0;
-        for (int i = 0; i < _itemBuff.Count; i++)
+        for (int i = 0; _itemBuff != null && i < _itemBuff.Count; i++)
         {
             if (_itemBuff[i].OutData > endTime)
                 endTime = _itemBuff[i].OutData;
@@ -1117,9 +1117,8 @@ public class PlayerInfo : PlayerBaseInfo
     {
         for (int n = 0; n < _pokeEquipInfos.Count; n++)
         {
-            // RemoveAt inside a forward loop shifts the next stack into index n, and that stack is
-            // then skipped. Every other stack that matches tag and level (with Num above 0) still
-            // loses one.
+            // Only the first stack that matches tag and level (with Num above 0) loses one, and it
+            // is removed when it reaches zero.
             if (_pokeEquipInfos[n].EquipTag == equipTag && _pokeEquipInfos[n].Level == lv && _pokeEquipInfos[n].Num > 0)
             {
                 _pokeEquipInfos[n].Num--;
@@ -1127,6 +1126,7 @@ public class PlayerInfo : PlayerBaseInfo
                 {
                     _pokeEquipInfos.RemoveAt(n);
                 }
+                break;
             }
         }
     }
@@ -1157,7 +1157,7 @@ public class PlayerInfo : PlayerBaseInfo
     public void NotifyComoleteRank(int levelTag, int rank)
     {
         // Records the rank on every matching level entry, and then appends the level this one
-        // unlocks. Clearing the same level twice therefore adds that unlock again as a duplicate.
+        // unlocks when no record for it exists yet.
         for (int i = 0; i < _missionRecodeInfo.Count; i++)
         {//完成当前副本
             if (_missionRecodeInfo[i].LevelTag == levelTag)
@@ -1169,7 +1169,10 @@ public class PlayerInfo : PlayerBaseInfo
         var info = SigMMissionConfig.Ins.GetSigMissionInfobyTag(levelTag);
         if (info != null && info.UnlockMission > 0)
         {
-            _missionRecodeInfo.Add(new MissionRecodeInfo(info.UnlockMission, 0, false, false));
+            if (!_missionRecodeInfo.Exists(r => r.LevelTag == info.UnlockMission))
+            {
+                _missionRecodeInfo.Add(new MissionRecodeInfo(info.UnlockMission, 0, false, false));
+            }
             //添加解锁的徽章缓存
             int preBadge = SigMLegueConfig.Ins.GetMissionBelongBadge(levelTag);
             int nextBadge = SigMLegueConfig.Ins.GetMissionBelongBadge(info.UnlockMission);
@@ -1200,14 +1203,20 @@ public class PlayerInfo : PlayerBaseInfo
         {
             if (info.UnlockBeginerTag > 0)
             {
-                // The unlock tags are appended without checking for duplicates. Unlike
+                // The unlock tags are appended only when no record for them exists yet. Unlike
                 // NotifyComoleteRank, this caches the badge even when it is the same as the
                 // current one or 0.
-                _beginnerRecodeInfo.Add(new BeginnerRecodeInfo(info.UnlockBeginerTag, 0));
+                if (!_beginnerRecodeInfo.Exists(r => r.BeginnerTag == info.UnlockBeginerTag))
+                {
+                    _beginnerRecodeInfo.Add(new BeginnerRecodeInfo(info.UnlockBeginerTag, 0));
+                }
             }
             if (info.UnlockMissionTag > 0)
             {
-                _missionRecodeInfo.Add(new MissionRecodeInfo(info.UnlockMissionTag, 0, false, false));
+                if (!_missionRecodeInfo.Exists(r => r.LevelTag == info.UnlockMissionTag))
+                {
+                    _missionRecodeInfo.Add(new MissionRecodeInfo(info.UnlockMissionTag, 0, false, false));
+                }
                 //添加徽章解锁缓存
                 SingModeManager.Ins.CacheUnlockBadge = SigMLegueConfig.Ins.GetMissionBelongBadge(info.UnlockMissionTag);
             }
@@ -1345,10 +1354,9 @@ public class PlayerInfo : PlayerBaseInfo
         RankSeasonTotalScore = (int)baseInfo.matchmaking_total_score;//当前玩家本赛季天梯赛总积分
         DailyFirstWinRewardStatus = (int)baseInfo.daily_first_win_reward_status;//当日首胜奖励状态
         Singleton<RankModel>.Instance.RankIncreaseExp = (int)baseInfo.reward_exp;//当前天梯赛所能获取的总经验值
-        // float.Parse uses the current culture, so a decimal point in the server string can fail
-        // to parse in a locale that uses commas. Malformed text throws before the multiplier list
-        // is refreshed.
-        Singleton<RankModel>.Instance.RankExtraProportion = float.Parse(baseInfo.target_propertion);//限时倍率
+        // The server string is parsed with the invariant culture. Malformed text throws before the
+        // multiplier list is refreshed.
+        Singleton<RankModel>.Instance.RankExtraProportion = float.Parse(baseInfo.target_propertion, System.Globalization.CultureInfo.InvariantCulture);//限时倍率
         // The multiplier list is replaced only when the field is present; otherwise the old list
         // is kept.
         if (baseInfo.HasProportion_list)
