@@ -70,14 +70,14 @@ public class PokemonInfo
 		PokemonAwakeScore = info.PokemonAwakeScore;
 	}
 	/// <summary>
-	/// Here the rank argument goes into PokemonStrenth and PokemonRank stays 0; the skill list is
+	/// Here the rank argument goes into PokemonRank and PokemonStrenth stays 0; the skill list is
 	/// kept by reference and PokemonEquipInfos stays null.
 	/// </summary>
 	public PokemonInfo(int tag, int lv, int rank, List<PokemonSkillInfo> skills)
 	{
 		PokemonTag = tag;
 		PokeLevel = lv;
-		PokemonStrenth = rank;
+		PokemonRank = rank;
 		PokemonSkillInfos = skills;
 	}
 	/// <summary>
