@@ -242,6 +242,7 @@ public class PockAwakePanelNew : BaseUI
 
         bool isAwakeScore = false;
         BtnAwake.gameObject.SetActive(false);
+        BtnAwake.interactable = true;
 
         List<int> allScore = PockmonAwakeScoreConfig.Ins.GetAllScores();
         int curOpenAweake = PockmonAwakeScoreConfig.Ins.GetAwakeScoreByAwakeLv(PockmonManager.Ins.CurSltPokeInfo().PokeAwake);
