@@ -37,8 +37,8 @@ public class PockAwakeTextItem : BaseUI
         List<PokemonSkillInfo> skills = PockmonManager.Ins.PR.CurPokeInfo.PokemonSkillInfos;
         PokemonSkillInfo skillInfo = null;
         for (int i = 0; i < skills.Count; i++) {
-            // tarInt2 holds the skill tag; if the creature lacks that skill, the previous body
-            // text is kept.
+            // tarInt2 holds the skill tag; if the creature lacks that skill, the body text is
+            // cleared.
             if (skills[i].SkillTag == desObj.tarInt2) {
                 skillInfo = skills[i];
                 break;
@@ -53,6 +53,8 @@ public class PockAwakeTextItem : BaseUI
              
         if (skillInfo != null) {
             TextContent.text = GetSkillDes(desObj, skillInfo, isGreyMode);
+        } else {
+            TextContent.text = string.Empty;
         }
  
     }
@@ -72,14 +74,19 @@ public class PockAwakeTextItem : BaseUI
         foreach (Match da in mat) {
             string tarStr = da.Value;
             string modifyStr = da.Value;
-            // Only the first colon splits key from modifier, so a placeholder with two modifiers
-            // keeps both in modifyStr, matches no case and keeps the defaults.
+            // The first colon splits key from modifier. A second modifier, the up/down one after a
+            // card type, is taken as lastValArg and the first goes through the switch.
             int index = da.Value.IndexOf(':');
             int lastValType = 0;
             string lastValArg = string.Empty;
             if (index != -1) {
                 tarStr = tarStr.Substring(0, index);
                 modifyStr = modifyStr.Substring(index + 1, modifyStr.Length - index - 1);
+                int argIndex = modifyStr.IndexOf(':');
+                if (argIndex != -1) {
+                    lastValArg = modifyStr.Substring(argIndex + 1);
+                    modifyStr = modifyStr.Substring(0, argIndex);
+                }
             }
             // Letter modifiers pick a damage kind index (N=1 to I=8, others 0); the U/D pairs
             // choose whether the value is shown as stored or negated.
