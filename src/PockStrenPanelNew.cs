@@ -77,7 +77,9 @@ public class PockStrenPanelNew : BaseUI
             
             // The server decides the upgrade; the local check above only avoids a request that
             // would fail.
-            PockmonManager.Ins.RPCGenerUpgradePokemonStrength(PockmonManager.Ins.PR.CurPokeInfo.PokemonTag, new RpcRspHandler(delegate (Sproto.SprotoTypeBase arg)
+            var sentTag = PockmonManager.Ins.PR.CurPokeInfo.PokemonTag;
+            var sentCost = costInfo;
+            PockmonManager.Ins.RPCGenerUpgradePokemonStrength(sentTag, new RpcRspHandler(delegate (Sproto.SprotoTypeBase arg)
             { 
                 var res = arg as SprotoType.c2s.general_upgrade_pokemon_strength.response;
 
@@ -89,12 +91,12 @@ public class PockStrenPanelNew : BaseUI
                     // Local coins, items and level change only once the effect reaches its finish
                     // event, so the panel redraws after the animation and not under it.
                     PlayStrenthEft(delegate() {
-                        // These reads use costInfo when the effect ends, not when the request was
-                        // sent, so a refresh in between changes the amounts applied.
-                        InfoManager.Instance.CurPlayerInfo.SetCopper(costInfo.GetIconCost().ItemCount,false,false);
-                        InfoManager.Instance.CurPlayerInfo.SetPlayerItem(costInfo.GetAnotherCost().ItemTag,costInfo.GetAnotherCost().ItemCount, false, true);
+                        // These reads use the cost and creature taken when the request was sent,
+                        // so a refresh in between does not change the amounts applied.
+                        InfoManager.Instance.CurPlayerInfo.SetCopper(sentCost.GetIconCost().ItemCount,false,false);
+                        InfoManager.Instance.CurPlayerInfo.SetPlayerItem(sentCost.GetAnotherCost().ItemTag,sentCost.GetAnotherCost().ItemCount, false, true);
 
-                        InfoManager.Instance.CurPlayerInfo.AddPokeStrenth(PockmonManager.Ins.CurSltPokeInfo().PokemonTag);
+                        InfoManager.Instance.CurPlayerInfo.AddPokeStrenth(sentTag);
                     });
                 }
             }));
