@@ -66,8 +66,9 @@ public class PockmonAwakePanel : BaseUI {
                             ele.AutoUnActive = false;
                             ele.AutoActive = true;
                             ele.BeforeFinsihEventTriggerTime = 0.4f;
-                            // A listener is added on every successful awaken and never removed
-                            // here, so repeated awakenings stack listeners on the same effect.
+                            // Listeners from earlier awakenings are cleared before one is added
+                            // for this awakening.
+                            ele.BeforeFinsihEvent.RemoveAllListeners();
                             ele.BeforeFinsihEvent.AddListener((x) => {
                                 InfoManager.Instance.CurPlayerInfo.PokeAwake(PockmonManager.Ins.CurSltPokeInfo().PokemonTag);
                                 
