@@ -353,15 +353,15 @@ public class PockmonManager : Manager
             int anoNum = anoitemInfo == null ? 0 : anoitemInfo.ItemNum;
             bool isAnoM = anoNum >= costlist.GetAnotherCost().ItemCount;
             bool isMonEnable = false;
-            // Item tag 1 is compared against Copper. For any other tag, isMonEnable stays false
-            // and the upgrade is refused.
+            // Item tag 1 is compared against Copper and item tag 2 against Gold. For any other
+            // tag, isMonEnable stays false and the upgrade is refused.
             if (costlist.GetIconCost().ItemTag == 1)
             {
                 isMonEnable = InfoManager.Instance.CurPlayerInfo.Copper >= costlist.GetIconCost().ItemCount;
             }
-            else if (costlist.GetIconCost().ItemTag == 1)
+            else if (costlist.GetIconCost().ItemTag == 2)
             {
-                isMonEnable = InfoManager.Instance.CurPlayerInfo.Copper >= costlist.GetIconCost().ItemCount;
+                isMonEnable = InfoManager.Instance.CurPlayerInfo.Gold >= costlist.GetIconCost().ItemCount;
             }
             // Besides costs, the skill level must stay strictly below both the player level and
             // 60. At player level 30, a skill stops at 29.
@@ -390,9 +390,9 @@ public class PockmonManager : Manager
             {
                 isMonEnable = InfoManager.Instance.CurPlayerInfo.Copper >= costlist.GetIconCost().ItemCount;
             }
-            else if (costlist.GetIconCost().ItemTag == 1)
+            else if (costlist.GetIconCost().ItemTag == 2)
             {
-                isMonEnable = InfoManager.Instance.CurPlayerInfo.Copper >= costlist.GetIconCost().ItemCount;
+                isMonEnable = InfoManager.Instance.CurPlayerInfo.Gold >= costlist.GetIconCost().ItemCount;
             }
             // Breaking has no player-level limit, only the 60 cap.
             enable = isAnoM && isMonEnable && info.SkillLevel < 60;
@@ -520,10 +520,16 @@ public class PockmonManager : Manager
                     isQItemComp = curProgrss >= maxprogress;
                     break;
                 case 2:
-                    // The skill level is looked up on the creature currently open in the panel
-                    // through PR, not on pokeInfo. The panel must be showing that creature, and
-                    // the skill must exist on it, or this throws.
-                    int skillLv = GetPokeSkillInfoByTag(qItemData.LimitSkill[0].tarInt).SkillLevel;
+                    // The skill level is looked up on pokeInfo. A skill it lacks counts as level 0.
+                    int skillLv = 0;
+                    for (int k = 0; k < pokeInfo.PokemonSkillInfos.Count; k++)
+                    {
+                        if (pokeInfo.PokemonSkillInfos[k].SkillTag == qItemData.LimitSkill[0].tarInt)
+                        {
+                            skillLv = pokeInfo.PokemonSkillInfos[k].SkillLevel;
+                            break;
+                        }
+                    }
                     isQItemComp = skillLv >= qItemData.LimitSkill[0].tarInt2;
                     break;
                 case 3:
@@ -539,7 +545,7 @@ public class PockmonManager : Manager
                         {
                             int tempNum = 0;
                             // Cost tag 2 is read from Gold and tag 1 from Copper. Any other tag is
-                            // read from the bag and assumes the item is present.
+                            // read from the bag, and a missing item counts as zero.
                             if (qItemData.CostItems[j].ItemTag == 2)
                             {
                                 tempNum = InfoManager.Instance.CurPlayerInfo.Gold;
@@ -550,7 +556,8 @@ public class PockmonManager : Manager
                             }
                             else
                             {
-                                tempNum = InfoManager.Instance.CurPlayerInfo.GetPlayerItem(qItemData.CostItems[j].ItemTag).ItemNum;
+                                PlayerItemInfo costItem = InfoManager.Instance.CurPlayerInfo.GetPlayerItem(qItemData.CostItems[j].ItemTag);
+                                tempNum = costItem == null ? 0 : costItem.ItemNum;
                             }
                             // Each cost is checked on its own. The first shortfall stops the loop
                             // with enableCost false.
@@ -724,6 +731,11 @@ public class PockmonManager : Manager
                 {
                     str = str.Substring(0, index);
                     key = key.Substring(index + 1);
+                    int suffixIndex = key.IndexOf(':');
+                    if (suffixIndex != -1)
+                    {
+                        key = key.Substring(0, suffixIndex);
+                    }
                 }
                 // The card-type cases choose which damage column the typed getters read. The
                 // adjust cases only set ajust, which this method never reads afterwards, so they
@@ -924,6 +936,11 @@ public class PockmonManager : Manager
             {
                 str = str.Substring(0, index);
                 key = key.Substring(index + 1);
+                int suffixIndex = key.IndexOf(':');
+                if (suffixIndex != -1)
+                {
+                    key = key.Substring(0, suffixIndex);
+                }
             }
             switch (key)
             {
@@ -975,9 +992,9 @@ public class PockmonManager : Manager
             }
 
             EquipmentConfigData temData = EquipmentDataConfig.Ins.GetEquipConfigByTagLv(info.EquipTag, info.Level);
-            // The next-level row is fetched even when isMaxLv is true. Only the formatting below
-            // skips its values.
-            EquipmentConfigData nextData = EquipmentDataConfig.Ins.GetEquipConfigByTagLv(info.EquipTag, info.Level + 1);
+            // At max level the current row stands in for the next-level row, and the formatting
+            // below skips its values.
+            EquipmentConfigData nextData = isMaxLv ? temData : EquipmentDataConfig.Ins.GetEquipConfigByTagLv(info.EquipTag, info.Level + 1);
 
             string temValue = string.Empty;
             switch (str)

@@ -58,6 +58,12 @@ public class PokeTextItem : BaseUI
             if (index != -1) {
                 typeStr = typeStr.Substring(0, index);
                 curStr = curStr.Substring(index + 1);
+                // A second suffix, the up/down one after a damage type, goes to subTypeStr.
+                int subIndex = curStr.IndexOf(':');
+                if (subIndex != -1) {
+                    subTypeStr = curStr.Substring(subIndex + 1);
+                    curStr = curStr.Substring(0, subIndex);
+                }
             }
             // A single letter picks the typeIndex passed to the damage lookups. H, G and Null
             // leave it at 0. The up/down suffixes only set subTypeStr, which decides the sign in
@@ -279,6 +285,12 @@ public class PokeTextItem : BaseUI
             if (index != -1) {
                 typeStr = typeStr.Substring(0, index);
                 curStr = curStr.Substring(index + 1);
+                // A second suffix, the up/down one after a damage type, goes to subTypeStr.
+                int subIndex = curStr.IndexOf(':');
+                if (subIndex != -1) {
+                    subTypeStr = curStr.Substring(subIndex + 1);
+                    curStr = curStr.Substring(0, subIndex);
+                }
             }
             switch (curStr) {
                 case "N"://伤害类型

@@ -232,8 +232,8 @@ public class SkillDesItemNew : BaseUI
         {
             string keysStr = mh.Value;
             string paramsStr = mh.Value;
-            // Only the first ':' splits key from parameter. With more than one suffix, paramsStr
-            // keeps the later ones (for example "N:HU") and matches no case.
+            // The first ':' splits key from parameter; a second suffix (for example the HU of
+            // "N:HU") goes to specialmdfStr.
             int index = mh.Value.IndexOf(':');
             int dmgtype = 0;
             string specialmdfStr = string.Empty;
@@ -242,6 +242,12 @@ public class SkillDesItemNew : BaseUI
             {
                 keysStr = keysStr.Substring(0, index);
                 paramsStr = paramsStr.Substring(index + 1);
+                int subIndex = paramsStr.IndexOf(':');
+                if (subIndex != -1)
+                {
+                    specialmdfStr = paramsStr.Substring(subIndex + 1);
+                    paramsStr = paramsStr.Substring(0, subIndex);
+                }
             }
 
             // "F" maps to 5 and "T" maps to 4, which follows the numbering used by the damage
