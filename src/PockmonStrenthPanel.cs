@@ -174,13 +174,13 @@ public class PockmonStrenthPanel : BaseUI
             TextGoldCost2.text = string.Format("{0}/{1}", InfoManager.Instance.CurPlayerInfo.Gold, costInfo.GetIconCost().ItemCount);
             if (ImageAnoCost)
             {
-                // Both cost images take the icon of the gold cost entry, not the material entry.
-                ImageAnoCost.sprite = GenericResourceManager.Instance.GetSysItemIcon(costInfo.GetIconCost().ItemTag); //练度材料
+                // Both cost images take the icon of the material cost entry.
+                ImageAnoCost.sprite = GenericResourceManager.Instance.GetSysItemIcon(costInfo.GetAnotherCost().ItemTag); //练度材料
             }
 
             if (ImageAnoCost2)
             {
-                ImageAnoCost2.sprite = GenericResourceManager.Instance.GetSysItemIcon(costInfo.GetIconCost().ItemTag); //练度材料
+                ImageAnoCost2.sprite = GenericResourceManager.Instance.GetSysItemIcon(costInfo.GetAnotherCost().ItemTag); //练度材料
             }
 
             PlayerItemInfo p = InfoManager.Instance.CurPlayerInfo.GetPlayerItem(costInfo.GetAnotherCost().ItemTag);
@@ -478,18 +478,17 @@ public class PockmonStrenthPanel : BaseUI
         {
             if (info.CurValue.DmgModifyValus[i].dmgType > 0)
             {
-                // The switch reads DmgListValues at the same index as DmgModifyValus, so both
-                // lists are indexed together; only type 1 adds a line.
-                switch (info.CurValue.DmgListValues[i].dmgType)
+                // The switch reads the modify entry's own type; only type 1 adds a line.
+                switch (info.CurValue.DmgModifyValus[i].dmgType)
                 {
                     case 1:
                         {
-                            if (info.CurValue.DmgListValues[i].dmg > 0)
+                            if (config.GetDmgModifyByType(info.CurValue, info.CurValue.DmgModifyValus[i].dmgType) > 0)
                             {
                                 strenHp = new StrIntObj(config.GetDmgModifyByType(info.CurValue, info.CurValue.DmgModifyValus[i].dmgType), PockmonManager.Ins.dmgModifyText_add);
                                 valule.Add(strenHp);
                             }
-                            else if (info.CurValue.DmgListValues[i].dmg < 0)
+                            else if (config.GetDmgModifyByType(info.CurValue, info.CurValue.DmgModifyValus[i].dmgType) < 0)
                             {
                                 // Negative modifiers are shown as a positive number with the
                                 // reduce text.
@@ -547,9 +546,9 @@ public class PockmonStrenthPanel : BaseUI
             if (info.CurValue.SputteringDmgListValus[i].dmgType > 0)
             {
                 string strj = string.Empty;
-                // The label is chosen from DmgListValues at this index; only type 1 has a label,
+                // The label is chosen from the sputtering entry's own type; only type 1 has a label,
                 // other types get an empty label.
-                switch (info.CurValue.DmgListValues[i].dmgType)
+                switch (info.CurValue.SputteringDmgListValus[i].dmgType)
                 {
                     case 1:
                         {
