@@ -69,9 +69,9 @@ public class PokeEvolvePanel : BaseUI
                                     // 0.6 s delays hiding the effect, so it is hidden around the
                                     // time the effect finishes.
                                     ele.BeforeFinsihEventTriggerTime = 0.6f;
-                                    // A listener is added on every successful evolve and none is
-                                    // ever removed here, so each evolve adds another listener to
-                                    // the same effect.
+                                    // Listeners from earlier evolves are cleared first, so only one
+                                    // listener is attached to the effect at a time.
+                                    ele.BeforeFinsihEvent.RemoveAllListeners();
                                     ele.BeforeFinsihEvent.AddListener((eftEle) =>
                                     {
                                         //更新进化等级
