@@ -342,7 +342,7 @@ public class ActionUtil
     
     /// <summary>
     /// FashuTar 0 puts one effect on each live target: FashuEffectPos 0 at the target origin, 1 at
-    /// the model offset plus the Fashu offsets. FashuTar 1 and 2 use the own or enemy stroke effect
+    /// the target origin plus the model offset and the Fashu offsets. FashuTar 1 and 2 use the own or enemy stroke effect
     /// point. Other values show nothing.
     /// </summary>
     public void CheckHasFashuEffect(List<SpringDetail> detail)
@@ -381,9 +381,9 @@ public class ActionUtil
                             if (!detail[i].PokeInfo.IsDeath)
                             {
                                 BattleEffectAndAniConfig effOffset = BattleManager.Instance.Controller.AniConfig.GetAniConfigByID(BattleUtil.Instance.GetPokeMoidleID(detail[i].PokeInfo));
-                                // This position is built from the model offset and config only,
-                                // not from the target's world position.
-                                Vector3 pos = new Vector3(effOffset.ModleOffset.x + _sklAndEftConfig.FashuOftX, effOffset.ModleOffset.y + _sklAndEftConfig.FashuOftY, effOffset.ModleOffset.z + _sklAndEftConfig.FashuOftZ);
+                                // The configured offsets are added to the target's position, so
+                                // every living target gets its own effect.
+                                Vector3 pos = new Vector3(detail[i].OriginTrans.position.x + effOffset.ModleOffset.x + _sklAndEftConfig.FashuOftX, detail[i].OriginTrans.position.y + effOffset.ModleOffset.y + _sklAndEftConfig.FashuOftY, detail[i].OriginTrans.position.z + effOffset.ModleOffset.z + _sklAndEftConfig.FashuOftZ);
                                 try
                                 {
                                     BattleEffectElement eft = _controller.EffectController.ShowEffect(effNum, pos);

@@ -167,9 +167,8 @@ public class PokeLocalAction
             // Non-running skills aim at the enemy slot with index 1, so EnermySprings needs at
             // least two entries.
             Vector3 toPos = _controller.BattleArea.EnermySprings[1].OriginTrans.position;
-            // This faces the run position left over from the previous skill, since _toPos is only
-            // reassigned on the next line.
-            formD.SelfRootTrans.LookAt(_toPos);
+            // Faces the new target point before the run position is derived from it.
+            formD.SelfRootTrans.LookAt(toPos);
             _toPos = new Vector3(toPos.x + _sklAndEftConfig.RunToOffset, toPos.y, toPos.z);
             LookTrans = _controller.BattleArea.EnermySprings[1].OriginTrans;
         }
@@ -280,11 +279,10 @@ public class PokeLocalAction
                         {
                             if (!detail[i].PokeInfo.IsDeath)
                             {
-                                // This offset is built from config values only, not from the
-                                // target's position, so every living target gets an effect at the
-                                // same spot and only the facing differs.
-                                Vector3 oft = new Vector3(_curParSkillItem.ModleOffset.x+_sklAndEftConfig.FashuOftX, _curParSkillItem.ModleOffset.y + _sklAndEftConfig.FashuOftY,
-                                    _curParSkillItem.ModleOffset.z + _sklAndEftConfig.FashuOftZ);
+                                // The configured offsets are added to the target's position, so
+                                // every living target gets its own effect.
+                                Vector3 oft = new Vector3(detail[i].OriginTrans.position.x + _curParSkillItem.ModleOffset.x+_sklAndEftConfig.FashuOftX, detail[i].OriginTrans.position.y + _curParSkillItem.ModleOffset.y + _sklAndEftConfig.FashuOftY,
+                                    detail[i].OriginTrans.position.z + _curParSkillItem.ModleOffset.z + _sklAndEftConfig.FashuOftZ);
                                 BattleEffectElement eftElement = _controller.EffectController.ShowEffect(eftNum, oft);
                                 eftElement.gameObject.transform.LookAt(detail[i].OriginTrans,Vector3.up);
                             }
@@ -470,10 +468,9 @@ public class PokeLocalAction
         }
        
 
-        // The to-offset is added a second time on top of toPos1. For example with target x 4 and
-        // LujingToOftX 1, the end x is 6.
-        Vector3 toPos2 = new Vector3(toPos1.x + _sklAndEftConfig.LujingToOftX, toPos1.y + _sklAndEftConfig.LujingToOftY,
-            toPos1.z + _sklAndEftConfig.LujingToOftZ);
+        // toPos1 already includes the to-offset. For example with target x 4 and
+        // LujingToOftX 1, the end x is 5.
+        Vector3 toPos2 = toPos1;
         // The passed cacheGO is only a parameter, so assigning it here does not update the
         // _curBallistGO fields.
         cacheGO = _controller.EffectController.ShowEffect(eftNum, _curFromDetail.OriginTrans).gameObject;
