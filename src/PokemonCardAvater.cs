@@ -242,6 +242,12 @@ public class PokemonCardAvater : BaseUI
                         });
 
             TextLockDes.gameObject.transform.parent.gameObject.SetActive(false);
+            UnlockNormalDamageMask.SetActive(false);
+            UnlockNoramlHealMask.SetActive(false);
+            UnlockNoramlNoneMask.SetActive(false);
+            UnlockStrokeNoneMask.SetActive(false);
+            UnlockStrokeDamageMask.SetActive(false);
+            UnlockStrokeHealMask.SetActive(false);
             // Locked card: exactly one of the six masks is chosen from skill type and which of the
             // damage/heal boxes ended up active above, so this must run after that step.
             if (info.SkillLevel <= 0)
