@@ -192,9 +192,8 @@ public class PokemonObject : BaseUI
             CurUnlockSlider.value = (float)curItemCount / (float)unLockCount;
 
             TextSliderDes.text = string.Format("{0}/{1}", curItemCount, unLockCount);
-            // Only an exact match counts as ready here; 12 of 10 items is not ready on this card,
-            // although the panel's sort uses >=.
-            unlockConditionMet = unLockCount == curItemCount;
+            // Holding at least the needed count counts as ready here, as in the panel's sort (>=).
+            unlockConditionMet = curItemCount >= unLockCount;
         }
 
         LeveParGO.SetActive(hasUnlock);
