@@ -130,7 +130,7 @@ public class PokemonPanel : BaseUI
                 // These are shared material assets, so every card using them gets the same bounds,
                 // last write wins.
                 Material mt = cacheObjs[i].AllMater[j];
-                mt.SetFloat("_Minx", minX);
+                mt.SetFloat("_MinX", minX);
                 mt.SetFloat("_MinY", minY);
 
                 mt.SetFloat("_MaxX", maxX);
