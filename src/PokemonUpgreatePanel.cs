@@ -889,7 +889,10 @@ public class PokemonUpgreatePanel : BaseUI
 
 		// UpdatePanel already refreshes effects when shown; this call also refreshes them when the
 		// panel is hidden.
-		this.UpdateTglEftState();
+		if (this._curPokeInfo != null)
+		{
+			this.UpdateTglEftState();
+		}
 
 		return null;
 	}
