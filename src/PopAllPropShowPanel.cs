@@ -88,10 +88,10 @@ public class PopAllPropShowPanel : BasePopupPanel {
 
     public override void Show(bool show, params object[] args) {
         if (show) {
-            firstSortType = PropSortType.kName;
-            secSortType = PropSortType.kUp;
-            // Both toggles are set to off, but the sort fields above are set to name and
-            // high-to-low. If the toggles were already off, no listener fires and the fields keep
+            firstSortType = PropSortType.kLevel;
+            secSortType = PropSortType.kDown;
+            // Both toggles are set to off, and the sort fields above are set to match: level and
+            // low-to-high. If the toggles were already off, no listener fires and the fields keep
             // those values.
             TglNameOrLv.isOn = false;
             TglUpOrDown.isOn = false;
