@@ -352,6 +352,7 @@ public class PopCardUpPanelNew : BaseUI
         BtnBreakView.gameObject.SetActive(false);
         _breakViewState = false;
         SkillDesLayout.parent.gameObject.SetActive(true);
+        RewardLayout.gameObject.SetActive(true);
 
         // The avatar card is created once and reused for every later skill shown in this panel.
         if (_cacheAvar == null)
@@ -511,9 +512,9 @@ public class PopCardUpPanelNew : BaseUI
             // Reaching the player level shows the limit block in place of the normal block.
             // Special cards never show the normal block.
             bool playerLimit = info.SkillLevel >= InfoManager.Instance.CurPlayerInfo.GetPlayerLv();
-            OprPlayerLvLimit.SetActive(playerLimit);
+            OprPlayerLvLimit.SetActive(playerLimit && info.SkillLevel != 60);
             OprNormal.SetActive(!playerLimit);
-            if (!isNormalType)
+            if (!isNormalType || info.SkillLevel == 60)
             {
                 OprNormal.SetActive(false);
             }
@@ -664,8 +665,11 @@ public class PopCardUpPanelNew : BaseUI
                 upgradeEft = EftUpOrange;
                 break;
             default:
-                // An unknown rarity returns before the handler is queued, so the caller's callback
-                // is dropped.
+                // An unknown rarity plays no effect and runs the caller's callback at once.
+                if (handler != null)
+                {
+                    handler();
+                }
                 return;
         }
         // Each call makes a new effect instance under EftTrans. The effect is set to turn itself
