@@ -63,6 +63,8 @@ public class PopCardUpgratePanel : BasePopupPanel
     private PokemonCardUpCostInfo upInfos;
 
     private List<PokeTextItem> _cacheTextItems = new List<PokeTextItem>();
+
+    private bool _closedOnRefresh;
     #endregion
 
     #region 事件方法
@@ -89,7 +91,12 @@ public class PopCardUpgratePanel : BasePopupPanel
         if (show && args!=null)
         {
             PokemonSkillInfo info = args[0] as PokemonSkillInfo;
+            _closedOnRefresh = false;
             UpdatePopUpgratePanel(info);
+            if (_closedOnRefresh)
+            {
+                return;
+            }
 
             EftTrans.localScale = Vector3.one * EftScale;
 
@@ -245,6 +252,7 @@ public class PopCardUpgratePanel : BasePopupPanel
 
                     //关闭自己
                     EventDispatcher.Instance.DispatchEvent((int)EventEnum.ePopCardUpgratePanelClosed);
+                    _closedOnRefresh = true;
                     Show(false);
                 }
             }
@@ -335,6 +343,7 @@ public class PopCardUpgratePanel : BasePopupPanel
         GameObject starGo = GetEftStartGO(curParVal.SkillBaseValueList[0].Rarity);
         if (starGo ==null)
         {
+            BlaclGO.SetActive(false);
             return;
         }
 
@@ -394,7 +403,7 @@ public class PopCardUpgratePanel : BasePopupPanel
     }
 
     /// <summary>
-    /// Any rarity outside 1 to 4 returns at once and the handler never runs.
+    /// Any rarity outside 1 to 4 runs the handler at once with no effect.
     /// </summary>
     void PlayCardUpEft(int rarity,System.Action handler)
     {
@@ -424,6 +433,10 @@ public class PopCardUpgratePanel : BasePopupPanel
                 break;
 
             default:
+                if (handler != null)
+                {
+                    handler();
+                }
                 return;
         }
 
