@@ -52,6 +52,7 @@ public class PopPropUpgratePanel : BasePopupPanel
             sysItemList.Add(CacheShowItem1.CacheInfo.EquipTag);
             sysItemList.Add(CacheShowItem2.CacheInfo.EquipTag);
 
+            var upInfo = _cacheinfo;
             switch (_curUpgrateType)
             {
                 case PropUpgrateType.FromEquip:
@@ -71,7 +72,7 @@ public class PopPropUpgratePanel : BasePopupPanel
 
                                 // The material infos are read here, after the delay; resetting the
                                 // material slots before this point would pass null.
-                                InfoManager.Instance.CurPlayerInfo.UpdatePokeEquipedEquipment(PockmonManager.Ins.PR.CurPokeInfo.PokemonTag, _cacheinfo.Index, CacheShowItem1.CacheInfo, CacheShowItem2.CacheInfo);
+                                InfoManager.Instance.CurPlayerInfo.UpdatePokeEquipedEquipment(PockmonManager.Ins.PR.CurPokeInfo.PokemonTag, upInfo.Index, CacheShowItem1.CacheInfo, CacheShowItem2.CacheInfo);
 
                                 // Clearing the cached info before hiding keeps the later hide path
                                 // from acting on an item that has already been upgraded.
@@ -99,7 +100,7 @@ public class PopPropUpgratePanel : BasePopupPanel
                             PlayUpEftAni(() =>
                             {
                                 PockmonManager.Ins.ResetEquipInUpState();
-                                InfoManager.Instance.CurPlayerInfo.UpdatePokeBagEquipment(_cacheinfo.EquipTag, _cacheinfo.Level, CacheShowItem1.CacheInfo, CacheShowItem2.CacheInfo);
+                                InfoManager.Instance.CurPlayerInfo.UpdatePokeBagEquipment(upInfo.EquipTag, upInfo.Level, CacheShowItem1.CacheInfo, CacheShowItem2.CacheInfo);
                                 PockmonManager.Ins.PR._propUpgratePanel.Cacheinfo = null;
                                 Show(false);
                             });
