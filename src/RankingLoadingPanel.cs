@@ -315,7 +315,7 @@ public class RankingLoadingPanel : BaseUI
                 // New card items are created only while the list is shorter than the creatures;
                 // existing ones are updated in place, so extra items from a bigger earlier team
                 // stay shown.
-                if (playerSelfCardItems.Count < playerSelfRankInfo.PokemonList.Count)
+                if (playerSelfCardItems.Count <= i)
                 {
                     selfRankItem = ItemManager.Instance.CreateRankingLoadingCardItem(item, RankPokePrefab, PokeSelfLayout);
                     playerSelfCardItems.Add(selfRankItem);
@@ -368,7 +368,7 @@ public class RankingLoadingPanel : BaseUI
 
             item.IsSelf = false;
 
-            if (playerEnemyCardItems.Count < playerEnemyRankInfo.PokemonList.Count)
+            if (playerEnemyCardItems.Count <= i)
             {
                 enemyRankItem = ItemManager.Instance.CreateRankingLoadingCardItem(item, RankPokePrefab, PokeEnemyLayout);
                 playerEnemyCardItems.Add(enemyRankItem);
