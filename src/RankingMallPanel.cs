@@ -120,7 +120,7 @@ public class RankingMallPanel : BasePopupPanel
     object UpdatePlayerInfo(string eventName, params object[] args)
     { 
         UpdatePlayerInfo();
-        if(ShopItemLayout.childCount<0)
+        if(ShopItemLayout.childCount<Singleton<RankModel>.Instance.CurRankShopInfo.Count)
         {
             return null;
         }
