@@ -60,6 +60,7 @@ public class RankingRewardPanel : BaseUI
     public GameObject RewardContNullGO; // 奖励为空
 
     private int increaseRankScore;
+    private object rewardedGameInfo; // 已发放奖励的对局
 
     #region 动画事件时间变量
 
@@ -132,6 +133,9 @@ public class RankingRewardPanel : BaseUI
         PlayerInfo info = InfoManager.Instance.CurPlayerInfo;
         RankProportionInfo proportionInfo = RankingManager.Instance.GetRankProportionInfo();
         RankPokeBallStatInfo statInfo = RankModel.Instance.CurRankPokeBallStatInfo;
+        object gameInfo = BattleManager.Instance.PrevGameCompleteInfo;
+        bool grantRewards = gameInfo == null || gameInfo != rewardedGameInfo;
+        rewardedGameInfo = gameInfo;
 
         int lastGrade = RankingManager.Instance.GetCurrentGradeByScore(RankModel.Instance.LastRankTotalScore);
         int curGrade = RankingManager.Instance.GetCurrentGradeByScore(info.RankSeasonTotalScore);
@@ -142,9 +146,9 @@ public class RankingRewardPanel : BaseUI
         CupImage.sprite = GenericResourceManager.Instance.GetCommonCupSprite(lastGrade);
         GradeDescTxt.text = GameMsgManager.GetMsg("ranking",levelName);
         IncreaseExpTxt.text = string.Format("+{0}", RankModel.Instance.RankIncreaseExp.ToString());
-        // Gives the match experience to the player every time the panel is shown, so opening it
-        // twice would grant it twice.
-        info.SetExp(RankModel.Instance.RankIncreaseExp, true);
+        // Gives the match experience to the player once per finished game.
+        if (grantRewards)
+            info.SetExp(RankModel.Instance.RankIncreaseExp, true);
 
         #endregion
 
@@ -241,18 +245,17 @@ public class RankingRewardPanel : BaseUI
                 RankingRewardPanelItem rankingRewardPanelItem = UIManager.Instance.CreateUI<RankingRewardPanelItem>(RankingRewardItemPref, RewardContainer);
                 rankingRewardPanelItem.UpdateItem(item);
 
-                if (item.ItemTag == 4)
+                if (grantRewards && item.ItemTag == 4)
                 {
-                    // Each reward is added to the player's totals while its row is built, so
-                    // rewards are granted again every time the panel is shown. Tags other than 4,
-                    // 1 and 2 are only displayed.
+                    // Each reward is added to the player's totals while its row is built, once per
+                    // finished game. Tags other than 4, 1 and 2 are only displayed.
                     InfoManager.Instance.CurPlayerInfo.SetPokeBallFragment(item.Num, true, true);
                 }
-                else if (item.ItemTag == 1)
+                else if (grantRewards && item.ItemTag == 1)
                 {
                     InfoManager.Instance.CurPlayerInfo.SetCopper(item.Num, true, true);
                 }
-                else if (item.ItemTag == 2)
+                else if (grantRewards && item.ItemTag == 2)
                 {
                     InfoManager.Instance.CurPlayerInfo.SetGold(item.Num, true, true);
                 }
