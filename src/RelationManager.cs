@@ -478,6 +478,8 @@ public class RelationManager : Manager
     public void RPCRelationInvateFriendForGame(int playerId, int cardSetId, RpcRspHandler onResponse)
     {
         var request = new SprotoType.c2s.relation_invate_friend_for_game.request();
+        request.target_id = playerId;
+        request.card_set_id = cardSetId;
         NetworkManager.Instance.SendRpcMsg<Protocol.c2s.relation_invate_friend_for_game>(request, onResponse);
     }
 
