@@ -77,14 +77,14 @@ public class ReleasePanelManager {
     /// </summary>
     public void CheckHasReleasePanel()
     {
-        // With no item reward cached, only the item description panel is hidden. The chest and
-        // group panels are hidden only when an item reward is cached and a chest reward is not.
-        if (_cacheLastReward == null)
+        // With an item reward cached, only the item description panel is hidden. The chest and
+        // group panels are hidden only when a chest reward is cached and an item reward is not.
+        if (_cacheLastReward != null)
         {
             UIManager.Instance.ShowUI<GeneralItemDescPanel>(false);
             return;
         }
-        if (_cacheLastChestReward == null)
+        if (_cacheLastChestReward != null)
         {
             UIManager.Instance.ShowUI<GeneralChestDescPanel>(false);
             UIManager.Instance.ShowUI<GeneralItemGroupDescPanel>(false);
