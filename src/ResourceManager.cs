@@ -68,7 +68,7 @@ public class ResourceManager : Manager {
 
 	public IManager Init(Action onInit)
 	{
-		SetReleaseBundleType ((ReleaseBundleType)PlayerPrefs.GetInt ("resource_cache_num", int.MaxValue));
+		SetReleaseBundleType ((ReleaseBundleType)PlayerPrefs.GetInt ("resource_cache_num", (int)ReleaseBundleType.Mid));
 		Loom.Instance.StartCoroutine (LoadInitialResource (onInit, true));
 		return base.Init ();
 	}
@@ -99,9 +99,6 @@ public class ResourceManager : Manager {
 
 	public void SetReleaseBundleType(ReleaseBundleType bundleType)
 	{
-        // The argument is overwritten here, so every call, including the one from Init with the
-        // saved PlayerPrefs value, stores and applies Mid.
-        bundleType = ReleaseBundleType.Mid;
 		_curReleaseBundleType = bundleType;
 
 		PlayerPrefs.SetInt ("resource_cache_num", (int)bundleType);
@@ -507,7 +504,7 @@ public class ResourceManager : Manager {
 
 	public void DisposeAssetBundleAsync(string bundleName, bool unloadDependens = true, bool release = false, System.Action<float> progressHandle=null, System.Action finishHandle=null)
 	{
-		Loom.RunAsync(delegate() {
+		Loom.QueueOnMainThread(delegate() {
 			
 			if (!_assetBundleCache.ContainsKey(bundleName))
 			{
@@ -529,10 +526,13 @@ public class ResourceManager : Manager {
 			
 			List<string> tempNeedUnloadDependencieList = new List<string> ();
 			tempNeedUnloadDependencieList.Add (bundleName);
-			// With unloadDependens the list is replaced by all dependencies only, so bundleName
-			// itself is not included.
+			// With unloadDependens all dependencies are added after bundleName itself.
 			if (unloadDependens)
-				tempNeedUnloadDependencieList = GetAssetBundleDependencies(bundleName, true);
+			{
+				List<string> tempDependencies = GetAssetBundleDependencies(bundleName, true);
+				if (tempDependencies != null)
+					tempNeedUnloadDependencieList.AddRange(tempDependencies);
+			}
 			
 			int unloadIndex = 0;
 			float unloadTotalCount = tempNeedUnloadDependencieList.Count;
