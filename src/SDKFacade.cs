@@ -62,8 +62,6 @@ public class SDKFacade
     public void Logout(Action<CallbackStatus> logoutCallback)
     {
         SelvavioSDKHelper.Instance.Logout(logoutCallback);
-        if (logoutCallback != null)
-        { logoutCallback(CallbackStatus.kFail); }
     }
 
     public PaymentChannelType GetCurPaymentChannel()
