@@ -276,7 +276,7 @@ public class SceneManager : Manager
         // run there.
         Loom.QueueOnMainThread(() =>
         {
-            if (sceneName == "SceneConst.Scene.StartScene")
+            if (sceneName == "StartScene")
             {
                 LoadScene(sceneName);
                 return;
@@ -372,6 +372,7 @@ public class SceneManager : Manager
 
         //Load target scene's assetbundle
         bool loadSceneDone = false;
+        bool loadSceneFailed = false;
 
         yield return ResourceManager.Instance.LoadAssetBundleAsync(GetSceneBundleName(sceneName), (bundle)=> 
         {
@@ -382,14 +383,23 @@ public class SceneManager : Manager
             else
             {
                 DYLogger.LogError("Load scene bundle error! scene = " + sceneName);
+                loadSceneFailed = true;
             }
         });
 
-        // A null bundle only logs an error and leaves loadSceneDone false, so this loop keeps
-        // polling and the load never finishes while _isLoadingScene stays true.
-        while (!loadSceneDone)
+        // A null bundle logs an error and ends this load, clearing the loading state so later
+        // loads can run.
+        while (!loadSceneDone && !loadSceneFailed)
         {
             yield return new WaitForSeconds(0.1f);
+        }
+
+        if (!loadSceneDone)
+        {
+            UIManager.Instance.HideLoadingTipAnim("LoadingScene");
+            _loadingScene = "None";
+            _isLoadingScene = false;
+            yield break;
         }
 
         // These must be updated before UnloadScene runs, because UnloadScene works out which
