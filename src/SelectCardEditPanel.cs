@@ -23,7 +23,7 @@ public class SelectCardEditPanel : BasePopupPanel
 
     /// <summary>
     /// Reuses existing skill items and creates only as many as the current creature needs; extra
-    /// items from a larger earlier list stay visible.
+    /// items from a larger earlier list are hidden.
     /// </summary>
     public override void Show(bool show, params object[] args)
     {
@@ -47,7 +47,12 @@ public class SelectCardEditPanel : BasePopupPanel
                         skillConfig, SelectCardPrefab, SelectCardContainer);
                     selectCardItems.Add(item);
                 }
+                selectCardItems[i].gameObject.SetActive(true);
                 selectCardItems[i].UpdateItem(skillConfig);
+            }
+            for (int i = skillInfoCount; i < selectCardItems.Count; i++)
+            {
+                selectCardItems[i].gameObject.SetActive(false);
             }
         }
     }
