@@ -245,8 +245,14 @@ public class SelectParaEditPanel : BasePopupPanel
                 if (tempToggle.isOn) UpdateChangePanel(tempTogItem.SkillID);
             });
         }
-        // Turning the first toggle on fires its listener, which loads that skill into the inputs.
-        _selTogItemList[0].SwitchToggle.isOn = true;                    //第一个默认选择
+        for (int i = 0; i < _selTogItemList.Count; i++)
+            _selTogItemList[i].gameObject.SetActive(i < skillIDList.Count);
+        // Turning the first toggle on fires its listener, which loads that skill into the inputs;
+        // if it is already on, the skill is loaded directly.
+        if (_selTogItemList[0].SwitchToggle.isOn)
+            UpdateChangePanel(_selTogItemList[0].SkillID);
+        else
+            _selTogItemList[0].SwitchToggle.isOn = true;                    //第一个默认选择
     }
 
     /// <summary>
