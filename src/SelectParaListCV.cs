@@ -48,6 +48,10 @@ public class SelectParaListCV : BaseUI
                 DmgDetailTextArray[i].text = oldCDList[i].damage.ToString();
             }
         }
+        for (int i = countDmgInfo; i < DmgTypeGOArray.Length; i++)
+        {
+            DmgTypeGOArray[i].SetActive(false);
+        }
         // Stores the reference, not a copy, so UpdateEvent changes the original damage data.
         cardDmgEditList = oldCDList;
     }
@@ -64,8 +68,8 @@ public class SelectParaListCV : BaseUI
             var dmg = 0;
             var input = DmgDetailTextArray[i];
             var dmgInfo = cardDmgEditList[i];
-            // Listeners are never removed, so calling this again stacks handlers on the same
-            // inputs.
+            // Earlier runtime listeners are removed so only the current list's entries are written.
+            input.onEndEdit.RemoveAllListeners();
             input.onEndEdit.AddListener((value) =>
             {
                 var valueInput = (string)value;
