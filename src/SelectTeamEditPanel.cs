@@ -128,14 +128,15 @@ public class SelectTeamEditPanel : BasePopupPanel
         // Assumes a slot is selected; the event is only raised from OnApplyPockmonInfo while one
         // is.
         SelectTeamEditModel.Instance.CurSelectedTeamItem.PockmonHpInput.text = teamInfo.pockmonHp.ToString();
+        bool canConfirm = SelectTeamEditModel.Instance.CurSelectTeamInfos.Count >= 3;
         for (int i = 0; i < SelectTeamGOArray.Length; i++)
         {
             var item = SelectTeamGOArray[i].GetComponent<SelectTeamEditItem>();
-            // Each pass overwrites the result, so only the last slot's HasPockmonSelected counts.
-            MakeSureBtn.interactable = 
-                SelectTeamEditModel.Instance.CurSelectTeamInfos.Count >= 3
+            // Every slot's HasPockmonSelected counts toward the result.
+            canConfirm = canConfirm
                 && item.HasPockmonSelected;
         }
+        MakeSureBtn.interactable = canConfirm;
         return null;
     }
     #endregion
