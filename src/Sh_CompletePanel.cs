@@ -41,7 +41,7 @@ public class Sh_CompletePanel : BaseUI
                     Sh_Mg.Ins.DiamondNum += _curCtr.CurSltData.DiamondGetNum;
                     // Unlocks the next level, capped at the highest configured LvID: with max 10,
                     // winning level 10 keeps the value at 10.
-                    Sh_Mg.Ins.CurCanPlayLvID = _curCtr.CurSltData.LvID + 1;
+                    Sh_Mg.Ins.CurCanPlayLvID = Mathf.Max(Sh_Mg.Ins.CurCanPlayLvID, _curCtr.CurSltData.LvID + 1);
                     if (Sh_Mg.Ins.CurCanPlayLvID >= _curCtr.CurConfig.GetMaxLvID())
                     {
                         Sh_Mg.Ins.CurCanPlayLvID = _curCtr.CurConfig.GetMaxLvID();
