@@ -105,7 +105,7 @@ public class SigChildPanelNew : BasePopupPanel
                         BeginnerRecodeInfo beginnerRecode = SingModeManager.Ins.GetBeginReInfoByTag(_curSltNewPlaInfo.BeginnerTag);
                         // The level-opened guide is raised only for a beginner level that has not
                         // been completed and has no claimed reward.
-                        if (beginnerRecode.CompleteRank <= 0 && !beginnerRecode.EardClearReward)
+                        if (beginnerRecode == null || (beginnerRecode.CompleteRank <= 0 && !beginnerRecode.EardClearReward))
                         {
                             GuideManager.Instance.DispatchGuideTriggerEvent(GuideTriggerEventType.KOnPlaySingleLevel);//打开关卡
                         }
