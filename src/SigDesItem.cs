@@ -245,9 +245,9 @@ public class SigDesItem : BaseUI
             if (recInfo != null)
             {
                 // Beginner levels have only a clear reward, so every rank row checks the same
-                // flag. This test needs CompleteRank to be exactly 1, unlike the mission test
-                // below, which accepts any rank at or above the row's rank.
-                bool show = !recInfo.EardClearReward && recInfo.CompleteRank == 1;
+                // flag. Any completion rank of 1 or higher earns it, as in the mission test
+                // below.
+                bool show = !recInfo.EardClearReward && recInfo.CompleteRank >= 1;
 
                 BtnScan.gameObject.SetActive(!recInfo.EardClearReward && !show);
                 BtnFinish.gameObject.SetActive(recInfo.EardClearReward && !show);
