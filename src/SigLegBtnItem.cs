@@ -79,6 +79,8 @@ public class SigLegBtnItem : BaseUI
 
     protected virtual void OnCardClick(PointerEventData eventData)
     {
+        if (!InfoManager.Instance.CurPlayerInfo.MissionLegueInfo.Contains(CacheInfo.LegueTag))
+            return;
         _parPanel.OnLegBtnSlt(this);
     }
 }
