@@ -155,6 +155,7 @@ public class SigPanelNew : BaseUI
     /// </summary>
     public void UpdatePanel(int legTag)
     {
+        _curSltLege = legTag;
         Util.ClearChild(MapTrans);
 
         GameObject curGo = GetMapBtLegTag(legTag);
