@@ -70,7 +70,7 @@ public class SignInManager : IManager
         bool result = false;
         var lastLoginUTC = Util.GetUnixDateTime(LastSignInTime);
         var nowUTC = Util.GetUnixDateTime(Kernel.Instance.LogicTime);
-        result = (nowUTC - lastLoginUTC).Days > 1;
+        result = (nowUTC.Date - lastLoginUTC.Date).Days > 1;
         return result;
     }
 
