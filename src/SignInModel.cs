@@ -190,9 +190,9 @@ public class SignInModel : Singleton<SignInModel>
     {
         int showDay = 0;
         int maxNoticeDay = 30;
-        // Finds the first milestone not yet reached. The loop stops before the month length, so a
-        // milestone on the very last day of the month is never checked.
-        for (int i = 0; i < Util.GetMaxDayOfMonth(); i++)
+        // Finds the first milestone not yet reached. The loop runs up to and including the month
+        // length, so a milestone on the very last day of the month is also checked.
+        for (int i = 0; i <= Util.GetMaxDayOfMonth(); i++)
         {
             bool canReceive;
             if (signInTotalGifts.TryGetValue(i, out canReceive))
