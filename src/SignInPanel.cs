@@ -223,9 +223,9 @@ public class SignInPanel : BasePopupPanel
             c2s.system_earn_total_sign_reward.response retpc = rpcRsp as c2s.system_earn_total_sign_reward.response;
             if (retpc.result)
             {
-                int totalSignInDays = Singleton<SignInModel>.Instance.TotalSignInDays;
-                // When TotalSignInDays is 0 or less, 3 is used as the total.
-                Singleton<SignInModel>.Instance.CheckSignInTotalStatus(totalSignInDays <= 0 ? 3 : Singleton<SignInModel>.Instance.TotalSignInDays);//签到逻辑总天数，显示总天数
+                int totalSignInDays = Singleton<SignInModel>.Instance.GetShouldShowTotalDay();
+                // When the shown total is 0 or less, 3 is used as the total.
+                Singleton<SignInModel>.Instance.CheckSignInTotalStatus(totalSignInDays <= 0 ? 3 : totalSignInDays);//签到逻辑总天数，显示总天数
 
                 //2.6.0 签到消失红点 调整为 既要每天看到 又要每次进入游戏只能看到一次
                 Singleton<SignInModel>.Instance.UnCheckRedPointActTime += 1;
