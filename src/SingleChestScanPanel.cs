@@ -52,7 +52,7 @@ public class SingleChestScanPanel : BasePopupPanel
 
         int maxCount = Mathf.Max(cacheCount, upCount);
 
-        for (int i = maxCount - 1; i >= 0; i--)
+        for (int i = 0; i < maxCount; i++)
         {
             SingleRewardItem lvItem;
             if (i < cacheCount)
