@@ -50,11 +50,16 @@ public class SingleLvItem:BaseUI
         SigMissInfo = SigMMissionConfig.Ins.GetSigMissionInfobyTag(missTag);
         MissRecoInfo = SingModeManager.Ins.GetMissReInfoByTag(missTag);
         TextName.text = GameMsgManager.GetMsg("solo_mission", SigMissInfo.MisionName);
-        // With no record the marks keep whatever state the reused row had before.
+        // With no record both marks are cleared.
         if (MissRecoInfo != null)
         {
             GoodJudgeGO.SetActive(MissRecoInfo.CompleteRank == 1);
             PerJudgeGO.SetActive(MissRecoInfo.CompleteRank == 2);
+        }
+        else
+        {
+            GoodJudgeGO.SetActive(false);
+            PerJudgeGO.SetActive(false);
         }
 
         // The first level is always open; later ones are open if unlocked, shown locked if only
