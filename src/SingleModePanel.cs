@@ -296,9 +296,9 @@ public class SingleModePanel : BaseUI
         LockNextLegue.gameObject.SetActive(true);
 
         int num = InfoManager.Instance.CurPlayerInfo.MissionLegueBadge.Count;
-        // The unlock button appears only when the earned badge count equals the requirement
-        // exactly; otherwise the remaining count is shown, e.g. needing 5 with 3 earned shows 2.
-        bool show = nextLegueInfo.UnLockBadgeNum == num;
+        // The unlock button appears once the earned badge count reaches the requirement;
+        // otherwise the remaining count is shown, e.g. needing 5 with 3 earned shows 2.
+        bool show = num >= nextLegueInfo.UnLockBadgeNum;
         var text = LockNextLegue.GetComponentInChildren<Text>();
         if (show)
         {
@@ -409,7 +409,7 @@ public class SingleModePanel : BaseUI
         // divide by zero.
         ImageXunZhang.fillAmount = 1.0f * completeRank / prafect;
         ImageArrow.fillAmount = 1.0f * completeRank / prafect;
-        bool succ = completeRank == prafect;   //完成了单人徽章所有要求
+        bool succ = completeRank >= prafect;   //完成了单人徽章所有要求
         bool hadEarned = InfoManager.Instance.CurPlayerInfo.MissionLegueBadge.Contains(info.BadgeTag);
         // Claimable only when every requirement is met and the badge is not yet owned; no button
         // shows for an owned badge whose count falls short.
