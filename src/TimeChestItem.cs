@@ -53,6 +53,7 @@ public class TimeChestItem : BaseUI
                 // detail panel.
                 if (CacheInfo != null && CacheInfo.ResearchFinishTime > 0 && TimeChestManager.Ins.CanGetChestReward(CacheInfo))
                 {
+                    OriginPokeBallRank = CacheInfo.PokeBallRank;
                     TimeChestManager.Ins.RPCGenNormalEarnPokeballReward(CacheInfo.SoltIndex, (arg) =>
                         {
                             SprotoType.c2s.general_normal_earn_poke_ball_reward.response rsp = arg as SprotoType.c2s.general_normal_earn_poke_ball_reward.response;
