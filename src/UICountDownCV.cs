@@ -109,7 +109,9 @@ public class UICountDownCV : BaseUI
         {
             if (countDownAction != null)
             {
-                countDownAction();
+                UnityEngine.Events.UnityAction action = countDownAction;
+                countDownAction = null;
+                action();
             }
             countDownText.text = Util.GetFormatTime(0, hour, minute, second);
         }
