@@ -22,6 +22,7 @@ public class USingleton<T> : MonoBehaviour where T : USingleton<T>
 
     protected virtual void OnDestroy()
     {
-        _instance = null;
+        if (_instance == this)
+            _instance = null;
     }
 }
