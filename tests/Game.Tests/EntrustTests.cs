@@ -43,3 +43,27 @@ public class EntrustTests : MainSceneGame
 		Assert.Equal("Teams: 2/3", board.PartyDetailsText.text);
 	}
 }
+
+public class UnstaffedQuestTests : MainSceneGame
+{
+	// Quest 5 with nobody on it, sent without its creature list.
+	protected override void FillPlayer(Player.player_base_info player)
+	{
+		base.FillPlayer(player);
+		player.max_process_quest_num = 3;
+		var slots = new List<Player.board_quest_info.reward_slot_info> { new Player.board_quest_info.reward_slot_info { reward_num = 10 } };
+		player.board_quest_list.Add(new Player.board_quest_info { quest_id = 5, quest_tag = 1, reward_slot = slots });
+	}
+
+	// The board shows the quest waiting for a team, and every team free.
+	[Fact]
+	public void AQuestWithoutItsCreatureListWaitsForATeam()
+	{
+		UnityEngine.Object.FindObjectOfType<MainScenePanel>().BtnEntrusBoard.onClick.Invoke();
+		RunUntil(() => Shown<AnnouncementPanel>() != null);
+		AnnouncementPanel board = Shown<AnnouncementPanel>();
+
+		Assert.True(board.AnnounceItemContainer.GetComponentInChildren<AnnounceItem>().IsNeedSend);
+		Assert.Equal("Teams: 3/3", board.PartyDetailsText.text);
+	}
+}
