@@ -86,6 +86,22 @@ public class ChestTests : MainSceneGame
 		Assert.Equal(2, Assert.IsType<c2s.general_improve_poke_ball_rank.request>(peer.Read().request).solt_index);
 	}
 
+	// Both auto chests are ready (the player's start time is long past); claiming one leaves the
+	// other ready to claim.
+	[Fact]
+	public void ClaimingOneOfTwoAutoChestsLeavesTheOther()
+	{
+		AutoChestCV chest = UnityEngine.Object.FindObjectOfType<AutoChestCV>();
+		Assert.Equal(2, Singleton<AutoChestModel>.Instance.CanOpenChestCounts);
+		chest.BtnPress.onClick.Invoke();
+		var (tag, session, _) = peer.Read();
+		Assert.Equal(Protocol.Instance.Protocol[typeof(Protocol.c2s.system_earn_auto_reward_box)], tag);
+		peer.Reply(session, new c2s.system_earn_auto_reward_box.response { result = true });
+		RunUntil(() => chest.HideChestGOII.activeSelf);
+
+		Assert.Equal(1, Singleton<AutoChestModel>.Instance.CanOpenChestCounts);
+	}
+
 	// The server puts the chest in its slot; once it shows there, a click on the slot opens the chest's panel.
 	private TimeChestItem OpenChestPanel(s2c.research_solt_info slot)
 	{
