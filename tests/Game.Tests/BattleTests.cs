@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using SprotoType;
 using UnityEngine;
 using Xunit;
@@ -251,6 +252,27 @@ public class BattleTests : ConnectedGame
 
 		RunUntil(() => BattleManager.Instance.Controller != battle && ShownResult() != null);
 		Assert.False(BattleRecordMgr.Instance.IsPlaying);
+	}
+
+	// Recordings saved on an earlier day at each second of the coming minute: a ranked battle
+	// recorded now, at the same time of day, is saved beside them.
+	[Fact]
+	public void RankedBattleRecordedAtTheTimeOfAnEarlierRecordingIsSaved()
+	{
+		string dir = BattleRecordMgr.Instance.AssetCachesDir;
+		Directory.CreateDirectory(dir);
+		DateTime now = DateTime.Now;
+		for (int s = 0; s < 60; s++)
+		{
+			DateTime t = now.AddSeconds(s);
+			File.WriteAllText(Path.Combine(dir, string.Format("record_file_{0}_{1}_{2}.rd", t.Hour, t.Minute, t.Second)), "");
+		}
+
+		BattleRecordMgr.Instance.StartBattleRecord();
+		PlayBattle(1);
+		RunUntil(() => !BattleRecordMgr.Instance.IsRecording);
+
+		Assert.Equal(61, Directory.GetFiles(dir, "*.rd").Length);
 	}
 
 	// A ranked match found while the player waits: the confirm screen; entering the battle sends
