@@ -80,6 +80,24 @@ public class ModeTests : ConnectedGame
 		Assert.Equal(new long[] { 101, 102, 103 }, start.pokemon_list);
 	}
 
+	// A player who owns only two creatures puts both on the team: the team can be confirmed.
+	[Fact]
+	public void ATeamOfAllOfASmallRosterCanBeConfirmed()
+	{
+		var player = EmptyPlayer();
+		FillPlayer(player);
+		player.pokemon_list.RemoveAt(2);
+		PushPlayer(peer, player);
+		Enter("MainScene");
+		SigChildPanelNew gym = UIManager.Instance.ShowUI<SigPanelNew>(true).CurSigChildPanel;
+		gym.Show(true, 101, 10101);
+		gym.BtnStartSolo.onClick.Invoke();
+		var team = UnityEngine.Object.FindObjectOfType<ExploreConfirmPanel>();
+		foreach (ExploreSelectTeamItem creature in team.SelectPokemonTrans.GetComponentsInChildren<ExploreSelectTeamItem>())
+			creature.SelectedBtn.onClick.Invoke();
+		Assert.True(team.ConfirmBtn.interactable);
+	}
+
 	// An adventure started from its level panel with the stored team: its reply sets up the map
 	// of three matches and loads the map's scene. A PvP battle of it (the map's search marked the
 	// run PvP), once over, goes back to the map (not the main scene) as one match more, which the
