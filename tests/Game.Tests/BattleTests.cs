@@ -275,6 +275,23 @@ public class BattleTests : ConnectedGame
 		Assert.Equal(61, Directory.GetFiles(dir, "*.rd").Length);
 	}
 
+	// A recording the replay screen has listed is its player's own: once another player has
+	// logged in on the device, deleting all of theirs leaves it.
+	[Fact]
+	public void DeletingAllRecordingsKeepsThoseOfAnotherPlayer()
+	{
+		BattleRecordMgr.Instance.StartBattleRecord();
+		PlayBattle(1);
+		RunUntil(() => !BattleRecordMgr.Instance.IsRecording);
+		string record = UIManager.Instance.ShowUI<CRecordPlayPanel>(true).CacheCRecdItems[0].CurRecoData.FilePath;
+
+		var other = EmptyPlayer();
+		other.player_id = 3;
+		PushPlayer(peer, other);
+		UIManager.Instance.ShowUI<CRecordPlayPanel>(true).BtnDelAllReco.onClick.Invoke();
+		Assert.True(System.IO.File.Exists(record));
+	}
+
 	// A ranked match found while the player waits: the confirm screen; entering the battle sends
 	// the agreement and shows the loading screen, and the ranked startup that follows loads the
 	// arena of the chapter the player chose (chapter 2: the cave).
