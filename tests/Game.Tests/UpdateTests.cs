@@ -133,4 +133,29 @@ public class UpdateTests : FreshGame
 		RunUntil(() => results.Count == 2);
 		Assert.True(results[1]);
 	}
+
+	// A new program is offered at start-up and the player declines it: the game quits, as it does
+	// when the resource download is declined.
+	[Fact]
+	public void DecliningTheNewProgramQuitsTheGame()
+	{
+		var files = new Dictionary<string, byte[]>();
+		string url = Serve(files);
+		files["/resinfo/official/standalone/kernel_info"] = JsonSerializer.SerializeToUtf8Bytes(new { version = "1.0.1", url = url + "kernel", length = 3000, hash = "" });
+		string settings = Util.GetDownloadedFilePath("gameconfig/gameconfig.json");
+		Directory.CreateDirectory(Path.GetDirectoryName(settings));
+		File.WriteAllText(settings, "{\"kRemoteResInfoFileUrl\": \"" + url + "resinfo\"}");
+		try
+		{
+			UnityEngine.SceneManagement.SceneManager.LoadScene("StartScene");
+			DialogConfirmDownload confirm = null;
+			RunUntil(() => (confirm = UnityEngine.Object.FindObjectOfType<DialogConfirmDownload>()) != null && confirm.IsShowing);
+			confirm.BtnNo.onClick.Invoke();
+			RunUntil(() => StandInEngine.QuitRequested);
+		}
+		finally
+		{
+			File.Delete(settings); // Dispose reads the settings again
+		}
+	}
 }
