@@ -212,6 +212,26 @@ public class ModeTests : ConnectedGame
 		Assert.False(panel.PowerItems[1].IsChecked);
 	}
 
+	// Two event rewards of half a bar each: together they make a bar, and the first power item
+	// is checked.
+	[Fact]
+	public void HalfBarRewardsAddUpToABar()
+	{
+		StartAdventure(1);
+		var panel = USingleton<ExploreMapController>.Instance.BasePanel;
+		RunUntil(() => panel.PowerItems.Count == 2);
+		var trigger = UnityEngine.Object.FindObjectOfType<ExploreEventTrigger>();
+		USingleton<ExploreMapController>.Instance.CurEventTrigger = trigger;
+		var reward = new s2c.adventure_notify_event_reward.request { event_id = 101, event_reward = new s2c.adventure_notify_event_reward.request.event_reward_info { reward_power = 5 } };
+		peer.Push<Protocol.s2c.adventure_notify_event_reward>(reward);
+		RunUntil(() => USingleton<ExploreMapController>.Instance.CurEventTrigger == null);
+		USingleton<ExploreMapController>.Instance.CurEventTrigger = trigger;
+		peer.Push<Protocol.s2c.adventure_notify_event_reward>(reward);
+
+		RunUntil(() => panel.PowerItems[0].IsChecked);
+		Assert.False(panel.PowerItems[1].IsChecked);
+	}
+
 	// A run resumed at login holds no max power and no power rewards: its event's power reward is
 	// no bar, and the event is marked done on the map.
 	[Fact]
