@@ -118,6 +118,17 @@ public class CoreTests : FreshGame
 		Assert.Equal(5, Util.GetInt("volume", -1));
 	}
 
+	// A player with no item buffs, whose base info leaves that list out, is made all the same.
+	[Fact]
+	public void APlayerSentWithoutItemBuffsIsMade()
+	{
+		InfoManager.Instance.Init();
+		var player = new s2c.system_notify_player_base_info.request.player_base_info { player_id = 3 };
+		Push<Protocol.s2c.system_notify_player_base_info>(new s2c.system_notify_player_base_info.request { base_info = player });
+
+		Assert.Equal(3, InfoManager.Instance.CurPlayerInfo.PlayerID);
+	}
+
 	[Fact]
 	public void DownloadedCopyWinsOverTheShippedBundleAndSettings()
 	{
