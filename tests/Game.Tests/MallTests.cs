@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using SprotoType;
 using UnityEngine;
@@ -33,6 +34,29 @@ public class MallTests : ConnectedGame
 		page.Show(true);
 		page.MallCopperContainer.GetComponentsInChildren<MallCopperItem>()[index].JumpToBuyBtn.onClick.Invoke();
 		return page.detPanel;
+	}
+
+	// The discount page asks for its offers; the server answers with these, without time limit.
+	private MallSpeSaleItem[] ShowOffers(MallSpeSalePanel page, params int[] tags)
+	{
+		page.Show(true);
+		var offers = new List<c2s.fetch_shop_discount_item.response.shop_discount_item>();
+		foreach (int tag in tags)
+			offers.Add(new c2s.fetch_shop_discount_item.response.shop_discount_item { shop_item_tag = tag, available_start_time = -1, available_end_time = -1, discount = 100, player_remain_count = 1 });
+		peer.Reply(peer.Read().session, new c2s.fetch_shop_discount_item.response { shop_special_sale_item = offers });
+		RunUntil(() => !LoadingTip.IsShowing);
+		return page.MallSpeSaleContainer.GetComponentsInChildren<MallSpeSaleItem>();
+	}
+
+	[Fact]
+	public void ReopenedDiscountPageListsTheServersNewOffersInOrder()
+	{
+		var page = new GameObject("discounts").AddComponent<MallSpeSalePanel>();
+		ShowOffers(page, 11);
+
+		MallSpeSaleItem[] rows = ShowOffers(page, 12, 13);
+
+		Assert.Equal(new[] { 12, 13 }, Array.ConvertAll(rows, row => row.info.ShopItemTag));
 	}
 
 	[Fact]
