@@ -115,6 +115,24 @@ public class BattleTests : ConnectedGame
 		Assert.True(Singleton<RankModel>.Instance.HasReachedToFinalProgress);
 	}
 
+	// A later ranked match whose opponent brings more creatures than the last one: each creature
+	// shows on the card of its own place, the first on the first card.
+	[Fact]
+	public void ALaterRankedMatchShowsEachOpponentCreatureOnItsOwnCard()
+	{
+		RankingLoadingPanel panel = UIManager.Instance.ShowUI<RankingLoadingPanel>(true);
+		foreach (long[] powers in new[] { new long[] { 10 }, new long[] { 20, 30 } })
+		{
+			Startup startup = StartBattle(1);
+			foreach (long power in powers)
+				startup.addtion_info[1].pokemon_list.Add(new Startup.addtion_pokemon_info { pokemon_tag = 101, pokemon_rank = 1, pokemon_power = power });
+			peer.Push<Protocol.s2c.gameplay_startup>(startup);
+			RunUntil(() => panel.playerEnemyCardItems.Count == powers.Length);
+		}
+
+		Assert.Equal("Power 20", panel.playerEnemyCardItems[0].PokePower.text);
+	}
+
 	// A battle's log as the server sends it, from the startup to the result: the creature of
 	// player 2 dies, player 1 wins, and the result screen shows the win and the count-down.
 	[Fact]
