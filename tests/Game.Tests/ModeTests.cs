@@ -98,6 +98,24 @@ public class ModeTests : ConnectedGame
 		Assert.True(team.ConfirmBtn.interactable);
 	}
 
+	// Beginner level 1, cleared with two stars and its clear reward not claimed: its rows show the
+	// button that claims the reward.
+	[Fact]
+	public void BeginnerLevelClearedWithTwoStarsShowsItsClearReward()
+	{
+		Base.player_base_info player = EmptyPlayer();
+		player.player_id = 7;
+		FillPlayer(player);
+		player.beginner_level_recode.Add(new Base.beginner_recode_info { beginner_tag = 1, complete_rank = 2 });
+		PushPlayer(peer, player);
+		Enter("MainScene");
+		SigChildPanelNew gym = UIManager.Instance.ShowUI<SigPanelNew>(true).CurSigChildPanel;
+		gym.Show(true, 101, -1);
+		SigDesItem clear = gym.StarDesLayout.GetComponentsInChildren<SigDesItem>()[0];
+		Assert.True(clear.BtnGet.gameObject.activeSelf);
+		Assert.False(clear.BtnScan.gameObject.activeSelf);
+	}
+
 	// An adventure started from its level panel with the stored team: its reply sets up the map
 	// of three matches and loads the map's scene. A PvP battle of it (the map's search marked the
 	// run PvP), once over, goes back to the map (not the main scene) as one match more, which the
