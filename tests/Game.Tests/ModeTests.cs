@@ -116,6 +116,22 @@ public class ModeTests : ConnectedGame
 		Assert.False(clear.BtnScan.gameObject.activeSelf);
 	}
 
+	// A beginner level with no record yet, started: once the server agrees, the battle is set up
+	// as the beginner gym's and the tip that waits on the reply goes.
+	[Fact]
+	public void BeginnerLevelWithNoRecordStartsOnTheServersAgreement()
+	{
+		Enter("MainScene");
+		SigChildPanelNew gym = UIManager.Instance.ShowUI<SigPanelNew>(true).CurSigChildPanel;
+		gym.Show(true, 101, -1);
+		gym.BtnStartSolo.onClick.Invoke();
+		var (_, session, start) = peer.Read();
+		Assert.IsType<c2s.beginner_start_solo_game.request>(start);
+		peer.Reply(session, new c2s.beginner_start_solo_game.response { result = true });
+		RunUntil(() => !UIManager.Instance.GlobalCanvas.Root.GetComponentInChildren<LoadingTipAnimPanel>(true).IsShowing);
+		Assert.Equal(-1, SingModeManager.Ins.BattleBadgesTag);
+	}
+
 	// An adventure started from its level panel with the stored team: its reply sets up the map
 	// of three matches and loads the map's scene. A PvP battle of it (the map's search marked the
 	// run PvP), once over, goes back to the map (not the main scene) as one match more, which the
