@@ -19,6 +19,7 @@ public class LoginTests : IDisposable
 	{
 		StandInEngine.Reset();
 		FreshGame.NewNetwork();
+		FreshGame.NewMainThreadQueue();
 		NetworkManager.Instance.Init();
 		var free = new TcpListener(IPAddress.Loopback, 0);
 		free.Start();

@@ -19,6 +19,7 @@ public abstract class FreshGame : IDisposable
 		StandInEngine.Reset();
 		StandInEngine.PersistentDataPath = dataDir;
 		NewNetwork();
+		NewMainThreadQueue();
 	}
 
 	// Each test's game is a new run: the game starts its network's dispatch loop once (Kernel.Init)
@@ -29,6 +30,18 @@ public abstract class FreshGame : IDisposable
 	{
 		EventDispatcher.Instance.DispatchEvent(10001);
 		typeof(NetworkManager).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+	}
+
+	// A new run's main-thread queue (Loom's, which outlives the engine's reset) is empty: what the
+	// last test's game queued, such as a map's delayed request, does not run in this test's game.
+	internal static void NewMainThreadQueue()
+	{
+		var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+		lock (typeof(Loom).GetField("_queueLock", flags).GetValue(null))
+		{
+			foreach (string queue in new[] { "_queuedActions", "_queuedDelayedActions" })
+				((System.Collections.IList)typeof(Loom).GetField(queue, flags).GetValue(null)).Clear();
+		}
 	}
 
 	public virtual void Dispose()
