@@ -235,7 +235,7 @@ public class MainScenePanel : BaseUI
         EventDispatcher.Instance.RegistEvent<Protocol.s2c.msgserver_sync_message>(OnReveiveMessage);
         // Event 13035 is registered by number, not by type, and must be removed by the same
         // number.
-        EventDispatcher.Instance.RegistEvent(13035, OnUpdateLibrary);
+        EventDispatcher.Instance.RegistEvent(GameEventConst.kOnUpdatePlayerInfoSuccess, OnUpdateLibrary);
 
 	}
 
@@ -247,7 +247,7 @@ public class MainScenePanel : BaseUI
 		EventDispatcher.Instance.RemoveEvent<Protocol.s2c.matchmaking_normal_enter_match_queue>(OnMatchmakingEnterMatchQueue);
 		EventDispatcher.Instance.RemoveEvent<Protocol.s2c.matchmaking_normal_leave_match_queue>(OnMatchmakingLeaveMatchQueue);
 		EventDispatcher.Instance.RemoveEvent<Protocol.s2c.msgserver_sync_message>(OnReveiveMessage);
-		EventDispatcher.Instance.RemoveEvent(13035, OnUpdateLibrary);
+		EventDispatcher.Instance.RemoveEvent(GameEventConst.kOnUpdatePlayerInfoSuccess, OnUpdateLibrary);
 	}
     
     private void OnBtnVipOutLetClick()

@@ -709,7 +709,7 @@ public class PlayerInfo : PlayerBaseInfo
                 pokeInfo.PokemonSkillInfos[i].SkillLevel = 1;
             }
         }
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
     public void UpgrateASkill(int pokeTag, int skillTag, bool disPatch)
     {
@@ -798,11 +798,11 @@ public class PlayerInfo : PlayerBaseInfo
 
         if (disPatch)
         {
-            EventDispatcher.Instance.DispatchEvent(13035);
+            EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
         }
         if (PockmonManager.Ins.HasAUnlockCard)
         {
-            EventDispatcher.Instance.DispatchEvent(13026);
+            EventDispatcher.Instance.DispatchEvent(GameEventConst.kPokeUnlockASkillRspSuccess);
         }
     }
     public void BreakeASkill(int pokeTag, int skillTag, bool disPatch)
@@ -829,7 +829,7 @@ public class PlayerInfo : PlayerBaseInfo
         }
         if (disPatch)
         {
-            EventDispatcher.Instance.DispatchEvent(13035);
+            EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
         }
     }
 
@@ -849,7 +849,7 @@ public class PlayerInfo : PlayerBaseInfo
                 break;
             }
         }
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
 
 
@@ -868,7 +868,7 @@ public class PlayerInfo : PlayerBaseInfo
                 break;
             }
         }
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
 
     /// <summary>
@@ -884,7 +884,7 @@ public class PlayerInfo : PlayerBaseInfo
                 break;
             }
         }
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
 
     public void PokeUpgrateRank(int pokeTag)
@@ -898,7 +898,7 @@ public class PlayerInfo : PlayerBaseInfo
                 curPokemonInfo[i].PokemonRank += 1;
             }
         }
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
 
 
@@ -913,7 +913,7 @@ public class PlayerInfo : PlayerBaseInfo
             return;
         }
         item.ItemNum -= costNum;
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
 
     public PlayerItemInfo GetPlayerItem(int itemTag)
@@ -933,7 +933,7 @@ public class PlayerInfo : PlayerBaseInfo
     public void AddPokeAwakeQuest(PokeAwakeQuestInfo info)
     {
         _pokeAwakeQuest.Add(info);
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
 
     public void ChangePokeAwakeQuest(List<PokeAwakeQuestInfo> infos)
@@ -942,7 +942,7 @@ public class PlayerInfo : PlayerBaseInfo
         {
             ChangePokeAwakeQuest(infos[i], false);
         }
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
     public void ChangePokeAwakeQuest(PokeAwakeQuestInfo info, bool TriggerEvent = true)
     {
@@ -958,7 +958,7 @@ public class PlayerInfo : PlayerBaseInfo
         _pokeAwakeQuest.Add(info);
         if (TriggerEvent)
         {
-            EventDispatcher.Instance.DispatchEvent(13035);
+            EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
         }
     }
 
@@ -1010,7 +1010,7 @@ public class PlayerInfo : PlayerBaseInfo
         MinusBagEquip(cost1.EquipTag, cost1.Level);
         MinusBagEquip(cost2.EquipTag, cost2.Level);
 
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
 
     /// <summary>
@@ -1026,7 +1026,7 @@ public class PlayerInfo : PlayerBaseInfo
 
         AddBagEquip(equipTag, equipLv + 1, 1);
 
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
 
     /// <summary>
@@ -1037,7 +1037,7 @@ public class PlayerInfo : PlayerBaseInfo
         // Appended as-is without merging into an existing stack of the same tag and level, so the
         // bag can end up with two stacks that match.
         _pokeEquipInfos.Add(info);
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
     /// <summary>
     /// 卸载装备
@@ -1081,7 +1081,7 @@ public class PlayerInfo : PlayerBaseInfo
                 break;
             }
         }
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
     /// <summary>
     /// 进行装备穿戴
@@ -1107,7 +1107,7 @@ public class PlayerInfo : PlayerBaseInfo
                 break;
             }
         }
-        EventDispatcher.Instance.DispatchEvent(13035);
+        EventDispatcher.Instance.DispatchEvent(GameEventConst.kOnUpdatePlayerInfoSuccess);
     }
 
     /// <summary>
@@ -1393,7 +1393,7 @@ public class PlayerInfo : PlayerBaseInfo
         }
         if (disPatch)
         {
-            EventDispatcher.Instance.DispatchEvent(13037);
+            EventDispatcher.Instance.DispatchEvent(GameEventConst.kUpdatePalyerInfo);
         }
     }
     #endregion

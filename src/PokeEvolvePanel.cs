@@ -78,7 +78,7 @@ public class PokeEvolvePanel : BaseUI
                                         InfoManager.Instance.CurPlayerInfo.PokeUpgrateRank(PockmonManager.Ins.CurSltPokeInfo().PokemonTag);
 
                                         //发送进化事件
-                                        EventDispatcher.Instance.DispatchEvent(13015);
+                                        EventDispatcher.Instance.DispatchEvent(GameEventConst.kPokeEvolutionedRspSuccess);
 
                                         //延长关闭
                                         Loom.QueueOnMainThreadWithDely(() => {
@@ -109,7 +109,7 @@ public class PokeEvolvePanel : BaseUI
                         InfoManager.Instance.CurPlayerInfo.PokeUpgrateRank(PockmonManager.Ins.CurSltPokeInfo().PokemonTag);
 
                         //发送进化事件
-                        EventDispatcher.Instance.DispatchEvent(13015);
+                        EventDispatcher.Instance.DispatchEvent(GameEventConst.kPokeEvolutionedRspSuccess);
                     }
                     else
                     {
@@ -118,14 +118,14 @@ public class PokeEvolvePanel : BaseUI
                 });
         }));
 
-        EventDispatcher.Instance.RegistEvent(13035, OnUpdatePalyerInfo);
+        EventDispatcher.Instance.RegistEvent(GameEventConst.kOnUpdatePlayerInfoSuccess, OnUpdatePalyerInfo);
     }
 
     protected override void RemoveEvent()
     {
         base.RemoveEvent();
 
-        EventDispatcher.Instance.RemoveEvent(13035, OnUpdatePalyerInfo);
+        EventDispatcher.Instance.RemoveEvent(GameEventConst.kOnUpdatePlayerInfoSuccess, OnUpdatePalyerInfo);
     }
 
     public override void Show(bool show)

@@ -73,7 +73,7 @@ public class PokeModelRotate : MonoBehaviour
         // land in the inactive one, so they stay hidden.
         _pokeEffectContainerBackup = new GameObject("PokemonEffectContainer_2");
         _pokeEffectContainerBackup.SetActive(false);
-        EventDispatcher.Instance.RegistEvent(15005, LoadDone);
+        EventDispatcher.Instance.RegistEvent(GameEventConst.kForceSetQuadPosition, LoadDone);
     }
 
     public void SetXVal(float val)
@@ -268,7 +268,7 @@ public class PokeModelRotate : MonoBehaviour
     {
         Destroy(_pokeEffectContainer);
         Destroy(_pokeEffectContainerBackup);
-         EventDispatcher.Instance.RemoveEvent(15005, LoadDone);
+         EventDispatcher.Instance.RemoveEvent(GameEventConst.kForceSetQuadPosition, LoadDone);
     }
 
     public void SetIsPlayAni(bool isPlay)

@@ -127,13 +127,13 @@ public class PopPropUpgratePanel : BasePopupPanel
 
         // Any event 13035 redraws the panel, so gold, copper and material changes re-evaluate the
         // button.
-        EventDispatcher.Instance.RegistEvent(13035, OnUpdatePalyerInfo);
+        EventDispatcher.Instance.RegistEvent(GameEventConst.kOnUpdatePlayerInfoSuccess, OnUpdatePalyerInfo);
     }
 
     protected override void RemoveEvent()
     {
         base.RemoveEvent();
-        EventDispatcher.Instance.RemoveEvent(13035, OnUpdatePalyerInfo);
+        EventDispatcher.Instance.RemoveEvent(GameEventConst.kOnUpdatePlayerInfoSuccess, OnUpdatePalyerInfo);
     }
 
     public override void Show(bool show, params object[] args)
