@@ -544,14 +544,14 @@ public class MainSceneController :BaseSceneController
         // These events are registered by their numeric ids. Every id registered here must be
         // removed with the same handler in RemoveEvent.
         EventDispatcher.Instance.RegistEvent( 15001, OnEnableMallLayoutGO );
-        EventDispatcher.Instance.RegistEvent( 15002, OnDisableMallLayoutGO );
+        EventDispatcher.Instance.RegistEvent( EventEnum.OnMallClose, OnDisableMallLayoutGO );
 
         EventDispatcher.Instance.RegistEvent( 15003, OnEnableTopInfoGO );
         EventDispatcher.Instance.RegistEvent( 15004, OnDisableTopInfoGO );
 
 
-        EventDispatcher.Instance.RegistEvent( 13033, OnShowPrimaryLayoutGO );
-        EventDispatcher.Instance.RegistEvent( 13034, OnHidePrimaryLayoutGO );
+        EventDispatcher.Instance.RegistEvent( EventEnum.GMSSetPrimaryView, OnShowPrimaryLayoutGO );
+        EventDispatcher.Instance.RegistEvent( EventEnum.GMSHidePrimaryView, OnHidePrimaryLayoutGO );
 
         EventDispatcher.Instance.RegistEvent( 15006, OnEnableMainScaleAnim );
         EventDispatcher.Instance.RegistEvent( 15007, OnDisableMainScaleAnim );
@@ -576,14 +576,14 @@ public class MainSceneController :BaseSceneController
 
         EventDispatcher.Instance.RemoveEvent( 15001, OnEnableMallLayoutGO );
 
-        EventDispatcher.Instance.RemoveEvent( 15002, OnDisableMallLayoutGO );
+        EventDispatcher.Instance.RemoveEvent( EventEnum.OnMallClose, OnDisableMallLayoutGO );
 
         EventDispatcher.Instance.RemoveEvent( 15003, OnEnableTopInfoGO );
         EventDispatcher.Instance.RemoveEvent( 15004, OnDisableTopInfoGO );
 
 
-        EventDispatcher.Instance.RemoveEvent( 13033, OnShowPrimaryLayoutGO );
-        EventDispatcher.Instance.RemoveEvent( 13034, OnHidePrimaryLayoutGO );
+        EventDispatcher.Instance.RemoveEvent( EventEnum.GMSSetPrimaryView, OnShowPrimaryLayoutGO );
+        EventDispatcher.Instance.RemoveEvent( EventEnum.GMSHidePrimaryView, OnHidePrimaryLayoutGO );
 
         EventDispatcher.Instance.RemoveEvent( 15006, OnEnableMainScaleAnim );
         EventDispatcher.Instance.RemoveEvent( 15007, OnDisableMainScaleAnim );

@@ -64,8 +64,8 @@ public class PokeModelRotate : MonoBehaviour
         //生命相应事件
         LongPressEventTrigger.Get(mainCtr.PokeupgreatePanel.ModelDragArea.gameObject).OnClick += OnClick;
         LongPressEventTrigger.Get(mainCtr.PokeupgreatePanel.ModelDragArea.gameObject).OnDraging += OnDraging;
-        EventDispatcher.Instance.RegistEvent(13024, OnEnableDrag);
-        EventDispatcher.Instance.RegistEvent(13025, OnDisEnableDrag);
+        EventDispatcher.Instance.RegistEvent(EventEnum.ePopCardUpgratePanelClosed, OnEnableDrag);
+        EventDispatcher.Instance.RegistEvent(EventEnum.ePopCardUpgratePanelOpen, OnDisEnableDrag);
 
         //生成容器
         _pokeEffectContainer = new GameObject("PokemonEffectContainer_1");

@@ -103,8 +103,8 @@ public class SysUnlockPanel : BaseUI
 
                 EventDispatcher.Instance.DispatchEvent(GameEventConst.kDisableMainsceneOtherLayoutGO);
                 EventDispatcher.Instance.DispatchEvent(GameEventConst.kDisableSiglePanelLauyotGO);
-                EventDispatcher.Instance.DispatchEvent(15002);
-                EventDispatcher.Instance.DispatchEvent(15002);
+                EventDispatcher.Instance.DispatchEvent(EventEnum.OnMallClose);
+                EventDispatcher.Instance.DispatchEvent(EventEnum.OnMallClose);
 
 
                 // Each item takes stay + move + end-stay, 1.5s with the defaults; three items plus
