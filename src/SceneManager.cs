@@ -444,7 +444,7 @@ public class SceneManager : Manager
         //Wait for scene awake
         yield return new WaitForEndOfFrame();
 
-        EventDispatcher.Instance.DispatchEvent(10008, null, _loadingScene);
+        EventDispatcher.Instance.DispatchEvent(EventDefine.EVENT_ON_FINISH_LOAD_SCENE, null, _loadingScene);
 
         UIManager.Instance.HideLoadingTipAnim("LoadingScene");
 
