@@ -124,7 +124,7 @@ public class ExploreManager : Manager
         }
 
         // Listeners on 13011 get the raw notice after the model has been updated.
-        EventDispatcher.Instance.DispatchEvent(13011, null, rsp);
+        EventDispatcher.Instance.DispatchEvent(SceneEventDef.Explore_TrunOnAward, null, rsp);
     }
 
     private int OnUpdateExploreBuffData(int vigor, int power, int score)

@@ -427,7 +427,7 @@ public class ExploreMapController : USingleton<ExploreMapController>
         // Keeps vigor within 0..OriginVigor, so spending at zero stays at zero.
         Singleton<ExploreModel>.Instance.CurVigor = Mathf.Clamp(Singleton<ExploreModel>.Instance.CurVigor, 0,
           Singleton<ExploreModel>.Instance.OriginVigor);
-        EventDispatcher.Instance.DispatchEvent(13008);
+        EventDispatcher.Instance.DispatchEvent(SceneEventDef.Explore_UpdateAdventureGO);
         travelDist = 0;
       }
       calcStartTime = 0;
