@@ -212,15 +212,15 @@ public class SingleModePanel : BaseUI
         });
 
         EventDispatcher.Instance.RegistEvent(GameEventConst.kOnUpdatePlayerInfo, OnUpdatePalyerInfo);
-        // 13018 is an event id used as is; registered and removed in pairs with the handler below.
-        EventDispatcher.Instance.RegistEvent(13018, SingleConfirmPokeSlt);
+        // Registered and removed in pairs with the handler below.
+        EventDispatcher.Instance.RegistEvent((int)NotifyTypes.SingleGymUpdatePlayerConfirmSlt, SingleConfirmPokeSlt);
     }
 
     protected override void RemoveEvent()
     {
         base.RemoveEvent();
         EventDispatcher.Instance.RemoveEvent(GameEventConst.kOnUpdatePlayerInfo, OnUpdatePalyerInfo);
-        EventDispatcher.Instance.RemoveEvent(13018, SingleConfirmPokeSlt);
+        EventDispatcher.Instance.RemoveEvent((int)NotifyTypes.SingleGymUpdatePlayerConfirmSlt, SingleConfirmPokeSlt);
     }
 
     //界面打开时更新
