@@ -307,7 +307,7 @@ public class BattleTests : ConnectedGame
 		other.player_id = 3;
 		PushPlayer(peer, other);
 		UIManager.Instance.ShowUI<CRecordPlayPanel>(true).BtnDelAllReco.onClick.Invoke();
-		Assert.True(System.IO.File.Exists(record));
+		Assert.True(File.Exists(record));
 	}
 
 	// A ranked match found while the player waits: the confirm screen; entering the battle sends
