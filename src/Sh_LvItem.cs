@@ -19,6 +19,7 @@ public class Sh_LvItem : BaseUI
                 //只有有当前lvID对应数据时 可以进入
                 if (Sh_Mg.Ins.CurSheScCtr.CurConfig.GetDataByLvID(CurLvID) != null)
                 {
+                    Sh_Mg.Ins.CurSltLvID = CurLvID;
                     SceneManager.Instance.LoadSceneAsync("ShellBattleScene");
                 }
                 else

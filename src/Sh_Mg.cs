@@ -156,6 +156,10 @@ public class Sh_Mg
     /// </summary>
     public bool LoadingBG = false;
     public bool HasInitPayAviInfos = false;
+    /// <summary>
+    /// 选中要打的关卡id
+    /// </summary>
+    public int CurSltLvID = 1;
 
     /// <summary>
     /// 货币修改方法

@@ -109,7 +109,7 @@ public class Sh_BattleCtr : BaseSceneController
     /// </summary>
     void ApplyItemModify()
     {
-        var lvData = CurConfig.GetDataByLvID(Sh_Mg.Ins.CurCanPlayLvID);
+        var lvData = CurConfig.GetDataByLvID(Sh_Mg.Ins.CurSltLvID);
         _curSltData = new Sh_ConfigData.LvData();
         _curSltData.LvName = lvData.LvName;
         _curSltData.LvID = lvData.LvID;
@@ -118,9 +118,11 @@ public class Sh_BattleCtr : BaseSceneController
 		Sh_Mg.Ins.CoppyData(lvData.SelfData, _curSltData.SelfData);
         for (int i = 0; i < lvData.EneryDatas.Count; i++)
         {
-            // Enemy entries are added by reference, so the armor reduction below also changes the
-            // config's own enemy data.
-            _curSltData.EneryDatas.Add(lvData.EneryDatas[i]);
+            // Enemy entries are copied, so the armor reduction below leaves the config's own
+            // enemy data as it is.
+            var eneryData = new Sh_ConfigData.LvData.EneryData();
+            Sh_Mg.Ins.CoppyData(lvData.EneryDatas[i], eneryData);
+            _curSltData.EneryDatas.Add(eneryData);
         }
         //角色属性修改
         if (Sh_Mg.Ins.ItemDmgNum > 0)
@@ -174,14 +176,14 @@ public class Sh_BattleCtr : BaseSceneController
         }
         timer += Time.deltaTime;
        
-        // An attack happens only once a full RoundTime has passed. The timer resets after the
-        // completion check.
+        // An attack happens only once a full RoundTime has passed. Completion is checked every
+        // frame, so a side falls as soon as the bullet that kills it lands.
         if (timer >= RoundTime)
         {
             MakeAttack();
-            CheckCompleted();
             timer = 0;
         }
+        CheckCompleted();
     }
 
     void MakeAttack()
@@ -262,8 +264,8 @@ public class Sh_BattleCtr : BaseSceneController
 
     void CheckCompleted()
     {
-        // Health is checked right after bullets are fired, but damage lands only when a bullet
-        // finishes flying. A kill is therefore seen on the next round's check.
+        // Damage lands only when a bullet finishes flying; the check runs every frame, so the
+        // frame a kill lands ends the battle before the dead side can attack.
         bool selfCompleted = CurPlayer.health <= 0;
         bool enyCompleted = CurEnemys[0].health <= 0
             && CurEnemys[1].health <= 0

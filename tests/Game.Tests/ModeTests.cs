@@ -337,10 +337,7 @@ public class ModeTests : ConnectedGame
 	[Fact]
 	public void ShellLevelWonPaysItsRewardOnce()
 	{
-		Enter("ShellScene");
-		Sh_Mg.Ins.CurSheScCtr.MapLayoutTrans.GetComponentInChildren<Sh_LvItem>().BtnItem.onClick.Invoke();
-		RunUntil(() => Loaded("ShellBattleScene"));
-		Sh_CompletePanel result = Sh_Mg.Ins.CurBatlCtr.CompletePanel.GetComponent<Sh_CompletePanel>();
+		Sh_CompletePanel result = PlayShellLevel(1).CompletePanel.GetComponent<Sh_CompletePanel>();
 		for (int second = 0; second < 600; second++) // rounds of 30 s, and as long again after the win
 			StandInEngine.RunFrame(1f);
 
@@ -348,5 +345,43 @@ public class ModeTests : ConnectedGame
 		Assert.Equal(200, Sh_Mg.Ins.GoldNum);
 		Assert.Equal(20, Sh_Mg.Ins.DiamondNum);
 		Assert.Equal(2, Sh_Mg.Ins.CurCanPlayLvID);
+	}
+
+	// The shell game's level of this ID, entered from its map: the battle it opens.
+	private static Sh_BattleCtr PlayShellLevel(int lvID)
+	{
+		Enter("ShellScene");
+		Sh_LvItem[] levels = Sh_Mg.Ins.CurSheScCtr.MapLayoutTrans.GetComponentsInChildren<Sh_LvItem>();
+		Array.Find(levels, level => level.CurLvID == lvID).BtnItem.onClick.Invoke();
+		RunUntil(() => Loaded("ShellBattleScene"));
+		return Sh_Mg.Ins.CurBatlCtr;
+	}
+
+	// Level 1 picked again once level 2 is open, with ten armor items: the battle is level 1's,
+	// and the armor lowers this battle's enemies alone (5 to 3), not the level's table.
+	[Fact]
+	public void ALowerShellLevelIsReplayedWithItsOwnEnemies()
+	{
+		Sh_Mg.Ins.CurCanPlayLvID = 2;
+		Sh_Mg.Ins.ItemArmorNum = 10;
+		Sh_BattleCtr battle = PlayShellLevel(1);
+
+		Assert.Equal(1, battle.CurSltData.LvID);
+		Assert.Equal(3, battle.CurSltData.EneryDatas[0].MaxDmg);
+		Assert.Equal(5, battle.CurConfig.GetDataByLvID(1).EneryDatas[0].MaxDmg);
+	}
+
+	// The last enemy falls between two rounds: the battle is won on that frame, before the next
+	// round.
+	[Fact]
+	public void AShellBattleIsWonAsItsLastEnemyFalls()
+	{
+		Sh_BattleCtr battle = PlayShellLevel(1);
+		foreach (Sh_chara enemy in battle.CurEnemys)
+			enemy.GetDmg(100);
+		StandInEngine.RunFrame();
+
+		Assert.True(battle.CompletePanel.activeSelf);
+		Assert.True(battle.CompletePanel.GetComponent<Sh_CompletePanel>().WinGO.activeSelf);
 	}
 }
