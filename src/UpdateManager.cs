@@ -86,7 +86,10 @@ public class UpdateManager : Manager
                    string md5file = Util.md5file(Util.GetKernelFilePath());
                    bool downSucess = md5file == _remoteKernelHash;
                    if(!downSucess )
+                   {
                        Debug.LogWarning("file md5: " + _remoteKernelHash +" real md5: "+ md5file);
+                       File.Delete(Util.GetKernelFilePath());
+                   }
                    if (updateComplete != null)
                        updateComplete(downSucess);
                }, length);
@@ -433,7 +436,7 @@ public class UpdateManager : Manager
                         tempPackageFileHash.Add(tempFileListNode[i]["path"].ToString(), tempFileListNode[i]["hash"].ToString());
                     }
 
-                    tempPackageVersionStr = "0.0.3";
+                    tempPackageVersionStr = tempPackageInfoNode["version"].ToString();
                     tempPackageVersion = Util.GetVersionValue(tempPackageVersionStr);
 
                     DYLogger.Log("package version: " + tempPackageVersionStr);
@@ -532,6 +535,7 @@ public class UpdateManager : Manager
                 JsonData downloadInfo = JsonMapper.ToObject(System.Text.Encoding.UTF8.GetString(info));
                 _remoteVersion = (string)downloadInfo["version"];
                 JsonData fileListNode = downloadInfo["file_list"];
+                _remoteFileHash.Clear();
                 for (int i = 0; i < fileListNode.Count; i++)
                 {
                     DownloadFileInfo downloadFileInfo = new DownloadFileInfo();
@@ -717,7 +721,11 @@ public class UpdateManager : Manager
             }
             catch (Exception ex)
             {
+                // A failed request ends this download: the file is closed and the completion
+                // check (the hash) decides what follows.
                 Debug.LogException(ex);
+                fs.Close();
+                completeHandle();
                 break;
             }
         }

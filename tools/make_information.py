@@ -5,7 +5,7 @@
 # Run it from the repository root after changing anything under StreamingAssets/Standalone.
 import hashlib, json, os, zlib
 
-VERSION = "0.0.3"   # UpdateManager takes the packaged version as 0.0.3 whatever the file says
+VERSION = "0.0.3"   # the packaged resource version, which UpdateManager reads from this index
 root = os.path.join("StreamingAssets", "Standalone")
 files = []
 for folder, dirs, names in os.walk(root):

@@ -95,13 +95,10 @@ public class ConfigTests : FreshGame
 		string shipped = Util.SHA1HashString(File.ReadAllBytes(Application.streamingAssetsPath + "/Standalone/allconfig/SceneConfig.json"));
 		string entry = "{{\"path\":\"allconfig/{0}\",\"hash\":\"{1}\",\"length\":9,\"skippable\":false,\"bundle_version\":\"0.0.3\"}}";
 		string info = "{\"version\":\"0.0.3\",\"file_list\":[" + string.Format(entry, "SceneConfig.json", shipped) + "," + string.Format(entry, "player_level_data.json", "changed") + "]}";
-		var packed = new MemoryStream();
-		using (var z = new ZLibStream(packed, CompressionLevel.Optimal, true))
-			z.Write(Encoding.UTF8.GetBytes(info));
 		var files = new Dictionary<string, byte[]>
 		{
 			{ "/" + channel + "/standalone/version", Encoding.UTF8.GetBytes("0.0.3") },
-			{ "/" + channel + "/standalone/information", packed.ToArray() },
+			{ "/" + channel + "/standalone/information", Packed(info) },
 		};
 		Dictionary<string, string> download = null;
 
@@ -110,9 +107,57 @@ public class ConfigTests : FreshGame
 			UpdateManager.Instance.Init();
 			UpdateManager.Instance.InitDownloadInfo(map => download = map, null);
 			RunUntil(() => download != null);
+			download = null; // the check run again on the same manager offers the same file
+			UpdateManager.Instance.InitDownloadInfo(map => download = map, null);
+			RunUntil(() => download != null);
 		}
 
 		Assert.Equal(new[] { "allconfig/player_level_data.json" }, download.Keys);
+	}
+
+	// A game whose packaged index says 0.0.5, and a server at 0.0.4 listing a file the game lacks:
+	// the packaged version is the local one, so the older server offers no download.
+	[Fact]
+	public void AServerBehindThePackagedVersionOffersNoDownload()
+	{
+		string assets = Path.Combine(dataDir, "assets");
+		Directory.CreateDirectory(Path.Combine(assets, "Standalone"));
+		File.WriteAllBytes(Path.Combine(assets, "Standalone", "information"), Packed("{\"version\":\"0.0.5\",\"file_list\":[]}"));
+		string channel = Const.kChannelName = "official";
+		string info = "{\"version\":\"0.0.4\",\"file_list\":[{\"path\":\"allconfig/new.json\",\"hash\":\"new\",\"length\":9,\"skippable\":false,\"bundle_version\":\"0.0.4\"}]}";
+		var files = new Dictionary<string, byte[]>
+		{
+			{ "/" + channel + "/standalone/version", Encoding.UTF8.GetBytes("0.0.4") },
+			{ "/" + channel + "/standalone/information", Packed(info) },
+		};
+		Dictionary<string, string> download = null;
+		bool done = false;
+
+		StandInEngine.StreamingAssetsPath = assets;
+		try
+		{
+			using (HttpListener http = Serve(files))
+			{
+				UpdateManager.Instance.Init();
+				UpdateManager.Instance.InitDownloadInfo(map => download = map, ok => done = ok);
+				RunUntil(() => done || download != null);
+			}
+		}
+		finally
+		{
+			StandInEngine.StreamingAssetsPath = null;
+		}
+
+		Assert.Null(download);
+	}
+
+	// A resource index as the server sends it: zlib-compressed UTF-8 JSON.
+	private static byte[] Packed(string json)
+	{
+		var packed = new MemoryStream();
+		using (var z = new ZLibStream(packed, CompressionLevel.Optimal, true))
+			z.Write(Encoding.UTF8.GetBytes(json));
+		return packed.ToArray();
 	}
 
 	// Serves files on a free port of this machine; Const's resource URLs point at it.

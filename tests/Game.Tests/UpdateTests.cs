@@ -134,6 +134,38 @@ public class UpdateTests : FreshGame
 		Assert.True(results[1]);
 	}
 
+	// Asked through the overload that reads the kernel info itself, a download of other bytes is
+	// refused and removed too, so the next attempt downloads again.
+	[Fact]
+	public void AKernelRefusedByItsMd5IsRemovedWhicheverWayItIsAsked()
+	{
+		var files = new Dictionary<string, byte[]>();
+		string url = Serve(files);
+		files["/resinfo/official/standalone/kernel_info"] = JsonSerializer.SerializeToUtf8Bytes(new { version = "1.0.1", url = url + "kernel", length = 3000, hash = "0" });
+		files["/kernel"] = new byte[3000];
+		var results = new List<bool>();
+
+		UpdateManager.Instance.UpdateKernel(null, null, results.Add);
+		RunUntil(() => results.Count == 1);
+
+		Assert.False(results[0]);
+		Assert.False(File.Exists(Util.GetKernelFilePath()));
+	}
+
+	// The kernel's request fails (the server has no such file): the update ends as failed instead
+	// of waiting for ever.
+	[Fact]
+	public void AFailedKernelRequestEndsTheUpdateAsFailed()
+	{
+		string url = Serve(new Dictionary<string, byte[]>());
+		var results = new List<bool>();
+
+		UpdateManager.Instance.UpdateKernel("1.0.1", url + "kernel", 3000, null, null, results.Add);
+		RunUntil(() => results.Count == 1);
+
+		Assert.False(results[0]);
+	}
+
 	// A new program is offered at start-up and the player declines it: the game quits, as it does
 	// when the resource download is declined.
 	[Fact]
