@@ -460,7 +460,11 @@ public class SceneManager : Manager
         _isLoadingScene = false;
 
         //卸载场景不释放AB包资源
-        AsyncOperation tempAO = UnityEngine.SceneManagement.SceneManager.UnloadSceneAsync("LoadingScene");
+        // Only a load that used the loading scene has it loaded.
+        if (useLoadingScene)
+        {
+            AsyncOperation tempAO = UnityEngine.SceneManagement.SceneManager.UnloadSceneAsync("LoadingScene");
+        }
         DYLogger.Log("End load scene : " + sceneName + " Time: " + Time.realtimeSinceStartup + " " + useLoadingScene + " " + _startLoadSceneTime);
 
         InfoManager.Instance.RecoverDataOnSceneChange();

@@ -103,6 +103,26 @@ public class CoreTests : FreshGame
 		Assert.Equal(new object[] { "BattleScene3DBeach", "BattleScene3DBeach" }, loaded);
 	}
 
+	// The loading scene is unloaded only by a load that used it: a load without it logs no error.
+	[Fact]
+	public void ALoadWithoutTheLoadingSceneLogsNoError()
+	{
+		bool ready = false;
+		ResourceManager.Instance.Init(() => ready = true);
+		RunUntil(() => ready);
+		var errors = new List<string>();
+		Application.LogCallback log = (text, trace, type) => { if (type == LogType.Error) errors.Add(text); };
+		Application.logMessageReceived += log;
+
+		bool loaded = false;
+		SceneManager.Instance.LoadSceneSync("BattleScene3DBeach", null, false, () => loaded = true);
+		RunUntil(() => loaded && SceneManager.Instance.LoadingScene == "None");
+		StandInEngine.RunFrame();
+		Application.logMessageReceived -= log;
+
+		Assert.Empty(errors);
+	}
+
 	[Fact]
 	public void PlayerBoundPrefsAreEachPlayersOwnAndDeviceKeysAreShared()
 	{
