@@ -79,10 +79,10 @@ public class PokeTextItem : BaseUI
                     typeIndex = 3;
                     break;
                 case "F":
-                    typeIndex = 5;
+                    typeIndex = 4;
                     break;
                 case "T":
-                    typeIndex = 4;
+                    typeIndex = 5;
                     break;
                 case "R":
                     typeIndex = 6;

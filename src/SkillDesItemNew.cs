@@ -250,8 +250,8 @@ public class SkillDesItemNew : BaseUI
                 }
             }
 
-            // "F" maps to 5 and "T" maps to 4, which follows the numbering used by the damage
-            // helpers above. A parameter not listed here leaves dmgtype at 0.
+            // The letters map to the damage type numbers of the config's tables (CardType): "F"
+            // is 4 and "T" is 5. A parameter not listed here leaves dmgtype at 0.
             switch (paramsStr)
             {
                 case "N":
@@ -264,10 +264,10 @@ public class SkillDesItemNew : BaseUI
                     dmgtype = 3;
                     break;
                 case "F":
-                    dmgtype = 5;
+                    dmgtype = 4;
                     break;
                 case "T":
-                    dmgtype = 4;
+                    dmgtype = 5;
                     break;
                 case "R":
                     dmgtype = 6;
