@@ -51,8 +51,8 @@ public class JsonConfig : Config
         get
         {
             // The data lives in only one form at a time. Reading ConfigData converts GenerProp and
-            // drops it, and GenerProp does the reverse.
-            if(null == _cacheConfigData)
+            // drops it, and GenerProp does the reverse. A config never read in stays null.
+            if(null == _cacheConfigData && null != _generProp)
             {
                 _cacheConfigData = _generProp.ToJSON();
                 _generProp = null;

@@ -78,6 +78,13 @@ public class ConfigTests : FreshGame
 		Assert.Null(config.GetPokemonConfigDataByPokeTag(999));
 	}
 
+	// A table whose file is missing holds no data: the ranking's reward rate is then 0.
+	[Fact]
+	public void ATableWithoutItsFileHasNoData()
+	{
+		Assert.Equal(0, new RankRewardConfig("no_such_table.json").GetCurrentRateByDay(1, 1));
+	}
+
 	[Fact]
 	public void ResearchTimeComesByRankAndARankPastTheTopIsZero()
 	{
