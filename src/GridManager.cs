@@ -40,10 +40,10 @@ public class GridManager : Singleton<GridManager>
     {
         int x = Mathf.RoundToInt(curPos.x);
         int y = Mathf.RoundToInt(curPos.y);
-        // Both axes are clamped to the range between originPos.x and originPos.y, so any
-        // out-of-range input lands on a stored cell index.
-        x = Mathf.Clamp(x, (int)originPos.x, (int)originPos.y);
-        y = Mathf.Clamp(y, (int)originPos.x, (int)originPos.y);
+        // Each axis is clamped to the grid's own span (lines right of the origin, rows below it),
+        // so any out-of-range input lands on an edge cell.
+        x = Mathf.Clamp(x, (int)originPos.x, (int)originPos.x + (totalLines - 1) * gridPixelSize);
+        y = Mathf.Clamp(y, (int)originPos.y - (totalRows - 1) * gridPixelSize, (int)originPos.y);
 
         var tarVec = new Vector3(x, y, 0) - Singleton<ExploreModel>.Instance.GridOriginPos;
 		// Row counts from the y offset and line from the x offset. Abs makes an offset of either

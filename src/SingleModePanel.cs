@@ -439,20 +439,21 @@ public class SingleModePanel : BaseUI
         }
 
 
-        // Clear reward needs rank 1 or more, perfect reward rank 3 or more; this needs a mission
-        // record, which must not be null here.
-        bool hadCompGoodReward = !item.MissRecoInfo.EarnClearReward && item.MissRecoInfo.CompleteRank >= 1;//完成了良好的要求并且未领取ClearReward
-        bool hadCompPerReward = !item.MissRecoInfo.EarnPerfectReward && item.MissRecoInfo.CompleteRank >= 3;//完成了完美的要求并且未领取PerFReward
+        // Clear reward needs rank 1 or more, perfect reward rank 3 or more. A level never played
+        // has no mission record yet and counts as rank 0 with nothing claimed.
+        MissionRecodeInfo missRecoInfo = item.MissRecoInfo ?? new MissionRecodeInfo(item.MissionTag, 0, false, false);
+        bool hadCompGoodReward = !missRecoInfo.EarnClearReward && missRecoInfo.CompleteRank >= 1;//完成了良好的要求并且未领取ClearReward
+        bool hadCompPerReward = !missRecoInfo.EarnPerfectReward && missRecoInfo.CompleteRank >= 3;//完成了完美的要求并且未领取PerFReward
         EftGoogGO.SetActive(hadCompGoodReward);
         EftPerGO.SetActive(hadCompPerReward);
        
         // Exactly one of show, earned or get is active for each reward.
-        BtnShowGoodReward.gameObject.SetActive(!item.MissRecoInfo.EarnClearReward && !hadCompGoodReward);
-        BtnShowEarnGoodReward.gameObject.SetActive(item.MissRecoInfo.EarnClearReward && !hadCompGoodReward);
+        BtnShowGoodReward.gameObject.SetActive(!missRecoInfo.EarnClearReward && !hadCompGoodReward);
+        BtnShowEarnGoodReward.gameObject.SetActive(missRecoInfo.EarnClearReward && !hadCompGoodReward);
         BtnGetGoodReward.gameObject.SetActive(hadCompGoodReward);
 
-        BtnShowPerReward.gameObject.SetActive(!hadCompPerReward && !item.MissRecoInfo.EarnPerfectReward) ;
-        BtnShowEarnPerReward.gameObject.SetActive(item.MissRecoInfo.EarnPerfectReward && !hadCompPerReward);
+        BtnShowPerReward.gameObject.SetActive(!hadCompPerReward && !missRecoInfo.EarnPerfectReward) ;
+        BtnShowEarnPerReward.gameObject.SetActive(missRecoInfo.EarnPerfectReward && !hadCompPerReward);
         BtnGetPerReward.gameObject.SetActive(hadCompPerReward);
     }
 

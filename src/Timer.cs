@@ -106,11 +106,11 @@ public class Timer
                 break;
 
             case TimerTaskType.Repeating:
-                TimeOutAfterCheck(task, compareTime);
+                TimeRepeatCheck(task, compareTime);
                 break;
 
             default:
-                TimeRepeatCheck(task, compareTime);
+                TimeOutAfterCheck(task, compareTime);
                 break;
         }
     }

@@ -5,24 +5,25 @@ using Xunit;
 public class LeafTests
 {
 	[Fact]
-	public void TimerFiresOneShotOnceAndIntervalTaskItsCount()
+	public void TimerRepeatsARepeatingTaskAndFiresAnIntervalTaskItsCount()
 	{
 		var timer = new Timer();
 		var fired = new List<string>();
-		timer.StartTimeTask(new TimerTask("once", 0f, 2f, () => fired.Add("once")));
+		timer.StartTimeTask(new TimerTask("repeat", 0f, 2f, () => fired.Add("repeat")));
 		timer.StartTimeTask(new TimerTask("tick", 1f, 1f, 2f, () => fired.Add("tick"), false));
 
 		StandInEngine.Reset();
-		for (int i = 0; i < 6 * 30; i++)
+		for (int i = 0; i < 5 * 30; i++)
 		{
 			StandInEngine.RunFrame();
 			timer.CheckUpdateTimer();
 		}
 
-		// The interval task fires at 1 s, then twice more a second apart; the one-shot at 2 s only.
+		// The interval task fires at 1 s, then twice more a second apart, and ends; the repeating
+		// task fires every 2 s (at 2 and 4 s) and goes on.
 		Assert.Equal(3, fired.FindAll(f => f == "tick").Count);
-		Assert.Single(fired.FindAll(f => f == "once"));
-		Assert.False(timer.IsTiming);
+		Assert.Equal(2, fired.FindAll(f => f == "repeat").Count);
+		Assert.True(timer.IsTiming);
 	}
 
 	[Fact]
