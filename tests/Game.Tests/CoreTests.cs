@@ -87,12 +87,18 @@ public class CoreTests : FreshGame
 		Assert.Equal(1, calls);
 	}
 
-	[Fact]
-	public void SceneLoadEndReachesBothSceneLoadedKeys()
+	// The first bundles, which a scene load needs, loaded as Kernel starts.
+	private static void LoadFirstBundles()
 	{
 		bool ready = false;
 		ResourceManager.Instance.Init(() => ready = true);
 		RunUntil(() => ready);
+	}
+
+	[Fact]
+	public void SceneLoadEndReachesBothSceneLoadedKeys()
+	{
+		LoadFirstBundles();
 		var loaded = new List<object>();
 		EventDispatcher.Instance.RegistEvent(EventEnum.OnFinishSceneLoad, (name, args) => { loaded.Add(args[0]); return null; });
 		EventDispatcher.Instance.RegistEvent(EventDefine.EVENT_ON_FINISH_LOAD_SCENE, (name, args) => { loaded.Add(args[0]); return null; });
@@ -107,9 +113,7 @@ public class CoreTests : FreshGame
 	[Fact]
 	public void ALoadWithoutTheLoadingSceneLogsNoError()
 	{
-		bool ready = false;
-		ResourceManager.Instance.Init(() => ready = true);
-		RunUntil(() => ready);
+		LoadFirstBundles();
 		var errors = new List<string>();
 		Application.LogCallback log = (text, trace, type) => { if (type == LogType.Error) errors.Add(text); };
 		Application.logMessageReceived += log;
